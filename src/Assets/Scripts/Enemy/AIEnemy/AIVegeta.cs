@@ -1,0 +1,1832 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AIVegeta : AbstractAI 
+{
+	public bool isStopUpdate;
+	public bool turnOnModeSkill = true;
+	public GameObject playerGO;
+	public float distance;
+	public float distanceChan1;
+	public float distanceChan2;
+	public PlayerVegetaAI scriptPlayer;
+	public SpriteRenderer sr;
+	public GameObject chan1;
+	public GameObject chan2;
+	public bool isIdleAction;
+	public bool mode1;
+	public bool mode2;
+	public bool modeTanCong;
+	public bool onceTimeSkill1 = true;
+	public bool onceTimeSkill3 = true;
+	public bool onceTimeSkill4 = true;
+	public bool onceTimeSkill5 = true;
+	public bool modeSkill;
+	public float timeModeSkill;
+	public List<string> combo;
+	public bool createCombo = true;
+	public int countCombo;
+	public int dem;
+	public bool onceTimeW = true;
+	public float timeOnceTimeW;
+	public bool isRandomTime;
+	public float timeRandom;
+	private int comboRange;
+	private int typeAttackW;
+	public float timeAttackW;
+	private Dictionary<int, string> dict;
+	public int valueRandom;
+	public bool isValueRandom1 = true;
+	public bool isValueRandom2 = true;
+	public bool isValueRandom3 = true; 
+	public bool isValueRandom4 = true; 
+	public int valueRandom4;
+	public bool distance65 = false;
+	public bool distance553 = false;
+	public bool distance63 = false;
+	public bool distance521 = false;
+	public bool distance1216 = false;
+	public int tempInt;
+	public float timeNgat;
+	public float timeNgat1;
+	public bool isRunning;
+	public float timeRunning;
+	public float timeNhayLui;
+	public bool isRun;
+	public bool isStart;
+	public bool isPressA;
+	public bool isPressD;
+	public bool isPressW;
+	public bool isPressS;
+	public bool isPressE;
+	public bool isPressAW;
+	public bool isPressDW;
+	public bool isPressH;
+	public bool isPressJ;
+	public bool isPressK;
+	public bool isPressL;
+	public bool isSkill1;
+	public float timeReloadSkill1;
+	public bool isReloadSkill1 = true;
+	public bool isSkill5;
+	public float timeReloadSkill5;
+	public bool isReloadSkill5 = true;
+
+	public bool isPressSH;
+	public float timeReloadPressSH;
+	public bool isReloadPressSH = true;
+
+	public bool isPressSJ;
+	public float timeReloadPressSJ;
+	public bool isReloadPressSJ = true;
+
+	public bool isPressSK;
+	public float timeReloadPressSK;
+	public bool isReloadPressSK = true;
+
+	public bool isPressSL;
+	public float timeReloadPressSL;
+	public bool isReloadPressSL = true;
+
+	public bool isPressWH;
+	public float timeReloadPressWH;
+	public bool isReloadPressWH = true;
+
+	public bool isPressWJ;
+	public float timeReloadPressWJ;
+	public bool isReloadPressWJ = true;
+
+	public bool isPressWK;
+	public float timeReloadPressWK;
+	public bool isReloadPressWK = true;
+
+	public bool isPressWL;
+	public float timeReloadPressWL;
+	public bool isReloadPressWL = true;
+
+	public bool isPressDWH;
+	public float timeReloadPressDWH;
+	public bool isReloadPressDWH = true;
+
+	public bool isPressAWH;
+	public float timeReloadPressAWH;
+	public bool isReloadPressAWH = true;
+
+	public bool isPressDWJ;
+	public float timeReloadPressDWJ;
+	public bool isReloadPressDWJ = true;
+
+	public bool isPressAWJ;
+	public float timeReloadPressAWJ;
+	public bool isReloadPressAWJ = true;
+
+	public bool isPressDWK;
+	public float timeReloadPressDWK;
+	public bool isReloadPressDWK = true;
+
+	public bool isPressAWK;
+	public float timeReloadPressAWK;
+	public bool isReloadPressAWK = true;
+
+	public bool isPressDWL;
+	public float timeReloadPressDWL;
+	public bool isReloadPressDWL = true;
+
+	public bool isPressAWL;
+	public float timeReloadPressAWL;
+	public bool isReloadPressAWL = true;
+
+	private bool onceTimeAttackJump = true;
+	public float timeTanCong;
+	public bool isTanCong = true;
+	public bool isPhongThu;
+	public float timePhongThu;
+
+	public bool onceTime;
+	public float timeOnceTime;
+	public bool isJumpAI;
+	public float timeJumpAI;
+	public float timeReloadNhayLui;
+	public bool isReloadNhayLui = true;
+	public float timeReloadChayLui;
+	public bool isReloadChayLui = true;
+	public float timeReloadNhayToi;
+	public bool isReloadNhayToi = true;
+
+	public bool isNhayLuiAI;
+	public float timeNhayLuiAI;
+	public bool isNhayToiAI;
+	public float timeNhayToiAI;
+	public bool onceTimeDistance1216 = true;
+
+	public bool isDiLui;
+	public float timeDiLui;
+	public bool isDiToi;
+	public float timeDiToi;
+
+	private float timeDiLuiAI;
+	private float timeDiToiAI;
+	public bool isIdle;
+	public float timeIdle;
+	public bool boolTemp = true;
+	public bool boolDistance = true;
+
+	public float timeReloadPressH;
+	public bool isReloadPressH = true;
+
+	public float timeReloadPressJ;
+	public bool isReloadPressJ = true;
+
+	public float timeReloadPressK;
+	public bool isReloadPressK = true;
+
+	public float timeReloadPressL;
+	public bool isReloadPressL = true;
+	private bool isAddJumpAttackOnceTime = true;
+
+	#region AwakeAuto
+	void Start () 
+	{
+		scriptPlayer.isAI = true;
+		sr = GetComponent<SpriteRenderer> ();
+		//Tạo combo được lập trình sẵn dựa theo tỷ lệ xuất hiện để dễ tính toán
+		dict = new Dictionary<int, string> ();
+		//Tần suất xuất hiện của các cặp phím sẵn trên skill sẽ được sắp xếp như sau:
+		dict.Add(0, "h");
+		dict.Add(1, "sh");
+		dict.Add(2, "wh");
+		dict.Add(3, "j");
+		dict.Add(4, "sj");
+		dict.Add(5, "wh");
+		dict.Add(6, "l");
+		dict.Add(7, "sl");
+		dict.Add(8, "wh");
+		dict.Add(9, "k");
+		dict.Add(10, "sk");
+		dict.Add(11, "wh");
+	}
+	#endregion
+
+	void Update () 
+	{
+		playerGO = this.gameObject.GetComponent<EnemyVegeta>().playerGO;
+		//Tạm dừng AI
+		if (isStopUpdate) return;
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("DiLui")) {
+			if (distance63) {
+				timeDiLuiAI += Time.deltaTime;
+				if (timeDiLuiAI > 0.5f) {
+					distance63 = false;
+					isPressD = false;
+					isPressA = false;
+				}
+			}
+		} else {
+			timeDiLuiAI = 0;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("DiToi")) {
+			if (distance63) {
+				timeDiToiAI += Time.deltaTime;
+				if (timeDiToiAI > 0.8f) {
+					distance63 = false;
+					isPressD = false;
+					isPressA = false;
+				}
+			}
+		} else {
+			timeDiToiAI = 0;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("Idle")) {
+			isIdleAction = true;
+		}
+		else 
+		{
+			isIdleAction = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("JumpTaiCho")) {
+			modeSkill = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("JumpToi")) {
+			modeSkill = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("JumpLui")) {
+			modeSkill = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("DoDon")) {
+			modeSkill = false;
+		}
+		#region X = 1 => player flip right else player flip left
+		if (sr.flipX) {
+			//Tính toán khoảng cách giữa AI - Player
+			distance = this.gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+			//Tính toán khoảng cách giữa AI - Chan2
+			distanceChan2 = chan2.gameObject.transform.position.x - this.gameObject.transform.position.x;
+			//Nếu AI ở gần chan 2 và player cũng ở gần thì AI nhảy ra xa 1 đoạn rồi mới vả
+			if (Mathf.Abs(distanceChan2) < 2.8 && Mathf.Abs(distance - distanceChan2) < 3.7)
+			{
+				mode1 = true;
+				mode2 = false;
+			}
+			else
+			{
+				mode2 = true;
+				mode1 = false;
+			}
+			//**********************************************************************
+			//Tính tổng time AI tấn công
+			if (isTanCong) {
+				timeTanCong += Time.deltaTime;
+				if (timeTanCong > 10) {
+					timeTanCong = 0;
+					isTanCong = false;
+					isPhongThu = true;
+				} else {
+					isPhongThu = false;
+				}
+			}
+			//Sẽ phòng thủ 3s rồi mới tấn công
+			if (isPhongThu) {
+				timePhongThu += Time.deltaTime;
+				if (timePhongThu > 3) {
+					timePhongThu = 0;
+					isPhongThu = false;
+					isTanCong = true;
+				} else {
+					isTanCong = false;
+				}
+			}
+			#endregion
+			//**********************************************************************
+			#region Reset all action past
+			if (!onceTime) {
+				isPressA = false;
+				isPressD = false;
+				timeOnceTime += Time.deltaTime;
+				if (timeOnceTime > .1f) {
+					onceTime = true;
+					timeOnceTime = 0;
+				}
+			}
+			#endregion
+			#region Chống spam tấn công sau nhảy 
+			if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && !scriptPlayer.grouded) {
+				if (scriptPlayer.isPressDW) {
+					modeSkill = false;
+					if (onceTimeAttackJump) {
+						onceTimeAttackJump = false;
+						if (isValueRandom3) {
+							isValueRandom3 = false;
+							valueRandom = Random.Range (0, 4);
+						}
+						if (valueRandom == 0) {
+							isPressDWH = true;
+							isStart = true;
+						}
+						if (valueRandom == 1) {
+							isPressDWH = true;
+							isStart = true;
+
+						}
+						if (valueRandom == 2) {
+							isPressDWH = true;
+							isStart = true;
+
+						}
+						if (valueRandom == 3) {
+							isPressDWH = true;
+							isStart = true;
+
+						}
+					}
+				}
+				if (scriptPlayer.isPressAW) {
+					modeSkill = false;
+					if (onceTimeAttackJump) {
+						onceTimeAttackJump = false;
+						if (isValueRandom3) {
+							isValueRandom3 = false;
+							valueRandom = Random.Range (0, 4);
+						}
+						if (valueRandom == 0) {
+							isPressAWH = true;
+							isStart = true;
+						}
+						if (valueRandom == 1) {
+							isPressAWH = true;
+							isStart = true;
+						}
+						if (valueRandom == 2) {
+							isPressAWH = true;
+							isStart = true;
+						}
+						if (valueRandom == 3) {
+							isPressAWH = true;
+							isStart = true;
+						}
+					}
+				}
+				if (scriptPlayer.isJumpTaiCho) {
+					modeSkill = false;
+					if (onceTimeAttackJump) {
+						onceTimeAttackJump = false;
+						if (isValueRandom3) {
+							isValueRandom3 = false;
+							valueRandom = typeAttackW;
+						}
+						if (valueRandom == 0) {
+							isPressWH = true;
+							isStart = true;
+						}
+						if (valueRandom == 1) {
+							isPressWH = true;
+							isStart = true;
+						}
+						if (valueRandom == 2) {
+							isPressWH = true;
+							isStart = true;
+						}
+						if (valueRandom == 3) {
+							isPressWH = true;
+							isStart = true;
+						}
+					}
+				}
+			}
+			if (scriptPlayer.speedUp < -0.9f) {
+				onceTimeAttackJump = true;
+				isValueRandom3 = true;
+			}
+			#endregion
+			//***************************************************************************************************************
+			#region Tạo ModeSkill
+			if (distance > -8.5f && distance < 0 && scriptPlayer.enemy.manaEnemy >= 25 && isIdleAction && scriptPlayer.grouded) {
+				modeSkill = true;
+			}
+			if ((distance > -8.5f && distance < 0 && scriptPlayer.enemy.manaEnemy < 25) || distance < -8.5f || !scriptPlayer.grouded) {
+				modeSkill = false;
+				isValueRandom4 = true;
+				isSkill1 = false;
+				isSkill5 = false;
+			}
+			if (modeSkill) {
+				if (isValueRandom4) {
+					isValueRandom4 = false;
+					valueRandom4 = 10;
+				}
+				if(!isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction && !isRun && timeModeSkill > 0.05f){
+					timeModeSkill = 0;
+					if (isReloadSkill1 && scriptPlayer.enemy.manaEnemy >= 200 && valueRandom4 >= 0 && valueRandom4 < 15) {
+						isSkill1 = true;
+						isStart = true;
+					}
+					if (isReloadSkill5 && scriptPlayer.enemy.manaEnemy >= 35 && valueRandom4 >= 65 && valueRandom4 < 100) {
+						isSkill5 = true;
+						isStart = true;
+					}
+				}else{
+					timeModeSkill += Time.deltaTime;
+				}
+			}
+			#endregion
+			#region Tạo Combo Cho AI
+			//Tạo bài tấn công cho AI
+			if (countCombo == 0 && createCombo) {
+				comboRange = Random.Range (15, 18);
+				int random1Combo = Random.Range (0, 12);
+				for (int i = 0; i < comboRange; i++) {
+					if (random1Combo == 2 || random1Combo == 5 || random1Combo == 8) {
+						if (isAddJumpAttackOnceTime) {
+						combo.Add (dict [random1Combo]);
+							isAddJumpAttackOnceTime = false;
+							random1Combo++; 
+						}
+						else{
+						random1Combo++; 
+						}
+					}
+					if (random1Combo == 11) {
+						if (isAddJumpAttackOnceTime) {
+						combo.Add (dict [random1Combo]);
+							isAddJumpAttackOnceTime = false;
+							random1Combo =  0;
+						} 
+						else{
+							random1Combo = 0;
+						}
+					}
+					combo.Add (dict [random1Combo]);
+					random1Combo++;
+					if (random1Combo == 12) {
+						random1Combo = 0;
+					}
+				}
+				countCombo = combo.Count;
+				dem = countCombo;
+				createCombo = false;
+				isAddJumpAttackOnceTime = true;
+			}
+			if (scriptPlayer.isJumping && scriptPlayer.grouded) {
+				onceTimeW = true;
+			}
+			if (!onceTimeW && isIdleAction) {
+				timeOnceTimeW += Time.deltaTime;
+				if (timeOnceTimeW > 0.5f) {
+					timeOnceTimeW = 0;
+					onceTimeW = true;
+				}
+			}
+			#endregion
+			//****************************************************************************
+			//Tấn công bằng bài AI vừa tạo
+			if (modeTanCong) {
+				mode1 = false;
+				mode2 = false;
+				if (countCombo > 0) {
+					if (combo [dem - countCombo] == "wh" && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 0;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "wj" && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 1;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "wk" && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 2;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "wl"  && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 3;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "h") {
+						isPressH = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sh") {
+						isPressSH = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "j") {
+						isPressJ = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sj") {
+						isPressSJ = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "k") {
+						isPressK = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sk") {
+						isPressSK = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "l") {
+						isPressL = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sl") {
+						isPressSL = true;
+						isStart = true;
+					}
+				}
+				else {
+					//Xóa xong bài rồi // Tạo bài mới
+					modeTanCong = false;
+					combo.Clear ();
+					createCombo = true;
+				}
+			}
+
+			//***********************Random mode************************
+
+			#region Tạo bài nhảy lui hoặc nhảy tới bắn player
+			if (mode1 && !mode2 && !modeTanCong && isReloadNhayToi && !isNhayLuiAI && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi && onceTime && isIdleAction) {
+				isPressAW = true;
+				isStart = true;
+				isJumpAI = true;
+				onceTime = false;
+			}
+
+			#endregion
+			#region AI tự động ở xa player - player di chuyển đằng trước AI
+			if (mode2 && !mode1 && !modeTanCong) {
+				if (distance > -17 && distance < -8) {
+					distance1216 = true;
+
+					if (isTanCong && !isPhongThu && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi&& isIdleAction) {
+						isRun = true;
+						isPressD = true;
+						isStart = true;
+						isDiToi = true;
+						isRandomTime = true;
+					}
+					if (!isTanCong && isPhongThu && onceTimeDistance1216) {
+						if (isValueRandom1) {
+							isValueRandom1 = false;
+							valueRandom = Random.Range (0, 2);
+						}
+						if (valueRandom == 0) {
+							if (onceTime && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi && isIdleAction) {
+								isPressDW = true;
+								isStart = true;
+								isJumpAI = true;
+								onceTime = false;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+						}else{
+							if (onceTime && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+								isRun = true;
+								isPressD = false;
+								isPressA = true;
+								isStart = true;
+								onceTime = false;
+								isNhayLuiAI = true;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+						}
+					}
+				}else{
+					distance1216 = false;
+					onceTimeDistance1216 = true;
+					isValueRandom1 = true;
+				}
+				if (distance63) {
+					if (distance > -9.5 && distance < -5) {
+						distance65 = true;
+
+						if (isTanCong && !isPhongThu && isReloadNhayToi && onceTime && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi && isIdleAction) {
+							isPressAW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+						if (!isTanCong && isPhongThu && isReloadNhayLui && onceTime && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi && isIdleAction) {
+							isPressDW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+					}else{
+						distance65 = false;
+					}
+				}
+				if (distance > -6.5f && distance < -3) {
+					distance553 = true;
+					if (distance65 && distance553 && !distance521 && boolDistance && isIdleAction) {
+						boolDistance = false;
+						if (boolTemp) {
+							boolTemp = false;
+							tempInt = 0;
+						}
+						if (tempInt == 0) {
+							isIdle = true;
+						}
+					}
+				} else {
+					distance553 = false;
+					boolTemp = true;
+					boolDistance = true;
+					distance63 = true;
+				}
+				#region AI tiến lui quây player
+				if (distance63) {
+					if (distance > -5 && distance < -2.1f) {
+						distance521 = true;
+						if (!isTanCong && isPhongThu && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+							isRun = false;
+							isPressA = true;
+							isStart = true;
+							isDiLui = true;
+							isRandomTime = true;
+						}
+						if (isTanCong && !isPhongThu && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi&& isIdleAction) {
+							isRun = false;
+							isPressD = true;
+							isStart = true;
+							isDiToi = true;
+							isRandomTime = true;
+						}
+					}else{
+						distance521 = false;
+					}
+				}
+				#endregion
+				#region AI tiến lên player rồi nhân chạy lui
+				if (distance > -2.5f && distance < -0.6f) {
+					timeNhayLui += Time.deltaTime;
+					if (timeNhayLui > .2f && isRunning) {
+						timeRunning += Time.deltaTime;
+						if (timeRunning > .2f) {
+							isRunning = false;
+							timeRunning = 0f;
+						}
+					}
+				}
+				else
+				{
+					timeNhayLui = 0f;
+					isValueRandom2 = true;
+				}
+			}
+			#endregion
+			if (isDiToi) {//Go to player while attack
+				timeDiToi += Time.deltaTime;
+				if (isRandomTime) {
+					isRandomTime = false;
+					timeRandom = Random.Range (0.7f, 1f); 
+				}
+				if (timeDiToi >= timeRandom) {
+					isRun = false;
+					isDiToi = false;
+					timeDiToi = 0;
+					isPressD = false;
+					isRunning = false;
+				}else{
+					isRunning = true;
+					if (distance > -2.1f) {
+						isRun = false;
+						isDiToi = false;
+						timeDiToi = 0;
+						isPressD = false;
+						modeTanCong = true;
+					}
+				}
+			}
+			#region Chống Spam nhảy
+			if (isJumpAI) {
+				isReloadNhayLui = false;
+				isReloadNhayToi = false;
+				timeJumpAI += Time.deltaTime;
+				if (timeJumpAI > 0.9f) {
+					timeJumpAI = 0;
+					isJumpAI = false;
+				}
+			}
+
+			if (!isReloadNhayLui) {
+				timeReloadNhayLui += Time.deltaTime;
+				if (timeReloadNhayLui > 3) {
+					timeReloadNhayLui = 0;
+					isReloadNhayLui = true;		
+				}
+			}
+			if (!isReloadNhayToi) {
+				timeReloadNhayToi += Time.deltaTime;
+				if (timeReloadNhayToi > 3) {
+					timeReloadNhayToi = 0;
+					isReloadNhayToi = true;		
+				}
+			}
+			if (!isReloadChayLui) {
+				timeReloadChayLui += Time.deltaTime;
+				if (timeReloadChayLui > 3) {
+					timeReloadChayLui = 0;
+					isReloadChayLui = true;
+					isStart = false;
+					isPressE = false;
+				}
+			}
+			#endregion
+			if (isIdle) {
+				distance63 = false;
+				timeIdle += Time.deltaTime;
+				if (timeIdle > .1f) {
+					timeIdle = 0;
+					distance63 = true;
+					isIdle = false;
+				}
+			}
+			if (isDiLui) {
+				timeDiLui += Time.deltaTime;
+				if (isRandomTime) {
+					isRandomTime = false;
+					timeRandom = Random.Range (0.4f, 0.55f); 
+				}
+				if (timeDiLui > timeRandom) {
+					isDiLui = false;
+					timeDiLui = 0;
+					isPressA = false;
+				}else{
+					if (distance > -2.1f) {
+						isRun = false;
+						isDiLui = false;
+						timeDiLui = 0;
+						isPressA = false;
+						modeTanCong = true;
+					}
+				}
+			}
+			if (!isRunning && distance > -2.1f && distance < -0.6f) {
+				if (isValueRandom2) {
+					isValueRandom2 = false;
+					valueRandom = 0;
+				}
+				if (isReloadChayLui && valueRandom == 0) {
+					if (onceTime && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+						isRun = true;
+						isPressD = false;
+						isPressA = true;
+						isStart = true;
+						onceTime = false;
+						isNhayLuiAI = true;
+						isReloadChayLui = false;
+					}
+				}
+			}
+			//chống spam nhảy
+			if (isNhayLuiAI) {
+				timeNhayLuiAI += Time.deltaTime;
+				if (timeNhayLuiAI > .45f) {
+					timeNhayLuiAI = 0;
+					isNhayLuiAI = false;
+				}
+			}
+		}else{
+			//Tính toán khoảng cách giữa AI - Player
+			distance = this.gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+			//Tính toán khoảng cách giữa AI - Chan1
+			distanceChan1 = chan1.gameObject.transform.position.x - this.gameObject.transform.position.x;
+			//Nếu AI ở gần chan 1 và player cũng ở gần thì AI nhảy ra xa 1 đoạn rồi mới vả
+			if (Mathf.Abs(distanceChan1) < 2.8 && Mathf.Abs(distance - distanceChan1) < 3.7)
+			{
+				mode1 = true;
+				mode2 = false;
+			}
+			else{
+				mode2 = true;
+				mode1 = false;
+			}
+			//**********************************************************************
+			//Tính tổng time AI tấn công
+			if (isTanCong) {
+				timeTanCong += Time.deltaTime;
+				if (timeTanCong > 10) {
+					timeTanCong = 0;
+					isTanCong = false;
+					isPhongThu = true;
+				}else {
+					isPhongThu = false;
+				}
+			}
+			//Sẽ phòng thủ 3s rồi mới tấn công
+			if (isPhongThu) {
+				timePhongThu += Time.deltaTime;
+				if (timePhongThu > 3) {
+					timePhongThu = 0;
+					isPhongThu = false;
+					isTanCong = true;
+				}else {
+					isTanCong = false;
+				}
+			}
+			#endregion
+			//**********************************************************************
+			#region Reset all action past
+			if (!onceTime) {
+				isPressA = false;
+				isPressD = false;
+				timeOnceTime += Time.deltaTime;
+				if (timeOnceTime > .1f) {
+					onceTime = true;
+					timeOnceTime = 0;
+				}
+			}
+			#endregion
+			#region Chống Player lợi dụng lỗi nhảy lặp lại
+			#region Modify IsJumping Mode
+			if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && !scriptPlayer.grouded) {
+				if (scriptPlayer.isPressDW) {
+					modeSkill = false;
+					if (onceTimeAttackJump) {
+						onceTimeAttackJump = false;
+						if (isValueRandom3) {
+							isValueRandom3 = false;
+							valueRandom = Random.Range (0, 4);
+						}
+						if (valueRandom == 0) {
+							isPressDWH = true;
+							isStart = true;
+						
+						}
+						if (valueRandom == 1) {
+							isPressDWH = true;
+							isStart = true;
+
+						}
+						if (valueRandom == 2) {
+							isPressDWH = true;
+							isStart = true;
+
+						}
+						if (valueRandom == 3) {
+							isPressDWH = true;
+							isStart = true;
+
+						}
+					}
+				}
+				if (scriptPlayer.isPressAW) {
+					modeSkill = false;
+					if (onceTimeAttackJump) {
+						onceTimeAttackJump = false;
+						if (isValueRandom3) {
+							isValueRandom3 = false;
+							valueRandom = Random.Range (0, 4);
+						}
+						if (valueRandom == 0) {
+							isPressAWH = true;
+							isStart = true;
+
+
+						}
+						if (valueRandom == 1) {
+							isPressAWH = true;
+							isStart = true;
+
+
+						}
+						if (valueRandom == 2) {
+							isPressAWH = true;
+							isStart = true;
+
+
+						}
+						if (valueRandom == 3) {
+							isPressAWH = true;
+							isStart = true;
+
+
+						}
+					}
+				}
+				if (scriptPlayer.isJumpTaiCho) {
+					modeSkill = false;
+					if (onceTimeAttackJump) {
+						onceTimeAttackJump = false;
+						if (isValueRandom3) {
+							isValueRandom3 = false;
+							valueRandom = typeAttackW;
+						}
+						if (valueRandom == 0) {
+							isPressWH = true;
+							isStart = true;
+
+
+						}
+						if (valueRandom == 1) {
+							isPressWH = true;
+							isStart = true;
+
+						}
+						if (valueRandom == 2) {
+							isPressWH = true;
+							isStart = true;
+
+						}
+						if (valueRandom == 3) {
+							isPressWH = true;
+							isStart = true;
+
+						}
+					}
+				}
+			}
+			if (scriptPlayer.speedUp < -0.9f) {
+				onceTimeAttackJump = true;
+				isValueRandom3 = true;
+			}
+			#endregion
+			#endregion
+			//***************************************************************************************************************
+			#region Tạo ModeSkill
+			if (distance > 0 && distance < 8.5 && scriptPlayer.enemy.manaEnemy >= 25 && isIdleAction && scriptPlayer.grouded) {
+				modeSkill = true;
+			}
+			if ((distance > 0 && distance < 8.5 && scriptPlayer.enemy.manaEnemy < 25) || distance > 8.5 || !scriptPlayer.grouded) {
+				modeSkill = false;
+				isValueRandom4 = true;
+				isSkill1 = false;
+				isSkill5 = false;
+			}
+			if (modeSkill) {
+				if (isValueRandom4) {
+					isValueRandom4 = false;
+					valueRandom4 = 10;
+				}
+				if(!isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction && timeModeSkill > 0.05f){
+					timeModeSkill = 0;
+					if (isReloadSkill1 && scriptPlayer.enemy.manaEnemy >= 200 && valueRandom4 >= 0 && valueRandom4 < 15) {
+						isSkill1 = true;
+						isStart = true;
+					}
+					if (isReloadSkill5 && scriptPlayer.enemy.manaEnemy >= 35 && valueRandom4 >= 65 && valueRandom4 < 100) {
+						isSkill5 = true;
+						isStart = true;
+					}
+				}else{
+					timeModeSkill += Time.deltaTime;
+				}
+			}
+			#endregion
+			#region Tạo Combo Cho AI
+			//Tạo bài tấn công cho AI
+			if (countCombo == 0 && createCombo) {
+				comboRange = Random.Range (15, 18);
+				int random1Combo = Random.Range (0, 12);
+				for (int i = 0; i < comboRange; i++) {
+					if (random1Combo == 2 || random1Combo == 5 || random1Combo == 8) {
+						if (isAddJumpAttackOnceTime) {
+						combo.Add (dict [random1Combo]);
+							isAddJumpAttackOnceTime = false;
+							random1Combo++; 
+						}
+						else{
+						random1Combo++; 
+						}
+					}
+					if (random1Combo == 11) {
+						if (isAddJumpAttackOnceTime) {
+						combo.Add (dict [random1Combo]);
+							isAddJumpAttackOnceTime = false;
+							random1Combo =  0;
+						} 
+						else{
+							random1Combo = 0;
+						}
+					}
+					combo.Add (dict [random1Combo]);
+					random1Combo++;
+					if (random1Combo == 12) {
+						random1Combo = 0;
+					}
+				}
+				countCombo = combo.Count;
+				dem = countCombo;
+				createCombo = false;
+				isAddJumpAttackOnceTime = true;
+			}
+			if (scriptPlayer.isJumping && scriptPlayer.grouded) {
+				onceTimeW = true;
+			}
+			if (!onceTimeW && isIdleAction) {
+				timeOnceTimeW += Time.deltaTime;
+				if (timeOnceTimeW > 0.5f) {
+					timeOnceTimeW = 0;
+					onceTimeW = true;
+				}
+			}
+			#endregion
+			//****************************************************************************
+			//Tấn công bằng bài AI vừa tạo
+			if (modeTanCong) {
+				mode1 = false;
+				mode2 = false;
+				if (countCombo > 0) {
+					if (combo [dem - countCombo] == "wh" && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 0;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "wj" && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 1;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "wk" && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 2;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "wl"  && isIdleAction) {
+						timeAttackW += Time.deltaTime;
+						if (timeAttackW > 0.2f) {
+							if (onceTimeW) {
+								onceTimeW = false;
+								isPressW = true;
+								isStart = true;
+								typeAttackW = 3;
+							}
+							timeAttackW = 0;
+						}
+					}
+					if (combo [dem - countCombo] == "h") {
+						isPressH = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sh") {
+						isPressSH = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "j") {
+						isPressJ = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sj") {
+						isPressSJ = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "k") {
+						isPressK = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sk") {
+						isPressSK = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "l") {
+						isPressL = true;
+						isStart = true;
+					}
+					if (combo [dem - countCombo] == "sl") {
+						isPressSL = true;
+						isStart = true;
+					}
+				}
+				else {
+					//Xóa xong bài rồi // Tạo bài mới
+					modeTanCong = false;
+					combo.Clear ();
+					createCombo = true;
+				}
+			}
+
+			//***********************Random mode************************
+
+			#region Tạo bài nhảy lui hoặc nhảy tới bắn player
+			if (mode1 && !mode2 && !modeTanCong && isReloadNhayToi && !isNhayLuiAI && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi && onceTime && isIdleAction) {
+				isPressAW = true;
+				isStart = true;
+				isJumpAI = true;
+				onceTime = false;
+			}
+
+			#endregion
+			#region AI tự động ở xa player - player di chuyển đằng trước AI
+			if (mode2 && !mode1 && !modeTanCong) {
+				if (distance > 8 && distance < 17) {
+					distance1216 = true;
+
+					if (isTanCong && !isPhongThu && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi&& isIdleAction) {
+						isRun = true;
+						isPressA = true;
+						isStart = true;
+						isDiToi = true;
+						isRandomTime = true;
+					}
+
+					if (!isTanCong && isPhongThu && onceTimeDistance1216) {
+						if (isValueRandom1) {
+							isValueRandom1 = false;
+							valueRandom = Random.Range (0, 2);
+						}
+						if (valueRandom == 0) {
+							if (onceTime && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi && isIdleAction) {
+								isPressDW = true;
+								isStart = true;
+								isJumpAI = true;
+								onceTime = false;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+						}else{
+							if (onceTime && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+								isRun = true;
+								isPressA = false;
+								isPressD = true;
+								isStart = true;
+								onceTime = false;
+								isNhayLuiAI = true;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+
+						}
+					}
+
+				}else{
+					distance1216 = false;
+					onceTimeDistance1216 = true;
+					isValueRandom1 = true;
+				}
+				if (distance63) {
+					if (distance > 5 && distance < 9.5) {
+						distance65 = true;
+
+						if (isTanCong && !isPhongThu && isReloadNhayToi && onceTime && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi && isIdleAction) {
+							isPressAW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+						if (!isTanCong && isPhongThu && isReloadNhayLui && onceTime && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi && isIdleAction) {
+							isPressDW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+					}else{
+						distance65 = false;
+					}
+				}
+				if (distance > 3f && distance < 6.5f) {
+					distance553 = true;
+					if (distance65 && distance553 && !distance521 && boolDistance && isIdleAction) {
+						boolDistance = false;
+						if (boolTemp) {
+							boolTemp = false;
+							tempInt = 0;
+						}
+						if (tempInt == 0) {
+							isIdle = true;
+						}
+					}
+				} else {
+					distance553 = false;
+					boolTemp = true;
+					boolDistance = true;
+					distance63 = true;
+				}
+				#region AI tiến lui quây player
+				if (distance63) {
+					if (distance > 2.1f && distance < 5f) {
+						distance521 = true;
+						if (!isTanCong && isPhongThu && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+							isRun = false;
+							isPressD = true;
+							isStart = true;
+							isDiLui = true;
+							isRandomTime = true;
+						}
+						if (isTanCong && !isPhongThu && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi&& isIdleAction) {
+							isRun = false;
+							isPressA = true;
+							isStart = true;
+							isDiToi = true;
+							isRandomTime = true;
+						}
+					}else{
+						distance521 = false;
+					}
+
+				}
+				#endregion
+
+				#region AI tiến lên player rồi nhân chạy lui
+				if (distance > 0.6f && distance < 2.5f) {
+					timeNhayLui += Time.deltaTime;
+					if (timeNhayLui > .2f && isRunning) {
+						timeRunning += Time.deltaTime;
+						if (timeRunning > .2f) {
+							isRunning = false;
+							timeRunning = 0f;
+						}
+					}
+				}
+				else
+				{
+					timeNhayLui = 0f;
+					isValueRandom2 = true;
+				}
+				#endregion
+			}
+			#endregion
+
+			if (isDiToi) {//Go to player while attack
+				timeDiToi += Time.deltaTime;
+				if (isRandomTime) {
+					isRandomTime = false;
+					timeRandom = Random.Range (0.7f, 1f); 
+				}
+				if (timeDiToi >= timeRandom) {
+					isRun = false;
+					isDiToi = false;
+					timeDiToi = 0;
+					isPressA = false;
+					isRunning = false;
+				}else{
+					isRunning = true;
+					if (distance < 2.1f) {
+						isRun = false;
+						isDiToi = false;
+						timeDiToi = 0;
+						isPressA = false;
+						modeTanCong = true;
+					}
+				}	
+			}
+			#region Chống Spam nhảy
+			if (isJumpAI) {
+				isReloadNhayLui = false;
+				isReloadNhayToi = false;
+				timeJumpAI += Time.deltaTime;
+				if (timeJumpAI > 0.9f) {
+					timeJumpAI = 0;
+					isJumpAI = false;
+				}
+			}
+
+			if (!isReloadNhayLui) {
+				timeReloadNhayLui += Time.deltaTime;
+				if (timeReloadNhayLui > 3) {
+					timeReloadNhayLui = 0;
+					isReloadNhayLui = true;
+				}
+			}
+			if (!isReloadNhayToi) {
+				timeReloadNhayToi += Time.deltaTime;
+				if (timeReloadNhayToi > 3) {
+					timeReloadNhayToi = 0;
+					isReloadNhayToi = true;
+				}
+			}
+			if (!isReloadChayLui) {
+				timeReloadChayLui += Time.deltaTime;
+				if (timeReloadChayLui > 3) {
+					timeReloadChayLui = 0;
+					isReloadChayLui = true;
+					isStart = false;
+					isPressE = false;
+				}
+			}
+			#endregion
+			if (isIdle) {
+				distance63 = false;
+				timeIdle += Time.deltaTime;
+				if (timeIdle > 1f) {
+					timeIdle = 0;
+					distance63 = true;
+					isIdle = false;
+				}
+			}
+			//**************************************************************
+			if (isDiLui) {
+				timeDiLui += Time.deltaTime;
+				if (isRandomTime) {
+					isRandomTime = false;
+					timeRandom = Random.Range (0.4f, 0.55f); 
+				}
+				if (timeDiLui > timeRandom) {
+					isDiLui = false;
+					timeDiLui = 0;
+					isPressD = false;
+				}else{
+					if (distance < 2.1f) {
+						isRun = false;
+						isDiLui = false;
+						timeDiLui = 0;
+						isPressD = false;
+						modeTanCong = true;
+					}
+				}
+			}
+			if (!isRunning && distance > 0.6f && distance < 2.1f) {
+				if (isValueRandom2) {
+					isValueRandom2 = false;
+					valueRandom = 0;
+				}
+				if (isReloadChayLui && valueRandom == 0) {
+					if (onceTime && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+						isRun = true;
+						isPressA = false;
+						isPressD = true;
+						isStart = true;
+						onceTime = false;
+						isNhayLuiAI = true;
+						isReloadChayLui = false;
+					}
+				}
+			}
+			if (isNhayLuiAI) {
+				timeNhayLuiAI += Time.deltaTime;
+				if (timeNhayLuiAI > .45f) {
+					timeNhayLuiAI = 0;
+					isNhayLuiAI = false;
+				}
+			}
+		}
+
+		#region bàn đạp chót
+		if (isPressH && isStart) {
+			isPressH = false;
+			isStart = false;
+			isReloadPressH = false;
+		}
+		if (!isReloadPressH) {
+			scriptPlayer.isPressH = true;
+			timeReloadPressH += Time.deltaTime;
+			if (timeReloadPressH > .2f) {
+				timeReloadPressH = 0;
+				isReloadPressH = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		//W
+		if (isPressWH && isStart) {
+			isPressWH = false;
+			isStart = false;
+			isReloadPressWH = false;
+		}
+		if (!isReloadPressWH) {
+			scriptPlayer.isPressWH = true;
+			timeReloadPressWH += Time.deltaTime;
+			if (timeReloadPressWH > .05f) {
+				timeReloadPressWH = 0;
+				isReloadPressWH = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+				onceTimeW = true;
+			}
+		}
+		if (isPressWJ && isStart) {
+			isPressWJ = false;
+			isStart = false;
+			isReloadPressWJ = false;
+		}
+		if (!isReloadPressWJ) {
+			scriptPlayer.isPressWJ = true;
+			timeReloadPressWJ += Time.deltaTime;
+			if (timeReloadPressWJ > .2f) {
+				timeReloadPressWJ = 0;
+				isReloadPressWJ = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+				onceTimeW = true;
+			}
+		}
+		if (isPressWK && isStart) {
+			isPressWK = false;
+			isStart = false;
+			isReloadPressWK = false;
+		}
+		if (!isReloadPressWK) {
+			scriptPlayer.isPressWK = true;
+			timeReloadPressWK += Time.deltaTime;
+			if (timeReloadPressWK > .2f) {
+				timeReloadPressWK = 0;
+				isReloadPressWK = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+				onceTimeW = true;
+			}
+		}
+		if (isPressWL && isStart) {
+			isPressWL = false;
+			isStart = false;
+			isReloadPressWL = false;
+		}
+		if (!isReloadPressWL) {
+			scriptPlayer.isPressWL = true;
+			timeReloadPressWL += Time.deltaTime;
+			if (timeReloadPressWL > .2f) {
+				timeReloadPressWL = 0;
+				isReloadPressWL = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+				onceTimeW = true;
+			}
+		}
+		//DW
+		if (isPressDWH && isStart) {
+			isPressDWH = false;
+			isStart = false;
+			isReloadPressDWH = false;
+		}
+		if (!isReloadPressDWH) {
+			scriptPlayer.isPressDWH = true;
+			timeReloadPressDWH += Time.deltaTime;
+			if (timeReloadPressDWH > .05f) {
+				timeReloadPressDWH = 0;
+				isReloadPressDWH = true;
+			}
+		}
+		if (isPressDWJ && isStart) {
+			isPressDWJ = false;
+			isStart = false;
+			isReloadPressDWJ = false;
+		}
+		if (!isReloadPressDWJ) {
+			scriptPlayer.isPressDWJ = true;
+			timeReloadPressDWJ += Time.deltaTime;
+			if (timeReloadPressDWJ > .2f) {
+				timeReloadPressDWJ = 0;
+				isReloadPressDWJ = true;
+			}
+		}
+		if (isPressDWK && isStart) {
+			isPressDWK = false;
+			isStart = false;
+			isReloadPressDWK = false;
+		}
+		if (!isReloadPressDWK) {
+			scriptPlayer.isPressDWK = true;
+			timeReloadPressDWK += Time.deltaTime;
+			if (timeReloadPressDWK > .2f) {
+				timeReloadPressDWK = 0;
+				isReloadPressDWK = true;
+			}
+		}
+		if (isPressDWL && isStart) {
+			isPressDWL = false;
+			isStart = false;
+			isReloadPressDWL = false;
+		}
+		if (!isReloadPressDWL) {
+			scriptPlayer.isPressDWL = true;
+			timeReloadPressDWL += Time.deltaTime;
+			if (timeReloadPressDWL > .2f) {
+				timeReloadPressDWL = 0;
+				isReloadPressDWL = true;
+			}
+		}
+
+		if (isPressAWH && isStart) {
+			isPressAWH = false;
+			isStart = false;
+			isReloadPressAWH = false;
+		}
+		if (!isReloadPressAWH) {
+			scriptPlayer.isPressAWH = true;
+			timeReloadPressAWH += Time.deltaTime;
+			if (timeReloadPressAWH > .05f) {
+				timeReloadPressAWH = 0;
+				isReloadPressAWH = true;
+			}
+		}
+		//AW-J
+		if (isPressAWJ && isStart) {
+			isPressAWJ = false;
+			isStart = false;
+			isReloadPressAWJ = false;
+		}
+		if (!isReloadPressAWJ) {
+			scriptPlayer.isPressAWJ = true;
+			timeReloadPressAWJ += Time.deltaTime;
+			if (timeReloadPressAWJ > .2f) {
+				timeReloadPressAWJ = 0;
+				isReloadPressAWJ = true;
+			}
+		}
+		if (isPressAWK && isStart) {
+			isPressAWK = false;
+			isStart = false;
+			isReloadPressAWK = false;
+		}
+		if (!isReloadPressAWK) {
+			scriptPlayer.isPressAWK = true;
+			timeReloadPressAWK += Time.deltaTime;
+			if (timeReloadPressAWK > .2f) {
+				timeReloadPressAWK = 0;
+				isReloadPressAWK = true;
+			}
+		}
+		if (isPressAWL && isStart) {
+			isPressAWL = false;
+			isStart = false;
+			isReloadPressAWL = false;
+		}
+		if (!isReloadPressAWL) {
+			scriptPlayer.isPressAWL = true;
+			timeReloadPressAWL += Time.deltaTime;
+			if (timeReloadPressAWL > .2f) {
+				timeReloadPressAWL = 0;
+				isReloadPressAWL = true;
+			}
+		}
+
+		//S
+		if (isPressSH && isStart) {
+			isPressS = true;
+			isReloadPressSH = false;
+			isPressSH = false;
+		}
+		if (!isReloadPressSH) {
+			scriptPlayer.isPressSH = true;
+			timeReloadPressSH += Time.deltaTime;
+			if (timeReloadPressSH > .2f) {
+				timeReloadPressSH = 0;
+				isReloadPressSH = true;
+				isPressS = false;
+				isStart = false;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		if (isPressJ && isStart) {
+			isPressJ = false;
+			isStart = false;
+			isReloadPressJ = false;
+		}
+		if (!isReloadPressJ) {
+			scriptPlayer.isPressJ = true;
+			timeReloadPressJ += Time.deltaTime;
+			if (timeReloadPressJ > .2f) {
+				timeReloadPressJ = 0;
+				isReloadPressJ = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		if (isPressSJ && isStart) {
+			isPressS = true;
+			isReloadPressSJ = false;
+			isPressSJ = false;
+		}
+		if (!isReloadPressSJ) {
+			scriptPlayer.isPressSJ = true;
+			timeReloadPressSJ += Time.deltaTime;
+			if (timeReloadPressSJ > .2f) {
+				timeReloadPressSJ = 0;
+				isReloadPressSJ = true;
+				isPressS = false;
+				isStart = false;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		if (isPressK && isStart) {
+			isPressK = false;
+			isStart = false;
+			isReloadPressK = false;
+		}
+		if (!isReloadPressK) {
+			scriptPlayer.isPressK = true;
+			timeReloadPressK += Time.deltaTime;
+			if (timeReloadPressK > .2f) {
+				timeReloadPressK = 0;
+				isReloadPressK = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		if (isPressSK && isStart) {
+			isPressS = true;
+			isReloadPressSK = false;
+			isPressSK = false;
+		}
+		if (!isReloadPressSK) {
+			scriptPlayer.isPressSK = true;
+			timeReloadPressSK += Time.deltaTime;
+			if (timeReloadPressSK > .2f) {
+				timeReloadPressSK = 0;
+				isReloadPressSK = true;
+				isPressS = false;
+				isStart = false;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		if (isPressL && isStart) {
+			isPressL = false;
+			isStart = false;
+			isReloadPressL = false;
+		}
+		if (!isReloadPressL) {
+			scriptPlayer.isPressL = true;
+			timeReloadPressL += Time.deltaTime;
+			if (timeReloadPressL > .2f) {
+				timeReloadPressL = 0;
+				isReloadPressL = true;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		if (isPressSL && isStart) {
+			isPressS = true;
+			isReloadPressSL = false;
+			isPressSL = false;
+		}
+		if (!isReloadPressSL) {
+			scriptPlayer.isPressSL = true;
+			timeReloadPressSL += Time.deltaTime;
+			if (timeReloadPressSL > .2f) {
+				timeReloadPressSL = 0;
+				isReloadPressSL = true;
+				isPressS = false;
+				isStart = false;
+				if (countCombo > 0)
+					countCombo -= 1;
+			}
+		}
+		//AW
+		if (isPressAW && isStart && isIdleAction) {
+			scriptPlayer.isPressAW = true;
+			isPressAW = false;
+		}
+		//W
+		if (isPressW && isStart && isIdleAction) {
+			scriptPlayer.isPressW = true;
+			isPressW = false;
+		}
+		//DW
+		if (isPressDW && isStart && isIdleAction) {
+			scriptPlayer.isPressDW = true;
+			isPressDW = false;
+		}
+		if (isPressD && isStart) {
+			isStart = false;
+			if (!sr.flipX) {
+				if (isRun) {
+					scriptPlayer.pressD = 2;
+				} else {
+					scriptPlayer.pressD = 1;
+				}
+				scriptPlayer.isPressD = true;
+			} else {
+				if (isRun) {
+					scriptPlayer.pressA = 2;
+				} else {
+					scriptPlayer.pressA = 1;
+				}
+				scriptPlayer.isPressA = true;
+			}
+		}
+		if (!isPressD && !isStart) {
+			if (!sr.flipX) {
+				scriptPlayer.isPressD = false;
+			} else {
+				scriptPlayer.isPressA = false;
+			}
+		}
+		if (isPressA && isStart) {
+			isStart = false;
+			if (!sr.flipX) {
+				if (isRun) {
+					scriptPlayer.pressA = 2;
+				} else {
+					scriptPlayer.pressA = 1;
+				}
+				scriptPlayer.isPressA = true;
+			} else {
+				if (isRun) {
+					scriptPlayer.pressD = 2;
+				} else {
+					scriptPlayer.pressD = 1;
+				}
+				scriptPlayer.isPressD = true;
+			}
+		}
+		if (!isPressA && !isStart) {
+			if (!sr.flipX) {
+				scriptPlayer.isPressA = false;
+			} else {
+				scriptPlayer.isPressD = false;
+			}
+		}
+		//S
+		if (isPressS && isStart) {
+			isStart = false;
+			scriptPlayer.isPressS = true;
+		}
+		if (!isPressS && !isStart) {
+			scriptPlayer.isPressS = false;
+		}
+		//E
+		if (isPressE && isStart) {
+			isStart = false;
+			scriptPlayer.isPressE = true;
+		}
+		if (!isPressE && !isStart) {
+			scriptPlayer.isPressE = false;
+		}
+		//Skill 1
+		if (isSkill1 && isStart && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+			isSkill1 = false;
+			isStart = false;
+			isReloadSkill1 = false;
+		}
+		if (!isReloadSkill1) {
+			if (onceTimeSkill1) {
+				onceTimeSkill1 = false;
+				scriptPlayer.isSkill1 = true;
+			}
+			timeReloadSkill1 += Time.deltaTime;
+			if (timeReloadSkill1 > 10f) {
+				timeReloadSkill1 = 0;
+				isReloadSkill1 = true;
+				onceTimeSkill1 = true;
+			}
+		}
+		//Skill 5
+		if (isSkill5 && isStart && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+			isSkill5 = false;
+			isStart = false;
+			isReloadSkill5 = false;
+		}
+		if (!isReloadSkill5) {
+			if (onceTimeSkill5) {
+				onceTimeSkill5 = false;
+				scriptPlayer.isSkill5 = true;
+			}
+			timeReloadSkill5 += Time.deltaTime;
+			if (timeReloadSkill5 > 8f) {
+				timeReloadSkill5 = 0;
+				isReloadSkill5 = true;
+				onceTimeSkill5 = true;
+			}
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,1934 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AIRaditz : AbstractAI  {
+    public bool isStopUpdate;
+    public GameObject playerGO;
+    public float distance; 
+    public float distanceChan1; 
+    public float distanceChan2; 
+    public PlayerRaditzAI scriptPlayer;
+
+    public SpriteRenderer sr;
+    public GameObject chan1, chan2;
+
+    public bool   turnOnModeSkill = true;
+    public bool   isIdleAction;
+    public bool   mode1;
+    public bool   mode2;
+    public bool   modeTanCong;
+    public bool   modeSkill;
+    public bool   onceTimeSkill1 = true;
+    public bool   onceTimeSkill3 = true;
+    public bool   onceTimeSkill4 = true;
+    public bool   onceTimeSkill5 = true;
+    public float  timeModeSkill;
+    public List<string> combo;
+    public int      countCombo;
+    public int      dem;
+    public bool     createCombo = true;
+    public float    timeOnceTimeW;
+    public bool     onceTimeW = true;
+    public bool     isRandomTime;
+    public float    timeRandom;
+    public bool     isValueRandom1 = true;
+    public bool     isValueRandom2 = true;
+    public bool     isValueRandom3 = true;
+    public bool     isValueRandom4 = true;
+    
+    int             comboRange;
+    int             typeAttackW;
+    private bool    onceTimeAttackJump = true;
+    public float    timeAttackW;
+    private Dictionary<int, string> dict;
+    public int valueRandom;
+    public int valueRandom4;
+    public bool distance65;
+    public bool distance553;
+    public bool distance63;
+    public bool distance521;
+    public bool onceTimeDistance1216 = true;
+    public bool distance1216;
+    public bool boolTemp = true;
+    public int tempInt;
+    public bool boolDistance=true;
+    public float timeNgat;
+    public float timeNgat1;
+    public bool isRunning;
+    public float timeRunning;
+    public float timeNhayLui;
+
+    public bool isRun;
+    public bool isStart;
+
+    public bool isPressA;
+    public bool isPressD;
+    public bool isPressW;
+    public bool isPressS;
+    public bool isPressE;
+    public bool isPressAW;
+    public bool isPressDW;
+
+    public bool isPressH;
+    public bool isPressJ;
+    public bool isPressK;
+    public bool isPressL;
+
+    public bool isSkill1;
+    public float timeReloadSkill1;
+    public bool isReloadSkill1 = true;
+
+    public bool isSkill5;
+    public float timeReloadSkill5;
+    public bool isReloadSkill5 = true;
+
+    public bool isPressSH; public float timeReloadPressSH; public bool isReloadPressSH = true;
+    public bool isPressSJ; public float timeReloadPressSJ; public bool isReloadPressSJ = true;
+    public bool isPressSK; public float timeReloadPressSK; public bool isReloadPressSK = true;
+    public bool isPressSL; public float timeReloadPressSL; public bool isReloadPressSL = true;
+    public bool isPressWH; public float timeReloadPressWH; public bool isReloadPressWH = true;
+    public bool isPressWJ; public float timeReloadPressWJ; public bool isReloadPressWJ = true;
+    public bool isPressWK; public float timeReloadPressWK; public bool isReloadPressWK = true;
+    public bool isPressWL; public float timeReloadPressWL; public bool isReloadPressWL = true;
+    public bool isPressDWH; public float timeReloadPressDWH; public bool isReloadPressDWH = true;
+    public bool isPressAWH; public float timeReloadPressAWH; public bool isReloadPressAWH = true;
+    public bool isPressDWJ; public float timeReloadPressDWJ; public bool isReloadPressDWJ = true;
+    public bool isPressAWJ; public float timeReloadPressAWJ; public bool isReloadPressAWJ = true;
+    public bool isPressDWK; public float timeReloadPressDWK; public bool isReloadPressDWK = true;
+    public bool isPressAWK; public float timeReloadPressAWK; public bool isReloadPressAWK = true;
+    public bool isPressDWL; public float timeReloadPressDWL; public bool isReloadPressDWL = true;
+    public bool isPressAWL; public float timeReloadPressAWL; public bool isReloadPressAWL = true;
+
+    public float timeTanCong;
+    public bool  isTanCong = true;
+
+    public bool isPhongThu;
+    public float timePhongThu;
+    public bool onceTime;
+    public float timeOnceTime;
+    public bool isJumpAI;
+    public float timeJumpAI;
+    public float timeReloadNhayLui;
+    public bool isReloadNhayLui = true;
+    public float timeReloadChayLui;
+    public bool isReloadChayLui = true;
+    public float timeReloadNhayToi;
+    public bool isReloadNhayToi = true;
+    public bool isNhayLuiAI;
+    public float timeNhayLuiAI;
+    public bool isNhayToiAI;
+    public float timeNhayToiAI;
+
+    public bool isDiLui;
+    public float timeDiLui;
+    public bool isDiToi;
+    public float timeDiToi;
+
+    public bool  isIdle;
+    public float timeIdle;
+
+    public float timeReloadPressH;      public bool isReloadPressH = true;
+    public float timeReloadPressJ;      public bool isReloadPressJ = true;
+    public float timeReloadPressK;      public bool isReloadPressK = true;
+    public float timeReloadPressL;      public bool isReloadPressL = true;
+    private bool isAddJumpAttackOnceTime = true;
+
+    float timeDiLuiAI, timeDiToiAI;
+
+    void Start () {
+        scriptPlayer.isAI = true;
+        sr = GetComponent<SpriteRenderer>();
+
+        dict = new Dictionary<int, string>() {
+                { 0, "h"  },
+                { 1, "sh" },
+                { 2, "wh" },
+                { 3, "j"  },
+                { 4, "sj" },
+                { 5, "wh" },
+                { 6, "l"  },
+                { 7, "sl" },
+                { 8, "wh" },
+                { 9, "k"  },
+                { 10, "sk" },
+                { 11, "wh" },
+        };
+    }
+	void Update () {
+        playerGO = gameObject.GetComponent<EnemyRaditz>().playerGO;
+
+        if (isStopUpdate) {
+            return;
+        }
+
+        #region DiLuiDiToi
+            if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("DiLui")) {
+                if (distance63) {
+                    timeDiLuiAI += Time.deltaTime;
+                    if (timeDiLuiAI > 0.5f) {
+                        distance63 = false;
+                        isPressD = false;
+                        isPressA = false;
+                    }
+                }
+            } else {
+                timeDiLuiAI = 0f;
+            }
+
+            if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("DiToi")) {
+                if (distance63) {
+                    timeDiToiAI += Time.deltaTime;
+                    if (timeDiToiAI > 0.8f) {
+                        distance63 = false;
+                        isPressD = false;
+                        isPressA = false;
+                    }
+                }
+            } else {
+                timeDiToiAI = 0f;
+            }
+        #endregion
+
+        #region IdleLock
+            if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("Idle")) {
+                isIdleAction = true;
+            } else {
+                isIdleAction = false;
+            }
+        #endregion
+
+        #region SkillLock
+            if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("JumpTaiCho")) {
+                modeSkill = false;
+            }
+            if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("JumpToi")) {
+                modeSkill = false;
+            }
+            if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("JumpLui")) {
+                modeSkill = false;
+            }
+            if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("DoDon")) {
+                modeSkill = false;
+            }
+        #endregion
+
+        #region AI quay chiều ạ
+            // right
+            if (sr.flipX) {
+                distance     = gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+                distanceChan2 = chan2.gameObject.transform.position.x - gameObject.transform.position.x;
+                if (Mathf.Abs(distanceChan2) < 2.8 && Mathf.Abs(distance - distanceChan2) < 3.7) {
+                    mode1 = true;
+                    mode2 = false;
+                } else {
+                    mode2 = true;
+                    mode1=false;
+                }
+
+                // Tấn công đòn đỡ
+                #region TanCong
+                    if (isTanCong) {
+                        timeTanCong += Time.deltaTime;
+                        if (timeTanCong > 10f) {
+                            timeTanCong = 0f;
+                            isTanCong = false;
+                            isPhongThu = true;
+                        } else {
+                            isPhongThu = false;
+                        }
+                    }
+                #endregion
+
+                #region PhongThu
+                    if (isPhongThu) {
+                        timePhongThu += Time.deltaTime;
+                        if (timePhongThu > 3f) {
+                            timePhongThu = 0f;
+                            isPhongThu = false;
+                            isTanCong = true;
+                        } else {
+                            isTanCong = false;
+                        }
+                    }
+                #endregion
+
+                #region OnceTime
+                    if (!onceTime) {
+                        isPressA = false;
+                        isPressD = false;
+                        timeOnceTime += Time.deltaTime;
+                        if (timeOnceTime > 0.1f) {
+                            onceTime = true;
+                            timeOnceTime = 0f;
+                        }
+                    }
+                #endregion
+
+                #region TanCongMuaTren
+                    if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && !scriptPlayer.grouded) {
+                        if (scriptPlayer.isPressDW) {
+                            modeSkill = false;
+                            if (onceTimeAttackJump) {
+                                onceTimeAttackJump = false;
+
+                                if (isValueRandom3) {
+                                    isValueRandom3 = false;
+                                    valueRandom = UnityEngine.Random.Range(0, 4);
+                                }
+
+                                if (valueRandom == 0) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 1) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 2) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 3) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                            }
+                        }
+
+                        if (scriptPlayer.isPressAW) {
+                            modeSkill = false;
+                            if (onceTimeAttackJump) {
+                                onceTimeAttackJump = false;
+
+                                if (isValueRandom3) {
+                                    isValueRandom3 = false;
+                                    valueRandom = UnityEngine.Random.Range(0, 4);
+                                }
+
+                                if (valueRandom == 0) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 1) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 2) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 3) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                            }
+                        }
+
+                        if (scriptPlayer.isJumpTaiCho) {
+                            modeSkill = false;
+                            if (onceTimeAttackJump) {
+                                onceTimeAttackJump = false;
+
+                                if (isValueRandom3) {
+                                    isValueRandom3 = false;
+                                    valueRandom = typeAttackW;
+                                }
+
+                                if (valueRandom == 0) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 1) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 2) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 3) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                            }
+                        }
+                    }
+
+                    if (scriptPlayer.speedUp < -0.9f) {
+                        onceTimeAttackJump = true;
+                        isValueRandom3 = true;
+                    }             
+                #endregion
+
+                // modeSkill
+                #region modeSkill
+                    if (distance > -8.5f && distance < 0f && scriptPlayer.enemy.manaEnemy >= 25f && isIdleAction && scriptPlayer.grouded) {
+                        modeSkill = true;
+                    }
+                    if ((distance > -8.5f && distance < 0f && scriptPlayer.enemy.manaEnemy < 25f) || distance < -8.5f || !scriptPlayer.grouded) {
+                        modeSkill = false;
+                        
+                        isValueRandom4 = true;
+                        isSkill1 = false;
+                        isSkill5 = false;
+                    }
+                    
+                    if (modeSkill) {
+                        if (isValueRandom4) {
+                            isValueRandom4 = false;
+                            valueRandom4 = 10;
+                        }
+                        if (!isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction && !isRun && timeModeSkill > 0.05f) {
+                            timeModeSkill = 0f;
+
+                            if (isReloadSkill1 && scriptPlayer.enemy.manaEnemy >= 200f
+                             && valueRandom4 >= 0 && valueRandom4 < 15) {
+                                isSkill1 = true;
+                                isStart = true;
+                            }
+
+                            if (isReloadSkill5 && scriptPlayer.enemy.manaEnemy >= 35f
+                             && valueRandom4 >= 65 && valueRandom4 < 100) {
+                                isSkill5 = true;
+                                isStart = true;
+                            }
+                        } else {
+                            timeModeSkill += Time.deltaTime;
+                        }
+                    }
+                #endregion
+
+                #region LockW
+                    if (countCombo == 0 && createCombo) {
+                        comboRange = UnityEngine.Random.Range(15, 18);
+                        int b = UnityEngine.Random.Range(0, 12);
+                        
+                        for (int i = 0; i < comboRange; i++) {
+                            if (b == 2 || b == 5 || b == 8) {
+                                if (isAddJumpAttackOnceTime) {
+                                    combo.Add(dict[b]);
+                                    isAddJumpAttackOnceTime = false;
+                                    b++;
+                                } else {
+                                    b++;
+                                }
+                            }
+                            if (b == 11) {
+                                if (isAddJumpAttackOnceTime) {
+                                    combo.Add(dict[b]);
+                                    isAddJumpAttackOnceTime = false;
+                                    b = 0;
+                                } else {
+                                    b = 0;
+                                }
+                            }
+                            
+                            combo.Add(dict[b]);
+                            b++;
+                            
+                            if (b == 12) {
+                                b = 0;
+                            }
+                            
+                        }
+                        countCombo = combo.Count;
+                        dem = countCombo;
+                        createCombo = false;
+
+                        isAddJumpAttackOnceTime = true;
+                    }
+                    if (scriptPlayer.isJumping && scriptPlayer.grouded) {
+                        onceTimeW = true;
+                    }
+                    if (!onceTimeW && isIdleAction) {
+                        timeOnceTimeW += Time.deltaTime;
+                        if (timeOnceTimeW > 0.5f) {
+                            timeOnceTimeW = 0f;
+                            onceTimeW = true;
+                        }
+                    }
+                #endregion
+
+                if (modeTanCong) {
+                    mode1 = false;
+                    mode2 = false;
+                    if (countCombo > 0) {
+                        // Attack W
+                        if (combo[dem - countCombo] == "wh" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 0;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+
+                        // Attack W
+                        if (combo[dem - countCombo] == "wj" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 1;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+
+                        // Attack W
+                        if (combo[dem - countCombo] == "wk" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 2;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+
+                        // Attack W
+                        if (combo[dem - countCombo] == "wl" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 3;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+                        
+                        // Attack H
+                        if (combo[dem - countCombo] == "h") {
+                            isPressH = true;
+                            isStart = true;
+                        }
+
+                        // Attack SH
+                        if (combo[dem - countCombo] == "sh") {
+                            isPressSH = true;
+                            isStart = true;
+                        }
+                        
+                        // Attack J
+                        if (combo[dem - countCombo] == "j") {
+                            isPressJ = true;
+                            isStart = true;
+                        }
+
+                        // Attack SJ
+                        if (combo[dem - countCombo] == "sj") {
+                            isPressSJ = true;
+                            isStart = true;
+                        }
+
+                        // Attack K
+                        if (combo[dem - countCombo] == "k") {
+                            isPressK = true;
+                            isStart = true;
+                        }
+
+                        // Attack SK
+                        if (combo[dem - countCombo] == "sk") {
+                            isPressSK = true;
+                            isStart = true;
+                        }
+
+                        // Attack L
+                        if (combo[dem - countCombo] == "l") {
+                            isPressL = true;
+                            isStart = true;
+                        }
+
+                        // Attack SL
+                        if (combo[dem - countCombo] == "sl") {
+                            isPressSL = true;
+                            isStart = true;
+                        }
+                    } else {
+                        modeTanCong = false;
+                        combo.Clear();
+                        createCombo = true;
+                    }
+                }
+
+                #region OpenTanCong
+                if (mode1 && !mode2 && !modeTanCong && isReloadNhayToi && !isNhayLuiAI
+                && onceTime && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi 
+                && isIdleAction) {
+                    // ThemChieuAA
+                    isPressAW = true;
+                    isStart = true;
+                    // Jump trong mode1 để không bị dơ
+                    isJumpAI = true;
+                    onceTime = false;
+                }
+
+                if (mode2 && !mode1 && !modeTanCong) {
+                /// Chay toi day
+                    // Mode tấn công
+                    if (distance > -17f && distance < -8f) {
+                        distance1216 = true;
+                        if (isTanCong && !isPhongThu && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                            isRun = true;
+                            isPressD = true;
+                            isStart = true;
+                            isDiToi = true;
+                            isRandomTime = true;
+                        }
+
+                        // Mode phòng thủ 
+                        if (!isTanCong && isPhongThu && onceTimeDistance1216) {
+                            if (isValueRandom1) {
+                                isValueRandom1 = false;
+                                valueRandom = UnityEngine.Random.Range(0, 2);
+                            }
+                            if (valueRandom == 0) {
+                                if (onceTime && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// tạt tai heo
+                                    isPressDW = true;
+                                    isStart = true;
+                                    // Jump trong mode1 để không bị dơ
+                                    isJumpAI = true;
+                                    onceTime = false;
+                                    onceTimeDistance1216 = false;
+                                    isTanCong = true;
+                                    isPhongThu = false;
+                                }
+                            }
+                            else {
+                                if (onceTime && !isNhayLuiAI&& !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// quay lui
+                                  isRun = true;
+                                  isPressD = false;
+                                  isPressA = true;
+                                  isStart = true;
+                                  onceTime = false;
+                                  isNhayLuiAI = true;
+                                  onceTimeDistance1216 = false;
+                                  isTanCong = true;
+                                  isPhongThu = false;
+                                }
+                            }
+                        }
+                    } else {
+                        distance1216 = false;
+                        onceTimeDistance1216 = true;
+                        isValueRandom1 = true;
+                    }
+
+                    if (distance63) {
+                        if (distance > -9.5 && distance < -5f) {
+                            distance65 = true;
+                            // Mode tấn công
+                            if (isTanCong && !isPhongThu 
+                            && isReloadNhayToi && onceTime && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi 
+                            && isIdleAction) {
+                                /// nhay
+                                isPressAW = true;
+                                isStart = true;
+                                // Jump trong mode1 để không bị dơ
+                                isJumpAI = true;
+                                onceTime = false;
+                            }
+
+                            // Mode phòng thủ       
+                            if (!isTanCong && isPhongThu 
+                            && isReloadNhayLui && onceTime && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi && isIdleAction) {
+                            /// tạt tai heo
+                                isPressDW = true;
+                                isStart = true;
+                                // Jump trong mode1 để không bị dơ
+                                isJumpAI = true;
+                                onceTime = false;
+                            }
+                            
+                        } else {
+                            distance65 = false;
+                        }
+                    }
+
+                    if (distance > -6.5f && distance < -3f) {
+                        distance553 = true;
+                        if (distance65 && distance553 && !distance521 && boolDistance && isIdleAction) {
+                            boolDistance = false;
+                            if (boolTemp) {
+                                boolTemp = false;
+                                tempInt = 0;
+                            }
+                            if (tempInt == 0) {
+                                isIdle = true;
+                            }
+                        }
+                    } else {
+                        distance553 = false;
+                        boolTemp = true;
+                        boolDistance = true;
+                        distance63 = true;
+                    }
+
+                    if (distance63) {
+                        if (distance > -5f && distance < -2.1f) {
+                            distance521 = true;
+                            if (!isTanCong && isPhongThu 
+                            && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// lui lien tuc
+                                isRun = false;
+                                isPressA = true;
+                                isStart = true;
+                                isDiLui = true;
+                                isRandomTime = true;
+                            }
+
+                            if (isTanCong && !isPhongThu 
+                            && !isNhayLuiAI&& !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// toi lien tuc
+                                isRun = false;
+                                isPressD = true;
+                                isStart = true;
+                                isDiToi = true;
+                                isRandomTime= true;
+                            }
+                        } else {
+                            distance521 = false;
+                        }
+                    }
+
+                    if (distance > -2.5f && distance < -0.6f) {
+                        timeNhayLui += Time.deltaTime;
+                        if (timeNhayLui > 0.2f && isRunning) {
+                            timeRunning += Time.deltaTime;
+                            if (timeRunning > 0.2f) {
+                                isRunning = false;
+                                timeRunning = 0f;
+                            }
+                        }
+                    } else {
+                        timeNhayLui = 0f;
+                        isValueRandom2 = true;
+                    }
+                }
+                #endregion
+
+                if (isDiToi) {
+                    timeDiToi += Time.deltaTime;
+                    if (isRandomTime) {
+                        isRandomTime = false;
+                        timeRandom = UnityEngine.Random.Range(0.7f, 1f);
+                    }
+                    if (timeDiToi >= timeRandom) {
+                        isRun = false;
+                        isDiToi = false;
+                        timeDiToi = 0f;
+                        isPressD = false;
+                        isRunning = false;
+                    } else {
+                        isRunning = true;
+                        if (distance > -2.1f) {
+                            isRun = false;
+                            isDiToi = false;
+                            timeDiToi = 0f;
+                            isPressD = false;
+                            modeTanCong = true;
+                        }
+                    }
+                }
+
+                if (isJumpAI) {
+                    isReloadNhayLui = false;
+                    isReloadNhayToi = false;
+                    
+                    timeJumpAI += Time.deltaTime;
+                    if (timeJumpAI > 0.9f) {
+                        timeJumpAI = 0f;
+                        isJumpAI = false;
+                    }
+                }
+                if (!isReloadNhayLui) {
+                    timeReloadNhayLui += Time.deltaTime;
+                    if (timeReloadNhayLui > 3f) {
+                        timeReloadNhayLui = 0f;
+                        isReloadNhayLui = true;
+                    }
+                }
+                if (!isReloadNhayToi) {
+                    timeReloadNhayToi += Time.deltaTime;
+                    if (timeReloadNhayToi > 3f) {
+                        timeReloadNhayToi = 0f;
+                        isReloadNhayToi = true;
+                    }
+                }
+
+                if (!isReloadChayLui) {
+                    timeReloadChayLui += Time.deltaTime;
+                    if (timeReloadChayLui > 3f) {
+                        timeReloadChayLui = 0f;
+                        isReloadChayLui = true;
+                        isStart = false;
+                        // ThemChieuAA
+                        isPressE = false;
+                    }
+                }
+
+                if (isIdle) {
+                    distance63 = false;
+                    timeIdle += Time.deltaTime;
+                    if (timeIdle > 0.1f) {
+                        timeIdle = 0f;
+                        distance63 = true;
+                        isIdle = false;
+                    }
+                }
+
+                if (isDiLui) {
+                    timeDiLui += Time.deltaTime;
+                    if (isRandomTime) {
+                        isRandomTime = false;
+                        timeRandom = UnityEngine.Random.Range(0.4f, 0.55f);                        
+                    }
+                    if (timeDiLui > timeRandom) {
+                        isDiLui = false;
+                        timeDiLui = 0f;
+                        isPressA = false;
+                    } else if (distance > -2.1f) {
+                        isRun = false;
+                        isDiLui = false;
+                        timeDiLui = 0f;
+                        isPressA = false;
+                        modeTanCong = true;
+                    }
+                }
+
+                if (!isRunning && distance > -2.1f && distance < -0.6f) {
+                    if (isValueRandom2) {
+                        isValueRandom2 = false;
+                        valueRandom = 0;
+                    }
+                    if (isReloadChayLui && valueRandom== 0 
+                    && onceTime && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                      isRun = true;
+                      isPressD = false;
+                      isPressA = true;
+                      isStart = true;
+                      onceTime = false;
+                      isNhayLuiAI = true;
+                      isReloadChayLui = false;
+                    }
+                }
+                if (isNhayLuiAI) {
+                    timeNhayLuiAI += Time.deltaTime;
+                    if (timeNhayLuiAI > 0.45f) {
+                        timeNhayLuiAI = 0f;
+                        isNhayLuiAI = false;
+                    }
+                }
+            // left
+            } else {
+                distance       = gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+                distanceChan1 = chan1.gameObject.transform.position.x - gameObject.transform.position.x;
+
+                if (Mathf.Abs(distanceChan1) < 2.8 && Mathf.Abs(distance - distanceChan1) < 3.7) {
+                    mode1 = true;
+                    mode2 = false;
+                } else {
+                    mode2 = true;
+                    mode1 = false;
+                }
+
+                // Tấn công đòn đỡ
+                #region TanCong
+                    if (isTanCong) {
+                        timeTanCong += Time.deltaTime;
+                        if (timeTanCong > 10f) {
+                            timeTanCong = 0f;
+                            isTanCong = false;
+                            isPhongThu = true;
+                        } else {
+                            isPhongThu = false;
+                        }
+                    }
+                #endregion
+
+                #region PhongThu
+                    if (isPhongThu) {
+                        timePhongThu += Time.deltaTime;
+                        if (timePhongThu > 3f) {
+                            timePhongThu = 0f;
+                            isPhongThu = false;
+                            isTanCong = true;
+                        } else {
+                            isTanCong = false;
+                        }
+                    }
+                #endregion
+
+                #region OnceTime
+                    if (!onceTime) {
+                        isPressA = false;
+                        isPressD = false;
+                        timeOnceTime += Time.deltaTime;
+                        if (timeOnceTime > 0.1f) {
+                            onceTime = true;
+                            timeOnceTime = 0f;
+                        }
+                    }
+                #endregion
+
+                #region TanCongMuaTren
+                    if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && !scriptPlayer.grouded) {
+                        if (scriptPlayer.isPressDW) {
+                            modeSkill = false;
+                            if (onceTimeAttackJump) {
+                                onceTimeAttackJump = false;
+
+                                if (isValueRandom3) {
+                                    isValueRandom3 = false;
+                                    valueRandom = UnityEngine.Random.Range(0, 4);
+                                }
+
+                                if (valueRandom == 0) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 1) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 2) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 3) {
+                                    isPressDWH = true;
+                                    isStart = true;
+                                }
+                            }
+                        }
+
+                        if (scriptPlayer.isPressAW) {
+                            modeSkill = false;
+                            if (onceTimeAttackJump) {
+                                onceTimeAttackJump = false;
+
+                                if (isValueRandom3) {
+                                    isValueRandom3 = false;
+                                    valueRandom = UnityEngine.Random.Range(0, 4);
+                                }
+
+                                if (valueRandom == 0) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 1) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 2) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 3) {
+                                    isPressAWH = true;
+                                    isStart = true;
+                                }
+                            }
+                        }
+
+                        if (scriptPlayer.isJumpTaiCho) {
+                            modeSkill = false;
+                            if (onceTimeAttackJump) {
+                                onceTimeAttackJump = false;
+
+                                if (isValueRandom3) {
+                                    isValueRandom3 = false;
+                                    valueRandom = typeAttackW;
+                                }
+
+                                if (valueRandom == 0) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 1) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 2) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                                if (valueRandom == 3) {
+                                    isPressWH = true;
+                                    isStart = true;
+                                }
+                            }
+                        }
+                    }
+
+                    if (scriptPlayer.speedUp < -0.9f) {
+                        onceTimeAttackJump = true;
+                        isValueRandom3 = true;
+                    }             
+                #endregion
+
+                // modeSkill
+                #region modeSkill
+                    if (distance > 0f && distance < 8.5f && scriptPlayer.enemy.manaEnemy >= 25f && isIdleAction && scriptPlayer.grouded ) {
+                        modeSkill = true;
+                    }
+                    if ((distance > 0f && distance < 8.5f && scriptPlayer.enemy.manaEnemy < 25f) || distance > 8.5f || !scriptPlayer.grouded) {
+                        modeSkill = false;
+
+                        isValueRandom4 = true;
+                        isSkill1 = false;
+                        isSkill5 = false;
+                    }
+
+                    if (modeSkill) {
+                        if (isValueRandom4) {
+                            isValueRandom4 = false;
+                            valueRandom4 = 10;
+                        }
+                        if (!isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction && timeModeSkill > 0.05f) {
+                            timeModeSkill = 0f;
+
+                            if (isReloadSkill1 && scriptPlayer.enemy.manaEnemy >= 200f
+                             && valueRandom4 >= 0 && valueRandom4 < 15) {
+                                isSkill1 = true;
+                                isStart = true;
+                            }
+
+                            if (isReloadSkill5 && scriptPlayer.enemy.manaEnemy >= 35f
+                             && valueRandom4 >= 65 && valueRandom4 < 100) {
+                                isSkill5 = true;
+                                isStart = true;
+                            }
+                            
+                        } else {
+                            timeModeSkill += Time.deltaTime;
+                        }
+                    }
+                #endregion
+
+                #region LockW
+                    if (countCombo == 0 && createCombo) {
+                        comboRange = UnityEngine.Random.Range(15, 18);
+                        int b = UnityEngine.Random.Range(0, 12);
+                        
+                        for (int i = 0; i < comboRange; i++) {
+                            if (b == 2 || b == 5 || b == 8) {
+                                if (isAddJumpAttackOnceTime) {
+                                    combo.Add(dict[b]);
+                                    isAddJumpAttackOnceTime = false;
+                                    b++;
+                                } else {
+                                    b++;
+                                }
+                            }
+                            if (b == 11) {
+                                if (isAddJumpAttackOnceTime) {
+                                    combo.Add(dict[b]);
+                                    isAddJumpAttackOnceTime = false;
+                                    b = 0;
+                                } else {
+                                    b = 0;
+                                }
+                            }
+                            
+                            combo.Add(dict[b]);
+                            b++;
+                            
+                            if (b == 12) {
+                                b = 0;
+                            }
+                            
+                        }
+                        countCombo = combo.Count;
+                        dem = countCombo;
+                        createCombo = false;
+
+                        isAddJumpAttackOnceTime = true;
+                    }
+                    if (scriptPlayer.isJumping && scriptPlayer.grouded) {
+                        onceTimeW = true;
+                    }
+                    if (!onceTimeW && isIdleAction) {
+                        timeOnceTimeW += Time.deltaTime;
+                        if (timeOnceTimeW > 0.5f) {
+                            timeOnceTimeW = 0f;
+                            onceTimeW = true;
+                        }
+                    }
+                #endregion
+
+                if (modeTanCong) {
+                    mode1 = false;
+                    mode2 = false;
+                    if (countCombo > 0) {
+                        // Attack W
+                        if (combo[dem - countCombo] == "wh" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 0;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+
+                        // Attack W
+                        if (combo[dem - countCombo] == "wj" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 1;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+
+                        // Attack W
+                        if (combo[dem - countCombo] == "wk" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 2;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+
+                        // Attack W
+                        if (combo[dem - countCombo] == "wl" && isIdleAction) {
+                            timeAttackW += Time.deltaTime;
+                            if (timeAttackW > 0.2f) {
+                                if (onceTimeW) {
+                                    onceTimeW = false;
+                                    isPressW = true;
+                                    isStart = true;
+                                    typeAttackW = 3;
+                                }
+                                timeAttackW = 0f;
+                            }
+                        }
+                        
+                        // Attack H
+                        if (combo[dem - countCombo] == "h") {
+                            isPressH = true;
+                            isStart = true;
+                        }
+
+                        // Attack SH
+                        if (combo[dem - countCombo] == "sh") {
+                            isPressSH = true;
+                            isStart = true;
+                        }
+                        
+                        // Attack J
+                        if (combo[dem - countCombo] == "j") {
+                            isPressJ = true;
+                            isStart = true;
+                        }
+
+                        // Attack SJ
+                        if (combo[dem - countCombo] == "sj") {
+                            isPressSJ = true;
+                            isStart = true;
+                        }
+
+                        // Attack K
+                        if (combo[dem - countCombo] == "k") {
+                            isPressK = true;
+                            isStart = true;
+                        }
+
+                        // Attack SK
+                        if (combo[dem - countCombo] == "sk") {
+                            isPressSK = true;
+                            isStart = true;
+                        }
+
+                        // Attack L
+                        if (combo[dem - countCombo] == "l") {
+                            isPressL = true;
+                            isStart = true;
+                        }
+
+                        // Attack SL
+                        if (combo[dem - countCombo] == "sl") {
+                            isPressSL = true;
+                            isStart = true;
+                        }
+                    } else {
+                        modeTanCong = false;
+                        combo.Clear();
+                        createCombo = true;
+                    }
+                }
+
+                #region OpenTanCong
+                if (mode1 && !mode2 && !modeTanCong 
+                && isReloadNhayToi && !isNhayLuiAI && onceTime && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi 
+                && isIdleAction) {
+                    // ThemChieuAA
+                    isPressAW = true;
+                    isStart = true;
+                    // Jump trong mode1 để không bị dơ
+                    isJumpAI = true;
+                    onceTime = false;
+                }
+
+                if (mode2 && !mode1 && !modeTanCong) {
+                    /// Chay toi day
+                    // Mode tấn công
+                   
+                    if (distance > 8f && distance < 17f) {
+                        distance1216 = true;
+                        if (isTanCong && !isPhongThu 
+                        && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                            isRun = true;
+                            isPressA = true;
+                            isStart = true;
+                            isDiToi = true;
+                            isRandomTime = true;
+
+                        }
+
+                        // Mode phòng thủ 
+                        if (!isTanCong && isPhongThu && onceTimeDistance1216) {
+                            if (isValueRandom1) {
+                                isValueRandom1 = false;
+                                valueRandom = UnityEngine.Random.Range(0, 2);
+                            }
+                            if (valueRandom == 0) {
+                                if (onceTime 
+                                && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// tạt tai heo
+                                  isPressDW = true;
+                                  isStart = true;
+                                  // Jump trong mode1 để không bị dơ
+                                  isJumpAI = true;
+                                  onceTime = false;
+                                  onceTimeDistance1216 = false;
+                                  isTanCong = true;
+                                  isPhongThu = false;
+                                }
+                            }
+                            else {
+                                if (onceTime && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// quay lui
+                                  isRun = true;
+                                  isPressA = false;
+                                  isPressD = true;
+                                  isStart = true;
+                                  onceTime = false;
+                                  isNhayLuiAI = true;
+                                  onceTimeDistance1216 = false;
+                                  isTanCong = true;
+                                  isPhongThu = false;
+                                }
+                            }
+                        }
+
+                        
+
+                        
+
+                        
+                        
+                    } else {
+                        distance1216 = false;
+                        onceTimeDistance1216 = true;
+                        isValueRandom1 = true;
+                    }
+
+                    if (distance63) {
+                        if (distance > 5f && distance < 9.5) {
+                            distance65 = true;
+                            // Mode tấn công
+                            if (isTanCong && !isPhongThu 
+                            && isReloadNhayToi && onceTime 
+                            && !isJumpAI && !isNhayToiAI && !isDiLui && !isDiToi 
+                            && isIdleAction) {
+                                /// nhay
+                                isPressAW = true;
+                                isStart = true;
+                                // Jump trong mode1 để không bị dơ
+                                isJumpAI = true;
+                                onceTime = false;
+                            }
+
+                            // Mode phòng thủ       
+                            if (!isTanCong && isPhongThu 
+                            && isReloadNhayLui && onceTime && !isJumpAI && !isNhayLuiAI && !isDiLui && !isDiToi 
+                            && isIdleAction) {
+                            /// tạt tai heo
+                                isPressDW = true;
+                                isStart = true;
+                                // Jump trong mode1 để không bị dơ
+                                isJumpAI = true;
+                                onceTime = false;
+                            }
+                            
+                        } else {
+                            distance65 = false;
+                        }
+                    }
+
+                    if (distance > 3f && distance < 6.5) {
+                        distance553 = true;
+                        if (distance65 && distance553 && !distance521 && boolDistance && isIdleAction) {
+                            boolDistance = false;
+                            if (boolTemp) {
+                                boolTemp = false;
+                                tempInt = 0;
+                            }
+                            if (tempInt == 0) {
+                                isIdle = true;
+                            }
+                        }
+                    } else {
+                        distance553 = false;
+                        boolTemp = true;
+                        boolDistance = true;
+                        distance63 = true;
+                    }
+
+                    if (distance63) {
+                        if (distance > 2.1f && distance < 5f) {
+                            distance521 = true;
+                            if (!isTanCong && isPhongThu 
+                            && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// lui lien tuc
+                                isRun = false;
+                                isPressD = true;
+                                isStart = true;
+                                isDiLui = true;
+                                isRandomTime = true;
+                            }
+
+                            if (isTanCong && !isPhongThu 
+                            && !isNhayLuiAI&& !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                                /// toi lien tuc
+                                isRun = false;
+                                isPressA = true;
+                                isStart = true;
+                                isDiToi = true;
+                                isRandomTime= true;
+                            }
+                        } else {
+                            distance521 = false;
+                        }
+                    }
+
+                    if (distance > 0.6f && distance < 2.5f) {
+                        timeNhayLui += Time.deltaTime;
+                        if (timeNhayLui > 0.2f && isRunning) {
+                            timeRunning += Time.deltaTime;
+                            if (timeRunning > 0.2f) {
+                                isRunning = false;
+                                timeRunning = 0f;
+                            }
+                        }
+                    } else {
+                        timeNhayLui = 0f;
+                        isValueRandom2 = true;
+                    }
+                }
+                #endregion
+
+                if (isDiToi) {
+                    timeDiToi += Time.deltaTime;
+                    if (isRandomTime) {
+                        isRandomTime = false;
+                        timeRandom = UnityEngine.Random.Range(0.7f, 1f);
+                    }
+                    if (timeDiToi >= timeRandom) {
+                        isRun = false;
+                        isDiToi = false;
+                        timeDiToi = 0f;
+                        isPressA = false;
+                        isRunning = false;
+                    } else {
+                        isRunning = true;
+                        if (distance < 2.1f) {
+                            isRun = false;
+                            isDiToi = false;
+                            timeDiToi = 0f;
+                            isPressA = false;
+                            modeTanCong = true;
+                        }
+                    }
+                }
+
+                if (isJumpAI) {
+                    isReloadNhayLui = false;
+                    isReloadNhayToi = false;
+                    
+                    timeJumpAI += Time.deltaTime;
+                    if (timeJumpAI > 0.9f) {
+                        timeJumpAI = 0f;
+                        isJumpAI = false;
+                    }
+                }
+
+                if (!isReloadNhayLui) {
+                    timeReloadNhayLui += Time.deltaTime;
+                    if (timeReloadNhayLui > 3f) {
+                        timeReloadNhayLui = 0f;
+                        isReloadNhayLui = true;
+                    }
+                }
+                if (!isReloadNhayToi) {
+                    timeReloadNhayToi += Time.deltaTime;
+                    if (timeReloadNhayToi > 3f) {
+                        timeReloadNhayToi = 0f;
+                        isReloadNhayToi = true;
+                    }
+                }
+
+                if (!isReloadChayLui) {
+                    timeReloadChayLui += Time.deltaTime;
+                    if (timeReloadChayLui > 3f) {
+                        timeReloadChayLui = 0f;
+                        isReloadChayLui = true;
+                        isStart = false;
+                        // ThemChieuAA
+                        isPressE = false;
+                    }
+                }
+
+                if (isIdle) {
+                    distance63 = false;
+                    timeIdle += Time.deltaTime;
+                    if (timeIdle > 1f) {
+                        timeIdle = 0f;
+                        distance63 = true;
+                        isIdle = false;
+                    }
+                }
+
+                if (isDiLui) {
+                    timeDiLui += Time.deltaTime;
+                    if (isRandomTime) {
+                        isRandomTime = false;
+                        timeRandom = UnityEngine.Random.Range(0.4f, 0.55f);
+                    }
+                    if (timeDiLui > timeRandom) {
+                        isDiLui = false;
+                        timeDiLui = 0f;
+                        isPressD = false;
+                    } else if (distance < 2.1f) {
+                        isRun = false;
+                        isDiLui = false;
+                        timeDiLui = 0f;
+                        isPressD = false;
+                        modeTanCong = true;
+                    }
+                }
+
+                if (!isRunning && distance > 0.6f && distance < 2.1f) {
+                    if (isValueRandom2) {
+                        isValueRandom2 = false;
+                        valueRandom = 0;
+                    }
+                    if (isReloadChayLui && valueRandom== 0
+                    && onceTime && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                      isRun = true;
+                      isPressA = false;
+                      isPressD = true;
+                      isStart = true;
+                      onceTime = false;
+                      isNhayLuiAI = true;
+                      isReloadChayLui = false;
+                    }
+                }
+                if (isNhayLuiAI) {
+                    timeNhayLuiAI += Time.deltaTime;
+                    if (timeNhayLuiAI > 0.45f) {
+                        timeNhayLuiAI = 0f;
+                        isNhayLuiAI = false;
+                    }
+                }
+            }
+        #endregion   
+
+        #region All Hands Up
+        // H
+            if (isPressH && isStart) {
+                isPressH = false;
+                isStart = false;
+                isReloadPressH = false;
+            }
+            if (!isReloadPressH) {
+                scriptPlayer.isPressH = true;
+                timeReloadPressH += Time.deltaTime;
+                if (timeReloadPressH > 0.2f) {
+                    timeReloadPressH = 0f;
+                    isReloadPressH = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+        // WH
+            if (isPressWH && isStart) {
+                isPressWH = false;
+                isStart = false;
+                isReloadPressWH = false;
+            }
+            if (!isReloadPressWH) {
+                scriptPlayer.isPressWH = true;
+                timeReloadPressWH += Time.deltaTime;
+                if (timeReloadPressWH > 0.05f) {
+                    timeReloadPressWH = 0f;
+                    isReloadPressWH = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                    onceTimeW = true;
+                }
+            }
+            // WJ
+            if (isPressWJ && isStart) {
+                isPressWJ = false;
+                isStart = false;
+                isReloadPressWJ = false;
+            }
+            if (!isReloadPressWJ) {
+                scriptPlayer.isPressWJ = true;
+                timeReloadPressWJ += Time.deltaTime;
+                if (timeReloadPressWJ > 0.2f) {
+                    timeReloadPressWJ = 0f;
+                    isReloadPressWJ = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                    onceTimeW = true;
+                }
+            }
+            // WK
+            if (isPressWK && isStart) {
+                isPressWK = false;
+                isStart = false;
+                isReloadPressWK = false;
+            }
+            if (!isReloadPressWK) {
+                scriptPlayer.isPressWK = true;
+                timeReloadPressWK += Time.deltaTime;
+                if (timeReloadPressWK > 0.2f) {
+                    timeReloadPressWK = 0f;
+                    isReloadPressWK = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                    onceTimeW=true;
+                }
+            }
+            // WL
+            if (isPressWL && isStart) {
+                isPressWL = false;
+                isStart = false;
+                isReloadPressWL = false;
+            }
+            if (!isReloadPressWL) {
+                scriptPlayer.isPressWL = true;
+                timeReloadPressWL += Time.deltaTime;
+                if (timeReloadPressWL > 0.2f) {
+                    timeReloadPressWL = 0f;
+                    isReloadPressWL = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                    onceTimeW = true;
+                }
+            }
+
+            // DWH
+            if (isPressDWH && isStart) {
+                isPressDWH = false;
+                isStart = false;
+                isReloadPressDWH = false;
+            }
+            if (!isReloadPressDWH) {
+                scriptPlayer.isPressDWH = true;
+                timeReloadPressDWH += Time.deltaTime;
+                if (timeReloadPressDWH > 0.05f) {
+                    timeReloadPressDWH = 0f;
+                    isReloadPressDWH = true;
+                }
+            }
+            // DWJ
+            if (isPressDWJ && isStart) {
+                isPressDWJ = false;
+                isStart = false;
+                isReloadPressDWJ = false;
+            }
+            if (!isReloadPressDWJ) {
+                scriptPlayer.isPressDWJ = true;
+                timeReloadPressDWJ += Time.deltaTime;
+                if (timeReloadPressDWJ > 0.2f) {
+                    timeReloadPressDWJ = 0f;
+                    isReloadPressDWJ = true;
+                }
+            }
+            // DWK
+            if (isPressDWK && isStart) {
+                isPressDWK = false;
+                isStart = false;
+                isReloadPressDWK = false;
+            }
+            if (!isReloadPressDWK) {
+                scriptPlayer.isPressDWK = true;
+                timeReloadPressDWK += Time.deltaTime;
+                if (timeReloadPressDWK > 0.2f) {
+                    timeReloadPressDWK = 0f;
+                    isReloadPressDWK = true;
+                }
+            }
+            // DWL
+            if (isPressDWL && isStart) {
+                isPressDWL = false;
+                isStart = false;
+                isReloadPressDWL = false;
+            }
+            if (!isReloadPressDWL) {
+                scriptPlayer.isPressDWL = true;
+                timeReloadPressDWL += Time.deltaTime;
+                if (timeReloadPressDWL > 0.2f) {
+                    timeReloadPressDWL = 0f;
+                    isReloadPressDWL = true;
+                }
+            }
+
+            // AWH
+            if (isPressAWH && isStart) {
+                isPressAWH = false;
+                isStart = false;
+                isReloadPressAWH = false;
+            }
+            if (!isReloadPressAWH) {
+                scriptPlayer.isPressAWH = true;
+                timeReloadPressAWH += Time.deltaTime;
+                if (timeReloadPressAWH > 0.05f) {
+                    timeReloadPressAWH = 0f;
+                    isReloadPressAWH = true;
+                }
+            }
+            // AWJ
+            if (isPressAWJ && isStart) {
+                isPressAWJ = false;
+                isStart = false;
+                isReloadPressAWJ = false;
+            }
+            if (!isReloadPressAWJ) {
+                scriptPlayer.isPressAWJ = true;
+                timeReloadPressAWJ += Time.deltaTime;
+                if (timeReloadPressAWJ > 0.2f) {
+                    timeReloadPressAWJ = 0f;
+                    isReloadPressAWJ = true;
+                }
+            }
+            // AWK
+            if (isPressAWK && isStart) {
+                isPressAWK = false;
+                isStart = false;
+                isReloadPressAWK = false;
+            }
+            if (!isReloadPressAWK) {
+                scriptPlayer.isPressAWK = true;
+                timeReloadPressAWK += Time.deltaTime;
+                if (timeReloadPressAWK > 0.2f) {
+                    timeReloadPressAWK = 0f;
+                    isReloadPressAWK = true;
+                }
+            }
+            // AWL
+            if (isPressAWL && isStart) {
+                isPressAWL = false;
+                isStart = false;
+                isReloadPressAWL = false;
+            }
+            if (!isReloadPressAWL) {
+                scriptPlayer.isPressAWL = true;
+                timeReloadPressAWL += Time.deltaTime;
+                if (timeReloadPressAWL > 0.2f) {
+                    timeReloadPressAWL = 0f;
+                    isReloadPressAWL = true;
+                }
+            }
+
+            //// SHIFT
+            // SH
+            if (isPressSH && isStart) {
+                isPressS = true;
+                isReloadPressSH = false;
+                isPressSH = false;
+            }
+            if (!isReloadPressSH) {
+                scriptPlayer.isPressSH = true;
+                timeReloadPressSH += Time.deltaTime;
+                if (timeReloadPressSH > 0.2f) {
+                    timeReloadPressSH = 0f;
+                    isReloadPressSH = true;
+                    isPressS = false;
+                    isStart = false;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+            // J
+            if (isPressJ && isStart) {
+                isPressJ = false;
+                isStart = false;
+                isReloadPressJ = false;
+            }
+            if (!isReloadPressJ) {
+                scriptPlayer.isPressJ = true;
+                timeReloadPressJ += Time.deltaTime;
+                if (timeReloadPressJ > 0.2f) {
+                    timeReloadPressJ = 0f;
+                    isReloadPressJ = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+            // SJ
+            if (isPressSJ && isStart) {
+                isPressS = true;
+                isReloadPressSJ = false;
+                isPressSJ = false;
+            }
+            if (!isReloadPressSJ) {
+                scriptPlayer.isPressSJ = true;
+                timeReloadPressSJ += Time.deltaTime;
+                if (timeReloadPressSJ > 0.2f) {
+                    timeReloadPressSJ = 0f;
+                    isReloadPressSJ = true;
+                    isPressS = false;
+                    isStart = false;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+            // K
+            if (isPressK && isStart) {
+                isPressK = false;
+                isStart = false;
+                isReloadPressK = false;
+            }
+            if (!isReloadPressK) {
+                scriptPlayer.isPressK = true;
+                timeReloadPressK += Time.deltaTime;
+                if (timeReloadPressK > 0.2f) {
+                    timeReloadPressK = 0f;
+                    isReloadPressK = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+            // SK
+            if (isPressSK && isStart) {
+                isPressS = true;
+                isReloadPressSK = false;
+                isPressSK = false;
+            }
+            if (!isReloadPressSK) {
+                scriptPlayer.isPressSK = true;
+                timeReloadPressSK += Time.deltaTime;
+                if (timeReloadPressSK > 0.2f) {
+                    timeReloadPressSK = 0f;
+                    isReloadPressSK = true;
+                    isPressS = false;
+                    isStart = false;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+            // L
+            if (isPressL && isStart) {
+                isPressL = false;
+                isStart = false;
+                isReloadPressL = false;
+            }
+            if (!isReloadPressL) {
+                scriptPlayer.isPressL = true;
+                timeReloadPressL += Time.deltaTime;
+                if (timeReloadPressL > 0.2f) {
+                    timeReloadPressL = 0f;
+                    isReloadPressL = true;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+            // SL
+            if (isPressSL && isStart) {
+                isPressS = true;
+                isReloadPressSL = false;
+                isPressSL = false;
+            }
+            if (!isReloadPressSL) {
+                scriptPlayer.isPressSL = true;
+                timeReloadPressSL += Time.deltaTime;
+                if (timeReloadPressSL > 0.2f) {
+                    timeReloadPressSL = 0f;
+                    isReloadPressSL = true;
+                    isPressS = false;
+                    isStart = false;
+                    if (countCombo > 0) {
+                        countCombo--;
+                    }
+                }
+            }
+            // AW
+            if (isPressAW && isStart && isIdleAction) {
+                scriptPlayer.isPressAW = true;
+                isPressAW = false;
+            }
+            // W
+            if (isPressW && isStart && isIdleAction) {
+                scriptPlayer.isPressW = true;
+                isPressW = false;
+            }
+            // DW
+            if (isPressDW && isStart && isIdleAction) {
+                scriptPlayer.isPressDW = true;
+                isPressDW  = false;
+            }
+            // D
+            if (isPressD && isStart) {
+                isStart = false;
+                if (!sr.flipX) {
+                    if (isRun) {
+                        scriptPlayer.pressD = 2;
+                    } else {
+                        scriptPlayer.pressD = 1;
+                    }
+                    scriptPlayer.isPressD = true;
+                } else {
+                    if (isRun) {
+                        scriptPlayer.pressA = 2;
+                    } else {
+                        scriptPlayer.pressA = 1;
+                    }
+                    scriptPlayer.isPressA = true;
+                }
+            }
+            if (!isPressD && !isStart) {
+                if (!sr.flipX) {
+                    scriptPlayer.isPressD = false;
+                } else {
+                    scriptPlayer.isPressA = false;
+                }
+            }
+            // A
+            if (isPressA && isStart) {
+                isStart = false;
+                if (!sr.flipX) {
+                    if (isRun) {
+                        scriptPlayer.pressA = 2;
+                    } else {
+                        scriptPlayer.pressA = 1;
+                    }
+                    scriptPlayer.isPressA = true;
+                } else {
+                    if (isRun) {
+                        scriptPlayer.pressD = 2;
+                    } else {
+                        scriptPlayer.pressD = 1;
+                    }
+                    scriptPlayer.isPressD = true;
+                }
+            }
+            if (!isPressA && !isStart) {
+                if (!sr.flipX) {
+                    scriptPlayer.isPressA = false;
+                } else {
+                    scriptPlayer.isPressD = false;
+                }
+            }
+
+            // S
+            if (isPressS && isStart) {
+                isStart = false;
+                scriptPlayer.isPressS = true;
+            }
+            if (!isPressS && !isStart) {
+                scriptPlayer.isPressS = false;
+            }
+
+            // E
+            if (isPressE && isStart) {
+                isStart = false;
+                scriptPlayer.isPressE = true;
+            }
+            if (!isPressE && !isStart) {
+                scriptPlayer.isPressE = false;
+            }
+
+            // ALL SKILL
+            if (isSkill1 && isStart && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                isSkill1 = false;
+                isStart = false;
+                isReloadSkill1 = false;
+            }
+            if (!isReloadSkill1) {
+                if (onceTimeSkill1) {
+                    onceTimeSkill1 = false;
+                    scriptPlayer.isSkill1 = true;
+                }
+                timeReloadSkill1 += Time.deltaTime;
+                if (timeReloadSkill1 > 10f) {
+                    timeReloadSkill1 = 0f;
+                    isReloadSkill1 = true;
+                    onceTimeSkill1 = true;
+                }
+            }
+
+            if (isSkill5 && isStart && !isNhayLuiAI && !isJumpAI && !isDiLui && !isDiToi && isIdleAction) {
+                isSkill5 = false;
+                isStart = false;
+                isReloadSkill5 = false;
+            }
+            if (!isReloadSkill5) {
+                if (onceTimeSkill5) {
+                    onceTimeSkill5 = false;
+                    scriptPlayer.isSkill5 = true;
+                }
+                timeReloadSkill5 += Time.deltaTime;
+                if (timeReloadSkill5 > 8f) {
+                    timeReloadSkill5 = 0f;
+                    isReloadSkill5 = true;
+                    onceTimeSkill5 = true;
+                }
+            }
+        #endregion            
+    }
+}

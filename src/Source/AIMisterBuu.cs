@@ -1,0 +1,2212 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class AIMisterBuu : AbstractAI
+{
+    public bool isStopUpdate;
+	
+    public GameObject playerGO;
+    public float distance;
+	public float distanceChan1;
+	public float distanceChan2;
+    public new PlayerMisterBuuAI scriptPlayer;
+    public bool onceTimeSkill1 = true, onceTimeSkill3 = true, onceTimeSkill4 = true, onceTimeSkill5 = true;
+    public SpriteRenderer sr;
+	public GameObject chan1;
+	public GameObject chan2;
+	public bool isIdleAction;
+	public bool mode1;
+	public bool mode2;
+	public bool modeTanCong;
+	public bool modeSkill, turnOnModeSkill = true;
+	public float timeModeSkill;
+    public List<string> combo;
+    public bool createCombo = true;
+    public int countCombo;
+    public int dem;
+    public bool onceTimeW = true;
+    public float timeOnceTimeW;
+
+    public bool isRandomTime;
+	public float timeRandom;
+    private int comboRange;
+    private int typeAttackW;
+    public float timeAttackW;
+
+    private Dictionary<int, string> dict;
+
+    public int valueRandom;
+    public bool isValueRandom1 = true;
+    public bool isValueRandom2 = true;
+    public bool isValueRandom3 = true;
+    public int valueRandom4;
+    public bool isValueRandom4 = true;
+
+    private bool onceTimeAttackJump = true;
+    public bool distance65;
+    public bool distance553;
+    public bool distance63;
+    public bool distance521;
+    public bool distance1216;
+    public bool onceTimeDistance1216 = true;
+    public int tempInt;
+    public bool boolTemp = true;
+    public float timeNgat;
+    public bool boolDistance = true;
+    public float timeNgat1;
+    public bool isRunning;
+    public float timeRunning;
+	public float timeNhayLui;
+    public bool isRun;
+    public bool isStart;
+
+	public bool isPressA;
+    public bool isPressD;
+    public bool isPressW;
+    public bool isPressS;
+    public bool isPressE;
+    public bool isPressAW;
+    public bool isPressDW;
+    public bool isPressH;
+    public bool isPressJ;
+    public bool isPressK;
+    public bool isPressL;
+
+    public bool isSkill1, isReloadSkill1 = true;
+    public float timeReloadSkill1;
+    public bool isSkill5, isReloadSkill5 = true;
+    public float timeReloadSkill5;
+
+    public bool isPressSH, isReloadPressSH = true;
+    public float timeReloadPressSH;
+    public bool isPressSJ, isReloadPressSJ = true;
+    public float timeReloadPressSJ;
+    public bool isPressSK, isReloadPressSK = true;
+    public float timeReloadPressSK;
+    public bool isPressSL, isReloadPressSL = true;
+    public float timeReloadPressSL;
+
+    public bool isPressWH, isReloadPressWH = true;
+    public float timeReloadPressWH;
+    public bool isPressWJ, isReloadPressWJ = true;
+    public float timeReloadPressWJ;
+    public bool isPressWK, isReloadPressWK = true;
+    public float timeReloadPressWK;
+    public bool isPressWL, isReloadPressWL = true;
+    public float timeReloadPressWL;
+
+    public bool isPressDWH, isReloadPressDWH = true;
+    public float timeReloadPressDWH;
+    public bool isPressAWH, isReloadPressAWH = true;
+    public float timeReloadPressAWH;
+
+    public bool isPressDWJ, isReloadPressDWJ = true;
+    public float timeReloadPressDWJ;
+    public bool isPressAWJ, isReloadPressAWJ = true;
+    public float timeReloadPressAWJ;
+
+    public bool isPressDWK, isReloadPressDWK = true;
+    public float timeReloadPressDWK;
+    public bool isPressAWK, isReloadPressAWK = true;
+    public float timeReloadPressAWK;
+
+    public bool isPressDWL, isReloadPressDWL = true;
+    public float timeReloadPressDWL;
+    public bool isPressAWL, isReloadPressAWL = true;
+    public float timeReloadPressAWL;
+
+	public float timeTanCong;
+	public bool isTanCong = true;
+	public bool isPhongThu;
+	public float timePhongThu;
+
+	public bool onceTime;
+	public float timeOnceTime;
+
+	public bool isJumpAI;
+	public float timeJumpAI;
+
+	public float timeReloadNhayLui;
+	public bool isReloadNhayLui = true;
+	public float timeReloadChayLui;
+	public bool isReloadChayLui = true;
+	public float timeReloadNhayToi;
+	public bool isReloadNhayToi = true;
+    public float timeReloadPressH;
+    public float timeReloadPressJ;
+    public float timeReloadPressK;
+    public float timeReloadPressL;
+
+	public bool isNhayLuiAI;
+	public float timeNhayLuiAI;
+	public bool isNhayToiAI;
+	public float timeNhayToiAI;
+
+	public bool isDiLui, isDiToi;
+
+	public float timeDiLui, timeDiToi;
+
+	public bool isIdle;
+	public float timeIdle;
+
+	private float timeDiLuiAI;
+    private float timeDiToiAI;
+	public bool isReloadPressH = true;
+    public bool isReloadPressJ = true;
+    public bool isReloadPressK = true;
+    public bool isReloadPressL = true;
+	private bool isAddJumpAttackOnceTime = true;
+    
+    void Start ()
+    {
+        scriptPlayer.isAI = true;
+		sr = GetComponent <SpriteRenderer> ();
+        dict = new Dictionary<int, string>();
+		dict.Add(0, "h");
+		dict.Add(1, "sh");
+		dict.Add(2, "wh");
+		dict.Add(3, "j");
+		dict.Add(4, "sj");
+		dict.Add(5, "wh");
+		dict.Add(6, "l");
+		dict.Add(7, "sl");
+		dict.Add(8, "wh");
+		dict.Add(9, "k");
+		dict.Add(10, "sk");
+		dict.Add(11, "wh");
+    }
+
+	void Update ()
+	{
+        playerGO = gameObject.GetComponent<EnemyMisterBuu> ().playerGO;
+        if (isStopUpdate)
+        {
+            return;
+        }
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("DiLui"))
+        {
+			if (distance63)
+            {
+				timeDiLuiAI += Time.deltaTime;
+				if (timeDiLuiAI > 0.5f)
+                {
+					distance63 = false;
+					isPressD = false;
+					isPressA = false;
+				}
+			}
+        }
+		else
+        {
+			timeDiLuiAI = 0;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("DiToi"))
+        {
+			if (distance63)
+            {
+				timeDiToiAI += Time.deltaTime;
+				if (timeDiToiAI > 0.8f)
+                {
+					distance63 = false;
+					isPressD = false;
+					isPressA = false;
+				}
+			}
+        }
+		else
+        {
+			timeDiToiAI = 0;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("Idle"))
+        {
+			isIdleAction = true;
+        }
+		else
+        {
+			isIdleAction = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("JumpTaiCho"))
+        {
+			modeSkill = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("JumpToi"))
+        {
+			modeSkill = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("JumpLui"))
+        {
+			modeSkill = false;
+		}
+		if (scriptPlayer.animator.GetCurrentAnimatorStateInfo (0).IsName ("DoDon"))
+        {
+			modeSkill = false;
+		}
+        if (sr.flipX)
+        {
+			distance = gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+			distanceChan2 = chan2.gameObject.transform.position.x - gameObject.transform.position.x;
+			if (Mathf.Abs(distanceChan2) < 2.8 && Mathf.Abs(distance - distanceChan2) < 3.7)
+            {
+				mode1 = true;
+				mode2 = false;
+            }
+			else
+            {
+				mode2 = true;
+				mode1 = false;
+			}
+			if (isTanCong)
+            {
+				timeTanCong += Time.deltaTime;
+				if (timeTanCong > 10)
+                {
+					timeTanCong = 0;
+					isTanCong = false;
+					isPhongThu = true;
+                }
+				else
+                {
+					isPhongThu = false;
+				}
+			}
+			if (isPhongThu)
+            {
+				timePhongThu += Time.deltaTime;
+				if (timePhongThu > 3)
+                {
+					timePhongThu = 0;
+					isPhongThu = false;
+					isTanCong = true;
+                }
+				else
+                {
+					isTanCong = false;
+				}
+			}
+            if (!onceTime)
+            {
+				isPressA = false;
+                isPressD = false;
+                timeOnceTime += Time.deltaTime;
+                if (timeOnceTime > 0.1f)
+                {
+                    onceTime = true;
+                    timeOnceTime = 0;
+                }
+            }
+
+            if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && scriptPlayer.grouded == false)
+            {
+                if (scriptPlayer.isPressDW)
+                {
+					modeSkill = false;
+                    if (onceTimeAttackJump)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+                if (scriptPlayer.isPressAW)
+                {
+					modeSkill = false;
+                    if (onceTimeAttackJump)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+                if (scriptPlayer.isJumpTaiCho)
+                {
+					modeSkill = false;
+                    if (onceTimeAttackJump)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = typeAttackW;
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+            }
+            if (scriptPlayer.speedUp < -0.9f)
+            {
+                onceTimeAttackJump = true;
+                isValueRandom3 = true;
+            }
+			if (distance > -8.5f && distance < 0 && scriptPlayer.enemy.manaEnemy >= 25 && isIdleAction && scriptPlayer.grouded)
+            {
+				modeSkill = true;
+            }
+			if ((distance > -8.5f && distance < 0 && scriptPlayer.enemy.manaEnemy < 25) || (distance < -8.5f || scriptPlayer.grouded == false))
+            {
+				modeSkill = false;
+				isValueRandom4 = true;
+				isSkill1 = false;
+				isSkill5 = false;
+			}
+			if (modeSkill)
+            {
+				if (isValueRandom4)
+                {
+					isValueRandom4 = false;
+					valueRandom4 = 10;
+				}
+				if (isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction && isRun == false && timeModeSkill > 0.05f)
+                {
+					timeModeSkill = 0;
+					if (isReloadSkill1 && scriptPlayer.enemy.manaEnemy >= 200 && valueRandom4 >= 0 && valueRandom4 < 15)
+                    {
+						isSkill1 = true;
+						isStart = true;
+                    }
+					if (isReloadSkill5 && scriptPlayer.enemy.manaEnemy >= 35f && valueRandom4 >= 65 && valueRandom4 < 100)
+                    {
+						isSkill5 = true;
+						isStart = true;
+					}
+				}
+				else
+                {
+					timeModeSkill += Time.deltaTime;
+				}
+			}
+            if (countCombo == 0 && createCombo)
+            {
+                comboRange = Random.Range(15, 18);
+                int buc = Random.Range(0, 12);
+                for (int i = 0; i < comboRange; i++)
+                {
+                    if (buc == 2 || buc == 5 || buc == 8)
+                    {
+						if (isAddJumpAttackOnceTime)
+                        {
+                        	combo.Add (dict [buc]);
+							isAddJumpAttackOnceTime = false;
+							buc++;
+						}
+						else
+                        {
+							buc++;
+						}
+                    }
+                    if (buc == 11)
+                    {
+						if (isAddJumpAttackOnceTime)
+                        {
+                        	combo.Add (dict [buc]);
+							isAddJumpAttackOnceTime = false;
+							buc = 0;
+						}
+						else
+                        {
+							buc = 0;
+						}
+                    }
+                    combo.Add(dict[buc]);
+                    buc++;
+                    if (buc == 12)
+                    {
+                        buc = 0;
+                    }
+                }
+                countCombo = combo.Count;
+				dem = countCombo;
+                createCombo = false;
+				isAddJumpAttackOnceTime = true;
+            }
+            if (scriptPlayer.isJumping && scriptPlayer.grouded)
+            {
+                onceTimeW = true;
+            }
+            if (!onceTimeW && isIdleAction)
+            {
+                timeOnceTimeW += Time.deltaTime;
+                if (timeOnceTimeW > 0.5f)
+                {
+                    timeOnceTimeW = 0;
+                    onceTimeW = true;
+                }
+            }
+            if (modeTanCong)
+            {
+                mode1 = false;
+                mode2 = false;
+                if (countCombo > 0)
+                {
+                    if (combo[dem - countCombo] == "wh" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+								typeAttackW = 0;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "wj" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 1;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "wk" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 2;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "wl" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 3;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "h")
+                    {
+                        isPressH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sh")
+                    {
+                        isPressSH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "j")
+                    {
+                        isPressJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sj")
+                    {
+                        isPressSJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "k")
+                    {
+                        isPressK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sk")
+                    {
+                        isPressSK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "l")
+                    {
+                        isPressL = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sl")
+                    {
+                        isPressSL = true;
+                        isStart = true;
+                    }
+                }
+                else
+                {
+                    modeTanCong = false;
+                    combo.Clear();
+                    createCombo = true;
+                }
+            }
+			if (mode1 == true && mode2 == false && modeTanCong == false)
+            {
+				if (isReloadNhayToi && isNhayLuiAI == false && onceTime && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                {
+					isPressAW = true;
+					isStart = true;
+					isJumpAI = true;
+					onceTime = false;
+				}
+			}
+			if (mode2 == true && mode1 == false && modeTanCong == false)
+            {
+				if (distance > -17 && distance < -8)
+                {
+					distance1216 = true;
+					if (isTanCong && !isPhongThu && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                    {
+						isRun = true;
+						isPressD = true;
+						isStart = true;
+						isDiToi = true;
+						isRandomTime = true;
+                    }
+					if (isTanCong == false && isPhongThu && onceTimeDistance1216)
+                    {
+						if (isValueRandom1)
+                        {
+							isValueRandom1 = false;
+							valueRandom = Random.Range(0, 2);
+						}
+						if (valueRandom == 0)
+                        {
+							if (onceTime && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                            {
+								isPressDW = true;
+								isStart = true;
+								isJumpAI = true;
+								onceTime = false;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+                        }
+						else
+                        {
+							if (onceTime && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                            {
+								isRun = true;
+								isPressD = false;
+								isPressA = true;
+								isStart = true;
+								onceTime = false;
+								isNhayLuiAI = true;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+						}
+					}
+				}
+				else
+                {
+					distance1216 = false;
+					onceTimeDistance1216 = true;
+					isValueRandom1 = true;
+				}
+				if (distance63 == true)
+                {
+					if (distance > -9.5 && distance < -5)
+                    {
+						distance65 = true;
+						if (isReloadNhayToi && isTanCong && isPhongThu == false && onceTime && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isPressAW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+						if (isTanCong == false && isPhongThu && isReloadNhayLui && onceTime && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isPressDW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+					}
+					else
+                    {
+						distance65 = false;
+					}
+				}
+				if (distance > -6.5f && distance < -3)
+                {
+					distance553 = true;
+					if (distance65 && distance553 && !distance521 && boolDistance && isIdleAction)
+                    {
+						boolDistance = false;
+						if (boolTemp)
+                        {
+							boolTemp = false;
+							tempInt = 0;
+						}
+						if (tempInt == 0)
+                        {
+							isIdle = true;
+						}
+					}
+				}
+				else
+                {
+					distance553 = false;
+					boolTemp = true;
+					boolDistance = true;
+					distance63 = true;
+				}
+				if (distance63 == true)
+                {
+					if (distance > -5 && distance < -2.1f)
+                    {
+						distance521 = true;
+						if (isTanCong == false && isPhongThu && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isRun = false;
+							isPressA = true;
+							isStart = true;
+							isDiLui = true;
+							isRandomTime = true;
+						}
+						if (isTanCong && isPhongThu == false && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isRun = false;
+							isPressD = true;
+							isStart = true;
+							isDiToi = true;
+							isRandomTime = true;
+						}
+					}
+					else
+                    {
+						distance521 = false;
+					}
+				}
+				if (distance > -2.5f && distance < -0.6f)
+                {
+					timeNhayLui += Time.deltaTime;
+					if (timeNhayLui > 0.2f && isRunning)
+                    {
+						timeRunning += Time.deltaTime;
+						if (timeRunning > 0.2f)
+                        {
+							isRunning = false;
+							timeRunning = 0;
+						}
+					}
+				}
+				else
+                {
+					timeNhayLui = 0;
+					isValueRandom2 = true;
+				}
+			}
+			if (isDiToi == true)
+            {
+				timeDiToi += Time.deltaTime;
+				if (isRandomTime)
+                {
+					isRandomTime = false;
+					timeRandom = Random.Range(0.7f, 1f);
+				}
+				if (timeDiToi >= timeRandom)
+                {
+					isRun = false;
+					isDiToi = false;
+					timeDiToi = 0;
+					isPressD = false;
+					isRunning = false;
+				}
+				else
+                {
+					isRunning = true;
+					if(distance > -2.1f)
+                    {
+						isRun = false;
+						isDiToi = false;
+						timeDiToi = 0;
+						isPressD = false;
+						modeTanCong = true;
+					}
+				}
+			}
+			if (isJumpAI == true)
+            {
+				isReloadNhayLui = false;
+				isReloadNhayToi = false;
+				timeJumpAI += Time.deltaTime;
+
+				if (timeJumpAI > 0.9f)
+                {
+					timeJumpAI = 0;
+					isJumpAI = false;
+				}
+			}
+			if (isReloadNhayLui == false)
+            {
+				timeReloadNhayLui += Time.deltaTime;
+				if (timeReloadNhayLui > 3)
+                {
+					timeReloadNhayLui = 0;
+					isReloadNhayLui = true;
+				}
+			}
+			if (isReloadNhayToi == false)
+            {
+				timeReloadNhayToi += Time.deltaTime;
+				if (timeReloadNhayToi > 3)
+                {
+					timeReloadNhayToi = 0;
+					isReloadNhayToi = true;
+				}
+			}
+			if (isReloadChayLui == false)
+            {
+				timeReloadChayLui += Time.deltaTime;
+				if (timeReloadChayLui > 3)
+                {
+					timeReloadChayLui = 0;
+					isReloadChayLui = true;
+					isStart = false;
+					isPressE = false;
+				}
+			}
+			if (isIdle)
+            {
+				distance63 = false;
+				timeIdle += Time.deltaTime;
+				if (timeIdle > 0.1f)
+                {
+					timeIdle = 0;
+					distance63 = true;
+					isIdle = false;
+				}
+			}
+			if (isDiLui == true)
+            {
+				timeDiLui += Time.deltaTime;
+				if (isRandomTime)
+                {
+					isRandomTime = false;
+					timeRandom = Random.Range(0.4f, 0.55f);
+				}
+				if (timeDiLui > timeRandom)
+                {
+					isDiLui = false;
+					timeDiLui = 0;
+					isPressA = false;
+				}
+				else
+                {
+					if (distance > -2.1f)
+                    {
+						isRun = false;
+						isDiLui = false;
+						timeDiLui = 0;
+						isPressA = false;
+						modeTanCong = true;
+					}
+				}
+			}
+			if (isRunning == false)
+            {
+				if (distance > -2.1f && distance < -0.6f)
+                {
+					if (isValueRandom2)
+                    {
+						isValueRandom2 = false;
+						valueRandom = 0;
+					}
+					if (isReloadChayLui)
+                    {
+						if (valueRandom == 0)
+                        {
+							if (onceTime && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                            {
+								isRun = true;
+								isPressD = false;
+								isPressA = true;
+								isStart = true;
+
+								onceTime = false;
+								isNhayLuiAI = true;
+								isReloadChayLui = false;
+							}
+						}
+					}
+				}
+			}
+			if (isNhayLuiAI == true)
+            {
+				timeNhayLuiAI += Time.deltaTime;
+				if (timeNhayLuiAI > 0.45f)
+                {
+					timeNhayLuiAI = 0;
+					isNhayLuiAI = false;
+                }
+            }
+        }
+        else
+        {
+			distance = gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+			distanceChan1 = chan1.gameObject.transform.position.x - gameObject.transform.position.x;
+			if (Mathf.Abs(distanceChan1) < 2.8 && Mathf.Abs(distance - distanceChan1) < 3.7)
+            {
+				mode1 = true;
+				mode2 = false;
+            }
+			else
+            {
+				mode2 = true;
+				mode1 = false;
+			}
+			if (isTanCong == true)
+            {
+				timeTanCong += Time.deltaTime;
+				if (timeTanCong > 10)
+                {
+					timeTanCong = 0;
+					isTanCong = false;
+					isPhongThu = true;
+                }
+				else
+                {
+					isPhongThu = false;
+				}
+			}
+			if (isPhongThu == true)
+            {
+				timePhongThu += Time.deltaTime;
+				if (timePhongThu > 3)
+                {
+					timePhongThu = 0;
+					isPhongThu = false;
+					isTanCong = true;
+                }
+				else
+                {
+					isTanCong = false;
+				}
+			}
+            if (onceTime == false)
+            {
+                isPressA = false;
+                isPressD = false;
+                timeOnceTime += Time.deltaTime;
+                if (timeOnceTime > 0.1f)
+                {
+                    onceTime = true;
+                    timeOnceTime = 0;
+                }
+            }
+
+            if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && scriptPlayer.grouded == false)
+            {
+                if (scriptPlayer.isPressDW)
+                {
+					modeSkill = false;
+                    if (onceTimeAttackJump)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+                if (scriptPlayer.isPressAW)
+                {
+					modeSkill = false;
+                    if (onceTimeAttackJump)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+                if (scriptPlayer.isJumpTaiCho)
+                {
+					modeSkill = false;
+                    if (onceTimeAttackJump)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3)
+                        {
+                            isValueRandom3 = false;
+							valueRandom = typeAttackW;
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+            }
+            if (scriptPlayer.speedUp < -0.9f)
+            {
+                onceTimeAttackJump = true;
+                isValueRandom3 = true;
+            }
+			if (distance > 0 && distance < 8.5 && scriptPlayer.enemy.manaEnemy >= 25 && isIdleAction && scriptPlayer.grouded)
+            {
+				modeSkill = true;
+            }
+			if ((distance > 0 && distance < 8.5 && scriptPlayer.enemy.manaEnemy < 25) || (distance > 8.5 || scriptPlayer.grouded == false))
+            {
+				modeSkill = false;
+                isValueRandom4 = true;
+                isSkill1 = false;
+                isSkill5 = false;
+            }
+            if (modeSkill)
+            {
+                if (isValueRandom4)
+                {
+					isValueRandom4 = false;
+					valueRandom4 = 10;
+                }
+                if (isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction && timeModeSkill > 0.05f)
+                {
+					timeModeSkill = 0;
+                    if (isReloadSkill1)
+                    {
+                        if (scriptPlayer.enemy.manaEnemy >= 200 && valueRandom4 >= 0 && valueRandom4 < 15)
+                        {
+                            isSkill1 = true;
+                            isStart = true;
+                        }
+                    }
+                    if (isReloadSkill5)
+                    {
+                        if (scriptPlayer.enemy.manaEnemy >= 35 && valueRandom4 >= 65 && valueRandom4 < 100)
+                        {
+                            isSkill5 = true;
+                            isStart = true;
+                        }
+                    }
+                }
+				else
+                {
+					timeModeSkill += Time.deltaTime;
+				}
+            }
+            if (countCombo == 0 && createCombo)
+            {
+                comboRange = Random.Range(15, 18);
+                int buc = Random.Range(0, 12);
+                for (int i = 0; i < comboRange; i++)
+                {
+                    if (buc == 2 || buc == 5 || buc == 8)
+                    {
+						if (isAddJumpAttackOnceTime)
+                        {
+                        	combo.Add (dict [buc]);
+							isAddJumpAttackOnceTime = false;
+							buc++;
+						}
+						else
+                        {
+							buc++;
+						}
+                    }
+                    if(buc == 11)
+                    {
+						if (isAddJumpAttackOnceTime)
+                        {
+                        	combo.Add (dict [buc]);
+							isAddJumpAttackOnceTime = false;
+							buc = 0;
+						}
+						else
+                        {
+							buc = 0;
+						}
+                    }
+                    combo.Add(dict[buc]);
+                    buc++;
+                    if (buc == 12)
+                    {
+                        buc = 0;
+                    }
+                }
+                countCombo = combo.Count;
+				dem = countCombo;
+                createCombo = false;
+				isAddJumpAttackOnceTime = true;
+            }
+            if (scriptPlayer.isJumping && scriptPlayer.grouded)
+            {
+                onceTimeW = true;
+            }
+            if (!onceTimeW && isIdleAction)
+            {
+                timeOnceTimeW += Time.deltaTime;
+                if (timeOnceTimeW > 0.5f)
+                {
+                    timeOnceTimeW = 0;
+                    onceTimeW = true;
+                }
+            }
+            if (modeTanCong)
+            {
+                mode1 = false;
+                mode2 = false;
+                if (countCombo > 0)
+                {
+                    if (combo[dem - countCombo] == "wh" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+								typeAttackW = 0;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "wj" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 1;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "wk" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 2;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "wl" && isIdleAction)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 3;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+                    if (combo[dem - countCombo] == "h")
+                    {
+                        isPressH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sh")
+                    {
+                        isPressSH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "j")
+                    {
+                        isPressJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sj")
+                    {
+                        isPressSJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "k")
+                    {
+                        isPressK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sk")
+                    {
+                        isPressSK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "l")
+                    {
+                        isPressL = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sl")
+                    {
+                        isPressSL = true;
+                        isStart = true;
+                    }
+                }
+                else
+                {
+                    modeTanCong = false;
+                    combo.Clear();
+                    createCombo = true;
+                }
+            }
+			if (mode1 == true && mode2 == false && modeTanCong == false)
+            {
+				if (isReloadNhayToi && isNhayLuiAI == false && onceTime && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                {
+					isPressAW = true;
+					isStart = true;
+					isJumpAI = true;
+					onceTime = false;
+				}
+			}
+			if (mode2 == true && mode1 == false && modeTanCong == false)
+            {
+				if (distance > 8 && distance < 17)
+                {
+					distance1216 = true;
+					if (isTanCong && !isPhongThu && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                    {
+						isRun = true;
+						isPressA = true;
+						isStart = true;
+						isDiToi = true;
+						isRandomTime = true;
+                    }
+					if (isTanCong == false && isPhongThu && onceTimeDistance1216)
+                    {
+						if (isValueRandom1)
+                        {
+							isValueRandom1 = false;
+							valueRandom = Random.Range(0, 2);
+						}
+						if (valueRandom == 0)
+                        {
+							if (onceTime && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                            {
+								isPressDW = true;
+								isStart = true;
+								isJumpAI = true;
+								onceTime = false;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+                        }
+						else
+                        {
+							if (onceTime && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                            {
+								isRun = true;
+								isPressA = false;
+								isPressD = true;
+								isStart = true;
+								onceTime = false;
+								isNhayLuiAI = true;
+								onceTimeDistance1216 = false;
+								isTanCong = true;
+								isPhongThu = false;
+							}
+						}
+					}
+				}
+				else
+                {
+					distance1216 = false;
+					onceTimeDistance1216 = true;
+					isValueRandom1 = true;
+				}
+				if (distance63 == true)
+                {
+					if (distance > 5 && distance < 9.5)
+                    {
+						distance65 = true;
+						if (isReloadNhayToi && isTanCong && isPhongThu == false && onceTime && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isPressAW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+						if (isTanCong == false && isPhongThu && isReloadNhayLui && onceTime && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isPressDW = true;
+							isStart = true;
+							isJumpAI = true;
+							onceTime = false;
+						}
+					}
+					else
+                    {
+						distance65 = false;
+					}
+				}
+				if (distance > 3 && distance < 6.5)
+                {
+					distance553 = true;
+					if (distance65 && distance553 && !distance521 && boolDistance && isIdleAction)
+                    {
+						boolDistance = false;
+						if (boolTemp)
+                        {
+							boolTemp = false;
+							tempInt = 0;
+						}
+						if (tempInt == 0)
+                        {
+							isIdle = true;
+						}
+					}
+				}
+				else
+                {
+					distance553 = false;
+					boolTemp = true;
+					boolDistance = true;
+					distance63 = true;
+				}
+				if (distance63 == true)
+                {
+					if (distance > 2.1f && distance < 5)
+                    {
+						distance521 = true;
+						if (isTanCong == false && isPhongThu && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isRun = false;
+							isPressD = true;
+							isStart = true;
+							isDiLui = true;
+							isRandomTime = true;
+						}
+						if (isTanCong && isPhongThu == false && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                        {
+							isRun = false;
+							isPressA = true;
+							isStart = true;
+							isDiToi = true;
+							isRandomTime = true;
+						}
+					}
+					else
+                    {
+						distance521 = false;
+					}
+				}
+				if (distance > 0.6f && distance < 2.5)
+                {
+					timeNhayLui += Time.deltaTime;
+					if (timeNhayLui > 0.2f && isRunning)
+                    {
+						timeRunning += Time.deltaTime;
+						if (timeRunning > 0.2f)
+                        {
+							isRunning = false;
+							timeRunning = 0;
+						}
+					}
+				}
+				else
+                {
+					timeNhayLui = 0;
+					isValueRandom2 = true;
+				}
+			}
+			if (isDiToi == true)
+            {
+				timeDiToi += Time.deltaTime;
+				if (isRandomTime)
+                {
+					isRandomTime = false;
+					timeRandom = Random.Range(0.7f, 1f);
+				}
+				if (timeDiToi >= timeRandom)
+                {
+					isRun = false;
+					isDiToi = false;
+					timeDiToi = 0;
+					isPressA = false;
+					isRunning = false;
+				}
+				else
+                {
+					isRunning = true;
+					if(distance < 2.1f)
+                    {
+						isRun = false;
+						isDiToi = false;
+						timeDiToi = 0;
+						isPressA = false;
+						modeTanCong = true;
+					}
+				}
+			}
+			if (isJumpAI == true)
+            {
+				isReloadNhayLui = false;
+				isReloadNhayToi = false;
+				timeJumpAI += Time.deltaTime;
+
+				if (timeJumpAI > 0.9f)
+                {
+					timeJumpAI = 0;
+					isJumpAI = false;
+				}
+			}
+			if (isReloadNhayLui == false)
+            {
+				timeReloadNhayLui += Time.deltaTime;
+				if (timeReloadNhayLui > 3)
+                {
+					timeReloadNhayLui = 0;
+					isReloadNhayLui = true;
+				}
+			}
+			if (isReloadNhayToi == false)
+            {
+				timeReloadNhayToi += Time.deltaTime;
+				if (timeReloadNhayToi > 3)
+                {
+					timeReloadNhayToi = 0;
+					isReloadNhayToi = true;
+				}
+			}
+			if (isReloadChayLui == false)
+            {
+				timeReloadChayLui += Time.deltaTime;
+				if (timeReloadChayLui > 3)
+                {
+					timeReloadChayLui = 0;
+					isReloadChayLui = true;
+					isStart = false;
+					isPressE = false;
+				}
+			}
+			if (isIdle)
+            {
+				distance63 = false;
+				timeIdle += Time.deltaTime;
+				if (timeIdle > 1)
+                {
+					timeIdle = 0;
+					distance63 = true;
+					isIdle = false;
+				}
+			}
+			if (isDiLui == true)
+            {
+				timeDiLui += Time.deltaTime;
+				if (isRandomTime)
+                {
+					isRandomTime = false;
+					timeRandom = Random.Range(0.4f, 0.55f);
+				}
+				if (timeDiLui > timeRandom)
+                {
+					isDiLui = false;
+					timeDiLui = 0;
+					isPressD = false;
+				}
+				else
+                {
+					if (distance < 2.1f)
+                    {
+						isRun = false;
+						isDiLui = false;
+						timeDiLui = 0;
+						isPressD = false;
+						modeTanCong = true;
+					}
+				}
+			}
+			if (isRunning == false)
+            {
+				if (distance > 0.6f && distance < 2.1f)
+                {
+					if (isValueRandom2)
+                    {
+						isValueRandom2 = false;
+						valueRandom = 0;
+                    }
+					if (isReloadChayLui)
+                    {
+						if (valueRandom == 0)
+                        {
+							if (onceTime && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+                            {
+								isRun = true;
+								isPressA = false;
+								isPressD = true;
+								isStart = true;
+
+								onceTime = false;
+								isNhayLuiAI = true;
+								isReloadChayLui = false;
+							}
+						}
+					}
+				}
+			}
+			if (isNhayLuiAI == true)
+            {
+				timeNhayLuiAI += Time.deltaTime;
+				if (timeNhayLuiAI > 0.45f)
+                {
+					timeNhayLuiAI = 0;
+					isNhayLuiAI = false;
+                }
+            }
+        }
+		if (isPressH)
+        {
+            if (isStart)
+            {
+				isPressH = false;
+				isStart = false;
+				isReloadPressH = false;
+			}
+        }
+        if (!isReloadPressH)
+        {
+			scriptPlayer.isPressH = true;
+			timeReloadPressH += Time.deltaTime;
+			if (timeReloadPressH > 0.2f)
+            {
+				timeReloadPressH = 0;
+				isReloadPressH = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressWH)
+        {
+            if (isStart)
+            {
+				isPressWH = false;
+				isStart = false;
+				isReloadPressWH = false;
+			}
+        }
+        if (!isReloadPressWH)
+        {
+			scriptPlayer.isPressWH = true;
+			timeReloadPressWH += Time.deltaTime;
+			if (timeReloadPressWH > 0.05f)
+            {
+				timeReloadPressWH = 0;
+				isReloadPressWH = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+                onceTimeW = true;
+            }
+        }
+        if (isPressWJ)
+        {
+            if (isStart)
+            {
+                isPressWJ = false;
+                isStart = false;
+                isReloadPressWJ = false;
+            }
+        }
+        if (!isReloadPressWJ)
+        {
+            scriptPlayer.isPressWJ = true;
+            timeReloadPressWJ += Time.deltaTime;
+            if (timeReloadPressWJ > 0.2f)
+            {
+                timeReloadPressWJ = 0;
+                isReloadPressWJ = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+                onceTimeW = true;
+            }
+        }
+        if (isPressWK)
+        {
+            if (isStart)
+            {
+                isPressWK = false;
+                isStart = false;
+                isReloadPressWK = false;
+            }
+        }
+        if (!isReloadPressWK)
+        {
+            scriptPlayer.isPressWK = true;
+            timeReloadPressWK += Time.deltaTime;
+            if (timeReloadPressWK > 0.2f)
+            {
+                timeReloadPressWK = 0;
+                isReloadPressWK = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+                onceTimeW = true;
+            }
+        }
+        if (isPressWL)
+        {
+            if (isStart)
+            {
+                isPressWL = false;
+                isStart = false;
+                isReloadPressWL = false;
+            }
+        }
+        if (!isReloadPressWL)
+        {
+            scriptPlayer.isPressWL = true;
+            timeReloadPressWL += Time.deltaTime;
+            if (timeReloadPressWL > 0.2f)
+            {
+                timeReloadPressWL = 0;
+                isReloadPressWL = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+                onceTimeW = true;
+            }
+        }
+        if (isPressDWH)
+        {
+            if (isStart)
+            {
+                isPressDWH = false;
+                isStart = false;
+                isReloadPressDWH = false;
+            }
+        }
+        if (!isReloadPressDWH)
+        {
+            scriptPlayer.isPressDWH = true;
+            timeReloadPressDWH += Time.deltaTime;
+            if (timeReloadPressDWH > 0.05f)
+            {
+                timeReloadPressDWH = 0;
+                isReloadPressDWH = true;
+            }
+        }
+        if (isPressDWJ)
+        {
+            if (isStart)
+            {
+                isPressDWJ = false;
+                isStart = false;
+                isReloadPressDWJ = false;
+            }
+        }
+        if (!isReloadPressDWJ)
+        {
+            scriptPlayer.isPressDWJ = true;
+            timeReloadPressDWJ += Time.deltaTime;
+            if (timeReloadPressDWJ > 0.2f)
+            {
+                timeReloadPressDWJ = 0;
+                isReloadPressDWJ = true;
+            }
+        }
+        if (isPressDWK)
+        {
+            if (isStart)
+            {
+                isPressDWK = false;
+                isStart = false;
+                isReloadPressDWK = false;
+            }
+        }
+        if (!isReloadPressDWK)
+        {
+            scriptPlayer.isPressDWK = true;
+            timeReloadPressDWK += Time.deltaTime;
+            if (timeReloadPressDWK > 0.2f)
+            {
+                timeReloadPressDWK = 0;
+                isReloadPressDWK = true;
+            }
+        }
+        if (isPressDWL)
+        {
+            if (isStart)
+            {
+                isPressDWL = false;
+                isStart = false;
+                isReloadPressDWL = false;
+            }
+        }
+        if (!isReloadPressDWL)
+        {
+            scriptPlayer.isPressDWL = true;
+            timeReloadPressDWL += Time.deltaTime;
+            if (timeReloadPressDWL > 0.2f)
+            {
+                timeReloadPressDWL = 0;
+                isReloadPressDWL = true;
+            }
+        }
+        if (isPressAWH)
+        {
+            if (isStart)
+            {
+                isPressAWH = false;
+                isStart = false;
+                isReloadPressAWH = false;
+            }
+        }
+        if (!isReloadPressAWH)
+        {
+            scriptPlayer.isPressAWH = true;
+            timeReloadPressAWH += Time.deltaTime;
+            if (timeReloadPressAWH > 0.05f)
+            {
+                timeReloadPressAWH = 0;
+                isReloadPressAWH = true;
+            }
+        }
+        if (isPressAWJ)
+        {
+            if (isStart)
+            {
+                isPressAWJ = false;
+                isStart = false;
+                isReloadPressAWJ = false;
+            }
+        }
+        if (!isReloadPressAWJ)
+        {
+            scriptPlayer.isPressAWJ = true;
+            timeReloadPressAWJ += Time.deltaTime;
+            if (timeReloadPressAWJ > 0.2f)
+            {
+                timeReloadPressAWJ = 0;
+                isReloadPressAWJ = true;
+            }
+        }
+        if (isPressAWK)
+        {
+            if (isStart)
+            {
+                isPressAWK = false;
+                isStart = false;
+                isReloadPressAWK = false;
+            }
+        }
+        if (!isReloadPressAWK)
+        {
+            scriptPlayer.isPressAWK = true;
+            timeReloadPressAWK += Time.deltaTime;
+            if (timeReloadPressAWK > 0.2f)
+            {
+                timeReloadPressAWK = 0;
+                isReloadPressAWK = true;
+            }
+        }
+        if (isPressAWL)
+        {
+            if (isStart)
+            {
+                isPressAWL = false;
+                isStart = false;
+                isReloadPressAWL = false;
+            }
+        }
+        if (!isReloadPressAWL)
+        {
+            scriptPlayer.isPressAWL = true;
+            timeReloadPressAWL += Time.deltaTime;
+            if (timeReloadPressAWL > 0.2f)
+            {
+                timeReloadPressAWL = 0;
+                isReloadPressAWL = true;
+            }
+        }
+        if (isPressSH)
+        {
+            if (isStart)
+            {
+                isPressS = true;
+                isReloadPressSH = false;
+                isPressSH = false;
+            }
+        }
+        if (!isReloadPressSH)
+        {
+            scriptPlayer.isPressSH = true;
+            timeReloadPressSH += Time.deltaTime;
+            if (timeReloadPressSH > 0.2f)
+            {
+                timeReloadPressSH = 0;
+                isReloadPressSH = true;
+                isPressS = false;
+                isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressJ)
+        {
+            if (isStart)
+            {
+				isPressJ = false;
+				isStart = false;
+				isReloadPressJ = false;
+            }
+        }
+        if (!isReloadPressJ)
+        {
+			scriptPlayer.isPressJ = true;
+			timeReloadPressJ += Time.deltaTime;
+			if (timeReloadPressJ > 0.2f)
+            {
+				timeReloadPressJ = 0;
+				isReloadPressJ = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressSJ)
+        {
+            if (isStart)
+            {
+				isPressS = true;
+				isReloadPressSJ = false;
+				isPressSJ = false;
+			}
+        }
+        if (!isReloadPressSJ)
+        {
+			scriptPlayer.isPressSJ = true;
+			timeReloadPressSJ += Time.deltaTime;
+			if (timeReloadPressSJ > 0.2f)
+            {
+				timeReloadPressSJ = 0;
+				isReloadPressSJ = true;
+				isPressS = false;
+				isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressK)
+        {
+            if (isStart)
+            {
+				isPressK = false;
+				isStart = false;
+				isReloadPressK = false;
+            }
+        }
+        if (!isReloadPressK)
+        {
+			scriptPlayer.isPressK = true;
+			timeReloadPressK += Time.deltaTime;
+			if (timeReloadPressK > 0.2f)
+            {
+				timeReloadPressK = 0;
+				isReloadPressK = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressSK)
+        {
+            if (isStart)
+            {
+				isPressS = true;
+				isReloadPressSK = false;
+				isPressSK = false;
+			}
+        }
+        if (!isReloadPressSK)
+        {
+			scriptPlayer.isPressSK = true;
+			timeReloadPressSK += Time.deltaTime;
+			if (timeReloadPressSK > 0.2f)
+            {
+				timeReloadPressSK = 0;
+				isReloadPressSK = true;
+				isPressS = false;
+				isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressL)
+        {
+            if (isStart)
+            {
+				isPressL = false;
+				isStart = false;
+				isReloadPressL = false;
+            }
+        }
+        if (!isReloadPressL)
+        {
+			scriptPlayer.isPressL = true;
+			timeReloadPressL += Time.deltaTime;
+			if (timeReloadPressL > 0.2f)
+            {
+				timeReloadPressL = 0;
+				isReloadPressL = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressSL)
+        {
+            if (isStart)
+            {
+				isPressS = true;
+				isReloadPressSL = false;
+				isPressSL = false;
+			}
+        }
+        if (!isReloadPressSL)
+        {
+			scriptPlayer.isPressSL = true;
+			timeReloadPressSL += Time.deltaTime;
+			if (timeReloadPressSL > 0.2f)
+            {
+				timeReloadPressSL = 0;
+				isReloadPressSL = true;
+				isPressS = false;
+				isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        if (isPressAW && isStart && isIdleAction)
+        {
+            scriptPlayer.isPressAW = true;
+            isPressAW = false;
+        }
+        if (isPressW && isStart && isIdleAction)
+        {
+            scriptPlayer.isPressW = true;
+            isPressW = false;
+        }
+        if (isPressDW && isStart && isIdleAction)
+        {
+            scriptPlayer.isPressDW = true;
+            isPressDW = false;
+        }
+        if (isPressD)
+        {
+            if (isStart)
+            {
+                isStart = false;
+                if (sr.flipX == false)
+                {
+                    if (isRun)
+                    {
+                        scriptPlayer.pressD = 2;
+                    }
+                    else
+                    {
+                        scriptPlayer.pressD = 1;
+                    }
+                    scriptPlayer.isPressD = true;
+                }
+                else
+                {
+                    if (isRun)
+                    {
+                        scriptPlayer.pressA = 2;
+                    }
+                    else
+                    {
+                        scriptPlayer.pressA = 1;
+                    }
+                    scriptPlayer.isPressA = true;
+                }
+            }
+        }
+        if (isPressD == false && !isStart)
+        {
+            if (sr.flipX == false)
+            {
+                scriptPlayer.isPressD = false;
+            }
+            else
+            {
+                scriptPlayer.isPressA = false;
+            }
+        }
+        if (isPressA)
+        {
+            if (isStart)
+            {
+				isStart = false;
+				if (sr.flipX == false)
+                {
+					if (isRun)
+                    {
+						scriptPlayer.pressA = 2;
+                    }
+					else
+                    {
+						scriptPlayer.pressA = 1;
+					}
+					scriptPlayer.isPressA = true;
+                }
+				else
+                {
+					if (isRun)
+                    {
+						scriptPlayer.pressD = 2;
+                    }
+					else
+                    {
+						scriptPlayer.pressD = 1;
+					}
+					scriptPlayer.isPressD = true;
+				}            
+			}
+        }
+        if (isPressA == false && !isStart)
+        {
+            if (sr.flipX == false)
+            {
+                scriptPlayer.isPressA = false;
+            }
+            else
+            {
+                scriptPlayer.isPressD = false;
+            }
+        }
+        if (isPressS)
+        {
+            if (isStart)
+            {
+                isStart = false;
+                scriptPlayer.isPressS = true;
+            }
+        }
+        if (isPressS == false && !isStart)
+        {
+            scriptPlayer.isPressS = false;
+        }
+        if (isPressE)
+        {
+            if (isStart)
+            {
+                isStart = false;
+                scriptPlayer.isPressE = true;
+            }
+        }
+        if (isPressE == false && !isStart)
+        {
+            scriptPlayer.isPressE = false;
+        }
+        if (isSkill1)
+        {
+            if (isStart && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+            {
+				isSkill1 = false;
+				isStart = false;
+				isReloadSkill1 = false;
+            }
+        }
+        if (!isReloadSkill1)
+        {
+            if (onceTimeSkill1)
+            {
+                onceTimeSkill1 = false;
+                scriptPlayer.isSkill1 = true;
+            }
+            timeReloadSkill1 += Time.deltaTime;
+			if (timeReloadSkill1 > 10)
+            {
+                timeReloadSkill1 = 0;
+                isReloadSkill1 = true;
+                onceTimeSkill1 = true;
+            }
+        }
+        if (isSkill5)
+        {
+            if (isStart && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction)
+            {
+                isSkill5 = false;
+                isStart = false;
+                isReloadSkill5 = false;
+            }
+        }
+        if (!isReloadSkill5)
+        {
+            if (onceTimeSkill5)
+            {
+                onceTimeSkill5 = false;
+                scriptPlayer.isSkill5 = true;
+            }
+            timeReloadSkill5 += Time.deltaTime;
+            if (timeReloadSkill5 > 8f)
+            {
+                timeReloadSkill5 = 0;
+                isReloadSkill5 = true;
+                onceTimeSkill5 = true;
+            }
+        }
+    }
+}

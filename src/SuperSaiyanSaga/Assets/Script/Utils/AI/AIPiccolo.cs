@@ -1,0 +1,2401 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class AIPiccolo : AbstractAI
+{
+    #region Base
+    public bool isStopUpdate;
+
+    public GameObject playerGO;
+
+    public float distance;
+
+    public float distanceChan1;
+
+    public float distanceChan2;
+
+    public PlayerPiccoloAI scriptPlayer;
+
+    public bool isIdleAction;
+
+    public SpriteRenderer sr;
+
+    public GameObject chan1;
+
+    public GameObject chan2;
+
+    public bool mode1;
+
+    public bool mode2;
+
+    public bool modeTanCong;
+
+    public bool modeSkill;
+
+    public float timeModeSkill;
+
+    public bool turnOnModeSkill = true;
+
+    public bool onceTimeSkill1 = true;
+
+    public bool onceTimeSkill3 = true;
+
+    public bool onceTimeSkill4 = true;
+
+    public bool onceTimeSkill5 = true;
+
+    public List<string> combo;
+    public bool createCombo = true;
+
+    public int countCombo;
+
+    public int dem;
+
+    public float timeOnceTimeW;
+
+    public bool onceTimeW = true;
+
+    public bool isRandomTime;
+
+    public float timeRandom;
+
+    public bool isValueRandom1 = true;
+
+    public bool isValueRandom2 = true;
+
+    public bool isValueRandom3 = true;
+
+    public bool isValueRandom4 = true;
+
+    int comboRange;
+
+    int typeAttackW;
+
+    public float timeAttackW;
+
+    bool onceTimeAttackJump = true;
+
+    Dictionary<int, string> dict;
+
+    public int valueRandom;
+
+    public int valueRandom4;
+
+    public bool onceTimeDistance1216 = true;
+
+    public bool distance65;
+
+    public bool distance553;
+
+    public bool distance63;
+
+    public bool distance521;
+
+    public bool distance1216;
+
+    public bool boolTemp = true;
+
+    public int tempInt;
+
+    public bool boolDistance = true;
+
+    public float timeNgat;
+
+    public float timeNgat1;
+
+    public bool isRunning;
+
+    public float timeRunning;
+
+    public float timeNhayLui;
+
+    public bool isRun;
+
+    public bool isStart;
+
+    public bool isPressA;
+    public bool isPressD;
+    public bool isPressW;
+    public bool isPressS;
+    public bool isPressE;
+    public bool isPressAW;
+    public bool isPressDW;
+    public bool isPressH;
+    public bool isPressJ;
+    public bool isPressK;
+    public bool isPressL;
+    public bool isSkill1;
+    public bool isReloadSkill1 = true;
+    public float timeReloadSkill1;
+    public bool isSkill5;
+    public bool isReloadSkill5 = true;
+    public float timeReloadSkill5;
+    public bool isPressSH;
+    public bool isReloadPressSH = true;
+    public float timeReloadPressSH;
+    public bool isPressSJ;
+    public bool isReloadPressSJ = true;
+    public float timeReloadPressSJ;
+    public bool isPressSK;
+    public bool isReloadPressSK = true;
+    public float timeReloadPressSK;
+    public bool isPressSL;
+    public bool isReloadPressSL = true;
+    public float timeReloadPressSL;
+    public bool isPressWH;
+    public bool isReloadPressWH = true;
+    public float timeReloadPressWH;
+    public bool isPressWJ;
+    public bool isReloadPressWJ = true;
+    public float timeReloadPressWJ;
+    public bool isPressWK;
+    public bool isReloadPressWK = true;
+    public float timeReloadPressWK;
+    public bool isPressWL;
+    public bool isReloadPressWL = true;
+    public float timeReloadPressWL;
+    public bool isPressDWH;
+    public bool isReloadPressDWH = true;
+    public float timeReloadPressDWH;
+    public bool isPressAWH;
+    public bool isReloadPressAWH = true;
+    public float timeReloadPressAWH;
+    public bool isPressDWJ;
+    public bool isReloadPressDWJ = true;
+    public float timeReloadPressDWJ;
+    public bool isPressAWJ;
+    public bool isReloadPressAWJ = true;
+    public float timeReloadPressAWJ;
+    public bool isPressDWK;
+    public bool isReloadPressDWK = true;
+    public float timeReloadPressDWK;
+    public bool isPressAWK;
+    public bool isReloadPressAWK = true;
+    public float timeReloadPressAWK;
+    public bool isPressDWL;
+    public bool isReloadPressDWL = true;
+    public float timeReloadPressDWL;
+    public bool isPressAWL;
+    public bool isReloadPressAWL = true;
+    public float timeReloadPressAWL;
+    public float timeTanCong;
+    public bool isTanCong = true;
+    public bool isPhongThu;
+    public float timePhongThu;
+    public bool onceTime;
+    public float timeOnceTime;
+    public bool isJumpAI;
+    public float timeJumpAI;
+    public bool isReloadNhayLui = true;
+    public float timeReloadNhayLui;
+    public bool isNhayLuiAI;
+    public float timeNhayLuiAI;
+    public bool isReloadChayLui = true;
+    public float timeReloadChayLui;
+    public bool isReloadNhayToi = true;
+    public float timeReloadNhayToi;
+    public bool isNhayToiAI;
+    public float timeNhayToiAI;
+    public bool isDiLui;
+    public float timeDiLui;
+    public bool isDiToi;
+    public float timeDiToi;
+    public bool isIdle;
+    public float timeIdle;
+    public bool isReloadPressH = true;
+    public float timeReloadPressH;
+    public bool isReloadPressJ = true;
+    public float timeReloadPressJ;
+    public bool isReloadPressK = true;
+    public float timeReloadPressK;
+    public bool isReloadPressL = true;
+    public float timeReloadPressL;
+    bool isAddJumpAttackOnceTime = true;
+    float timeDiLuiAI;
+    float timeDiToiAI;
+    #endregion
+
+    void Start()
+    {
+        scriptPlayer.isAI = true;
+        sr = GetComponent<SpriteRenderer>();
+        dict = new Dictionary<int, string>();
+        dict.Add(0, "h");
+        dict.Add(1, "sh");
+        dict.Add(2, "wh");
+        dict.Add(3, "j");
+        dict.Add(4, "sj");
+        dict.Add(5, "wh");
+        dict.Add(6, "l");
+        dict.Add(7, "sl");
+        dict.Add(8, "wh");
+        dict.Add(9, "k");
+        dict.Add(10, "sk");
+        dict.Add(11, "wh");
+    }
+
+    void Update()
+    {
+        playerGO = gameObject.GetComponent<EnemyPiccolo>().playerGO;
+        #region base
+        if (isStopUpdate == true)
+        {
+            return;
+        }
+
+        if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("DiLui") == true)
+        {
+            if (distance63 == true)
+            {
+                timeDiLuiAI += Time.deltaTime;
+                if (timeDiLuiAI > 0.5f)
+                {
+                    distance63 = false;
+                    isPressD = false;
+                    isPressA = false;
+                }
+            }
+        }
+        else
+        {
+            timeDiLuiAI = 0;
+        }
+
+        if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("DiToi") == true)
+        {
+            if (distance63 == true)
+            {
+                timeDiToiAI += Time.deltaTime;
+                if (timeDiToiAI > 0.8f)
+                {
+                    distance63 = false;
+                    isPressD = false;
+                    isPressA = false;
+                }
+            }
+        }
+        else
+        {
+            timeDiToiAI = 0;
+        }
+
+        if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("Idle") == true)
+        {
+            isIdleAction = true;
+        }
+        else
+        {
+            isIdleAction = false;
+        }
+
+        if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("JumpTaiCho") == true)
+        {
+            modeSkill = false;
+        }
+
+        if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("JumpToi") == true)
+        {
+            modeSkill = false;
+        }
+
+        if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("JumpLui") == true)
+        {
+            modeSkill = false;
+        }
+
+        if (scriptPlayer.animator.GetCurrentAnimatorStateInfo(0).IsName("DoDon") == true)
+        {
+            modeSkill = false;
+        }
+
+        if (sr.flipX == true)
+        {
+            distance = gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+            distanceChan2 = chan2.gameObject.transform.position.x - gameObject.transform.position.x;
+            if (Mathf.Abs(distanceChan2) < 2.8 && Mathf.Abs(distance - distanceChan2) < 3.7)
+            {
+                mode1 = true;
+                mode2 = false;
+            }
+            else
+            {
+                mode2 = true;
+                mode1 = false;
+            }
+
+            #region check tan cong - phong thu
+            if (isTanCong == true)
+            {
+                timeTanCong += Time.deltaTime;
+                if (timeTanCong > 10)
+                {
+                    timeTanCong = 0;
+                    isTanCong = false;
+                    isPhongThu = true;
+                }
+                else
+                {
+                    isPhongThu = false;
+                }
+            }
+
+            if (isPhongThu == true)
+            {
+                timePhongThu += Time.deltaTime;
+                if (timePhongThu > 3)
+                {
+                    timePhongThu = 0;
+                    isPhongThu = false;
+                    isTanCong = true;
+                }
+                else
+                {
+                    isTanCong = false;
+                }
+            }
+
+
+            if (onceTime == false)
+            {
+                isPressA = false;
+                isPressD = false;
+                timeOnceTime += Time.deltaTime;
+                if (timeOnceTime > 0.1f)
+                {
+                    onceTime = true;
+                    timeOnceTime = 0;
+                }
+            }
+            if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && scriptPlayer.grouded == false)
+            {
+                if (scriptPlayer.isPressDW == true)
+                {
+                    modeSkill = false;
+                    if (onceTimeAttackJump == true)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3 == true)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+
+                if (scriptPlayer.isPressAW == true)
+                {
+                    modeSkill = false;
+                    if (onceTimeAttackJump == true)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3 == true)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+
+                        if (valueRandom == 0)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+
+                if (scriptPlayer.isJumpTaiCho == true)
+                {
+                    modeSkill = false;
+                    if (onceTimeAttackJump == true)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3 == true)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = typeAttackW;
+                        }
+
+                        if (valueRandom == 0)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+            }
+
+            if (scriptPlayer.speedUp < -0.9f)
+            {
+                onceTimeAttackJump = true;
+                isValueRandom3 = true;
+            }
+            #endregion
+
+            #region modeSkill
+            if(distance > -8.5f && distance < 0  && scriptPlayer.enemy.manaEnemy >= 25 && isIdleAction == true && scriptPlayer.grouded == true)
+            {
+                modeSkill = true;
+            }
+
+            if ((distance > -8.5f && distance < 0 && scriptPlayer.enemy.manaEnemy < 25) || (distance < -8.5f || scriptPlayer.grouded == false))
+            {
+                modeSkill = false;
+                isValueRandom4 = true;
+                isSkill1 = false;
+                isSkill5 = false;
+            }
+
+            if (modeSkill == true)
+            {
+                if(isValueRandom4 == true)
+                {
+                    isValueRandom4 = false;
+                    valueRandom4 = 10;
+                }
+
+                if (isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true && isRun == false && timeModeSkill > 0.05f)
+                {
+                    timeModeSkill = 0;
+
+                    if (isReloadSkill1 == true && scriptPlayer.enemy.manaEnemy >= 200 && valueRandom4 >= 0 && valueRandom4 < 15)
+                    {          
+                        isSkill1 = true;
+                        isStart = true;
+                    }
+
+                    if (isReloadSkill5 == true && scriptPlayer.enemy.manaEnemy >= 35 && valueRandom4 >= 65 && valueRandom4 < 100)
+                    {                      
+                        isSkill5 = true;
+                        isStart = true;
+                    }
+
+                }
+                else
+                {
+                    timeModeSkill += UnityEngine.Time.deltaTime;
+                }
+
+            }
+
+            #endregion
+            #region tan cong
+            if (countCombo == 0 && createCombo == true)
+            {
+                comboRange = Random.Range(15, 18);
+                int range = Random.Range(0, 12);
+                for (int i = 0; i < comboRange; i++)
+                {
+                    if (range == 2 || range == 5 || range == 8)
+                    {
+                        if (isAddJumpAttackOnceTime == true)
+                        {
+                            combo.Add(dict[range]);
+                            isAddJumpAttackOnceTime = false;
+                            range++;
+                        }
+                        else
+                        {
+                            range++;
+                        }
+                    }
+
+                    if (range == 11)
+                    {
+                        if (isAddJumpAttackOnceTime == true)
+                        {
+                            combo.Add(dict[range]);
+                            isAddJumpAttackOnceTime = false;
+                            range = 0;
+                        }
+                        else
+                        {
+                            range = 0;
+                        }
+                    }
+
+                    combo.Add(dict[range]);
+
+                    range++;
+                    
+                    if (range == 12)
+                    {
+                        range = 0;
+                    }
+                }
+
+                countCombo = combo.Count;
+                dem = countCombo;
+                createCombo = false;
+
+                isAddJumpAttackOnceTime = true;
+            }
+
+            if(scriptPlayer.isJumping == true && scriptPlayer.grouded == true)
+            {
+                onceTimeW = true;
+            }
+
+            if(onceTimeW == false && isIdleAction == true)
+            {
+                timeOnceTimeW += Time.deltaTime;
+                if (timeOnceTimeW > 0.5f)
+                {
+                    timeOnceTimeW = 0;
+                    onceTimeW = true;
+                }
+            }
+
+            if (modeTanCong == true)
+            {
+                mode1 = false;
+                mode2 = false;
+                if (countCombo > 0)
+                {
+                    if (combo[dem - countCombo] == "wh" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if(timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 0;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "wj" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 1;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "wk" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 2;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "wl" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 3;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "h")
+                    {
+                        isPressH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sh")
+                    {
+                        isPressSH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "j")
+                    {
+                        isPressJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sj")
+                    {
+                        isPressSJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "k")
+                    {
+                        isPressK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sk")
+                    {
+                        isPressSK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "l")
+                    {
+                        isPressL = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sl")
+                    {
+                        isPressSL = true;
+                        isStart = true;
+                    }
+                    
+                }
+                else
+                {
+                    modeTanCong = false;
+                    combo.Clear();
+                    createCombo = true;
+                }
+            }
+            #endregion
+
+            #region phan 1 - nhay len tan cong
+            if (mode1 == true && mode2 == false && modeTanCong == false && isReloadNhayToi == true && isNhayLuiAI == false && onceTime == true && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+            {
+                isPressAW = true;
+                isStart = true;
+                isJumpAI = true;
+                onceTime = false;
+            }
+            #endregion
+
+            #region phan 2
+            if (mode2 == true && mode1 == false && modeTanCong == false)
+            {
+                #region distance 12 - Tan cong
+                if (distance > -17 && distance < -8)
+                {
+                    distance1216 = true;
+                    if (isTanCong == true && isPhongThu == false && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                    {
+                        isRun = true;
+                        isPressD = true;
+                        isStart = true;
+                        isDiToi = true;
+                        isRandomTime = true;                     
+                    }
+
+                    if (isTanCong == false && isPhongThu == true && onceTimeDistance1216 == true)
+                    {
+                        if (isValueRandom1 == true)
+                        {
+                            isValueRandom1 = false;
+                            valueRandom = Random.Range(0, 2);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            if (onceTime == true && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                            {
+                                isPressDW = true;
+                                isStart = true;
+                                isJumpAI = true;
+                                onceTime = false;
+                                onceTimeDistance1216 = false;
+
+                                isTanCong = true;
+                                isPhongThu = false;
+                            }
+                        }
+                        else
+                        {
+                            if (onceTime == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                            {
+                                isRun = true;
+                                isPressD = false;
+                                isPressA = true;
+                                isStart = true;
+                                onceTime = false;
+                                isNhayLuiAI = true;
+                                onceTimeDistance1216 = false;
+
+                                isTanCong = true;
+                                isPhongThu = false;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    distance1216 = false;
+                    onceTimeDistance1216 = true;
+                    isValueRandom1 = true;
+                }
+                #endregion
+
+                #region distance 65
+                if (distance63 == true)
+                {
+
+                    if (distance > -9.5 && distance < -5)
+                    {
+                        distance65 = true;
+                        if (isTanCong == true && isPhongThu == false && isReloadNhayToi == true && onceTime == true && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isPressAW = true;
+                            isStart = true;
+                            isJumpAI = true;
+                            onceTime = false;
+                        }
+
+                        if (isTanCong == false && isPhongThu == true && isReloadNhayLui == true && onceTime == true && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isPressDW = true;
+                            isStart = true;
+                            isJumpAI = true;
+                            onceTime = false;
+                        }
+                    }
+                    else
+                    {
+                        distance65 = false;
+                    }
+                }
+                #endregion
+
+                #region vua di vua ngat trung binh
+
+                if (distance > -6.5f && distance < -3)
+                {
+                    distance553 = true;
+
+                    if (distance65 == true && distance553 == true && distance521 == false && boolDistance == true && isIdleAction == true)
+                    {
+                        boolDistance = false;
+                        if (boolTemp == true)
+                        {
+                            boolTemp = false;
+                            tempInt = 0;
+                        }
+
+                        if (tempInt == 0)
+                        {
+                            isIdle = true;
+                        }
+
+                    }
+                }
+                else
+                {
+                    distance553 = false;
+                    boolTemp = true;
+                    boolDistance = true;
+                    distance63 = true;
+                }
+                #endregion
+
+                #region distance 52 - keo
+                if (distance63 == true)
+                {
+
+                    if (distance > -5 && distance < -2.1f)
+                    {
+                        distance521 = true;
+                        if (isTanCong == false && isPhongThu == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isRun = false;
+                            isPressA = true;
+                            isStart = true;
+                            isDiLui = true;
+                            isRandomTime = true;
+                        }
+
+                        if (isTanCong == true && isPhongThu == false && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isRun = false;
+                            isPressD = true;
+                            isStart = true;
+                            isDiToi = true;
+                            isRandomTime = true;
+                        }
+                    }
+                    else
+                    {
+                        distance521 = false;
+                    }
+                }
+
+                #endregion
+
+                #region nhay lui 
+                if (distance > -2.5 && distance < -0.6)
+                {
+                    timeNhayLui += Time.deltaTime;
+                    if (timeNhayLui > 0.2f && isRunning == true)
+                    {
+                        timeRunning += Time.deltaTime;
+                        if (timeRunning > 0.2f)
+                        {
+                            isRunning = false;
+                            timeRunning = 0;
+                        }
+                    }
+                }
+                else
+                {
+                    timeNhayLui = 0;
+                    isValueRandom2 = true;
+                }
+
+                #endregion               
+            }
+
+            if (isDiToi == true)
+            {
+                timeDiToi += Time.deltaTime;
+                if(isRandomTime == true)
+                {
+                    isRandomTime = false;
+                    timeRandom = Random.Range(0.7f, 1);                  
+                }
+
+                if (timeDiToi >= timeRandom)
+                {
+                    isRun = false;
+                    isDiToi = false;
+                    timeDiToi = 0;
+                    isPressD = false;
+                    isRunning = false;
+                }
+                else
+                {
+                    isRunning = true;
+                    if (distance > -2.1f)
+                    {
+                        isRun = false;
+                        isDiToi = false;
+                        timeDiToi = 0;
+                        isPressD = false;
+                        modeTanCong = true;
+                    }
+                }
+
+            }
+
+            if (isJumpAI == true)
+            {
+                isReloadNhayLui = false;
+                isReloadNhayToi = false;
+                timeJumpAI += Time.deltaTime;
+                if (timeJumpAI > 0.9f)
+                {
+                    timeJumpAI = 0;
+                    isJumpAI = false;
+                }
+            }
+
+            #region reload
+            if (isReloadNhayLui == false)
+            {
+                timeReloadNhayLui += Time.deltaTime;
+                if (timeReloadNhayLui > 3)
+                {
+                    timeReloadNhayLui = 0;
+                    isReloadNhayLui = true;
+                }
+            }
+
+            if (isReloadNhayToi == false)
+            {
+                timeReloadNhayToi += Time.deltaTime;
+                if (timeReloadNhayToi > 3)
+                {
+                    timeReloadNhayToi = 0;
+                    isReloadNhayToi = true;
+                }
+            }
+
+            if (isReloadChayLui == false)
+            {
+                timeReloadChayLui += Time.deltaTime;
+                if (timeReloadChayLui > 3)
+                {
+                    timeReloadChayLui = 0;
+                    isReloadChayLui = true;
+                    isStart = false;
+                    isPressE = false;
+                }
+            }
+            #endregion
+
+            #region atc
+
+            if (isIdle == true)
+            {
+                distance63 = false;
+                timeIdle += Time.deltaTime;
+                if (timeIdle > 0.1f)
+                {
+                    timeIdle = 0;
+                    distance63 = true;
+                    isIdle = false;
+                }
+            }
+
+            if (isDiLui == true)
+            {
+                timeDiLui += Time.deltaTime;
+                if (isRandomTime == true)
+                {
+                    isRandomTime = false;
+                    timeRandom = Random.Range(0.4f, 0.55f);
+                }
+
+                if (timeDiLui > timeRandom)
+                {
+                    isDiLui = false;
+                    timeDiLui = 0;
+                    isPressA = false;
+                }
+                else
+                {
+                    if (distance > -2.1f)
+                    {
+                        isRun = false;
+                        isDiLui = false;
+                        timeDiLui = 0;
+                        isPressA = false;
+                        modeTanCong = true;
+                    }
+                }
+
+            }
+
+            if (isRunning == false && distance > -2.1f && distance < -0.6f)
+            {
+                if (isValueRandom2 == true)
+                {
+                    isValueRandom2 = false;
+                    valueRandom = 0;
+                }
+                if (isReloadChayLui == true && valueRandom == 0 && onceTime == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                {
+                    isRun = true;
+                    isPressD = false;
+                    isPressA = true;
+                    isStart = true;
+                    onceTime = false;
+                    isNhayLuiAI = true;
+                    isReloadChayLui = false;
+                }
+            }
+
+
+            #endregion
+
+            #region NhayLui
+            if (isNhayLuiAI == true)
+            {
+                timeNhayLuiAI += Time.deltaTime;
+                if (timeNhayLuiAI > 0.45f)
+                {
+                    timeNhayLuiAI = 0;
+                    isNhayLuiAI = false;
+                }
+            }
+
+
+            #endregion
+            #endregion
+        }
+        else
+        {
+            distance = gameObject.transform.position.x - playerGO.gameObject.transform.position.x;
+            distanceChan1 = chan1.gameObject.transform.position.x - gameObject.transform.position.x;
+            if (Mathf.Abs(distanceChan1) < 2.8 && Mathf.Abs(distance - distanceChan1) < 3.7)
+            {
+                mode1 = true;
+                mode2 = false;
+            }
+            else
+            {
+                mode2 = true;
+                mode1 = false;
+            }
+
+            #region check tan cong - phong thu
+            if (isTanCong == true)
+            {
+                timeTanCong += Time.deltaTime;
+                if (timeTanCong > 10)
+                {
+                    timeTanCong = 0;
+                    isTanCong = false;
+                    isPhongThu = true;
+                }
+                else
+                {
+                    isPhongThu = false;
+                }
+            }
+
+            if (isPhongThu == true)
+            {
+                timePhongThu += Time.deltaTime;
+                if (timePhongThu > 3)
+                {
+                    timePhongThu = 0;
+                    isPhongThu = false;
+                    isTanCong = true;
+                }
+                else
+                {
+                    isTanCong = false;
+                }
+            }
+
+
+            if (onceTime == false)
+            {
+                isPressA = false;
+                isPressD = false;
+                timeOnceTime += Time.deltaTime;
+                if (timeOnceTime > 0.1f)
+                {
+                    onceTime = true;
+                    timeOnceTime = 0;
+                }
+            }
+            if (scriptPlayer.speedUp < -0.1f && scriptPlayer.speedUp > -0.15f && scriptPlayer.grouded == false)
+            {
+                if (scriptPlayer.isPressDW == true)
+                {
+                    modeSkill = false;
+                    if (onceTimeAttackJump == true)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3 == true)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressDWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+
+                if (scriptPlayer.isPressAW == true)
+                {
+                    modeSkill = false;
+                    if (onceTimeAttackJump == true)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3 == true)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = Random.Range(0, 4);
+                        }
+
+                        if (valueRandom == 0)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressAWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+
+                if (scriptPlayer.isJumpTaiCho == true)
+                {
+                    modeSkill = false;
+                    if (onceTimeAttackJump == true)
+                    {
+                        onceTimeAttackJump = false;
+                        if (isValueRandom3 == true)
+                        {
+                            isValueRandom3 = false;
+                            valueRandom = typeAttackW;
+                        }
+
+                        if (valueRandom == 0)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 1)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 2)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                        if (valueRandom == 3)
+                        {
+                            isPressWH = true;
+                            isStart = true;
+                        }
+                    }
+                }
+            }
+
+            if (scriptPlayer.speedUp < -0.9f)
+            {
+                onceTimeAttackJump = true;
+                isValueRandom3 = true;
+            }
+            #endregion
+
+            #region modeSkill
+            if (distance > 0 && distance < 8.5f && scriptPlayer.enemy.manaEnemy >= 25 && isIdleAction == true && scriptPlayer.grouded == true)
+            {
+                modeSkill = true;
+            }
+
+            if ((distance > 0 && distance < 8.5f && scriptPlayer.enemy.manaEnemy < 25) || (distance > 8.5f || scriptPlayer.grouded == false))
+            {
+                modeSkill = false;
+                isValueRandom4 = true;
+                isSkill1 = false;
+                isSkill5 = false;
+            }
+
+            if (modeSkill == true)
+            {
+                if (isValueRandom4 == true)
+                {
+                    isValueRandom4 = false;
+                    valueRandom4 = 10;
+                }
+
+                if (isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true && timeModeSkill > 0.05f)
+                {
+                    timeModeSkill = 0;
+
+                    if (isReloadSkill1 == true && scriptPlayer.enemy.manaEnemy >= 200 && valueRandom4 >= 0 && valueRandom4 < 15)
+                    {
+                        isSkill1 = true;
+                        isStart = true;
+                    }
+
+                    if (isReloadSkill5 == true && scriptPlayer.enemy.manaEnemy >= 35 && valueRandom4 >= 65 && valueRandom4 < 100)
+                    {
+                        isSkill5 = true;
+                        isStart = true;
+                    }
+
+                }
+                else
+                {
+                    timeModeSkill += UnityEngine.Time.deltaTime;
+                }
+            }
+            #endregion
+            #region tan cong
+            if (countCombo == 0 && createCombo == true)
+            {
+                comboRange = Random.Range(15, 18);
+                int range = Random.Range(0, 12);
+                for (int i = 0; i < comboRange; i++)
+                {
+                    if (range == 2 || range == 5 || range == 8)
+                    {
+                        if (isAddJumpAttackOnceTime == true)
+                        {
+                            combo.Add(dict[range]);
+                            isAddJumpAttackOnceTime = false;
+                            range++;
+                        }
+                        else
+                        {
+                            range++;
+                        }
+                    }
+
+                    if (range == 11)
+                    {
+                        if (isAddJumpAttackOnceTime == true)
+                        {
+                            combo.Add(dict[range]);
+                            isAddJumpAttackOnceTime = false;
+                            range = 0;
+                        }
+                        else
+                        {
+                            range = 0;
+                        }
+                    }
+
+                    combo.Add(dict[range]);
+
+                    range++;
+
+                    if (range == 12)
+                    {
+                        range = 0;
+                    }
+                }
+
+                countCombo = combo.Count;
+                dem = countCombo;
+                createCombo = false;
+
+                isAddJumpAttackOnceTime = true;
+            }
+
+            if (scriptPlayer.isJumping == true && scriptPlayer.grouded == true)
+            {
+                onceTimeW = true;
+            }
+
+            if (onceTimeW == false && isIdleAction == true)
+            {
+                timeOnceTimeW += Time.deltaTime;
+                if (timeOnceTimeW > 0.5f)
+                {
+                    timeOnceTimeW = 0;
+                    onceTimeW = true;
+                }
+            }
+
+            if (modeTanCong == true)
+            {
+                mode1 = false;
+                mode2 = false;
+                if (countCombo > 0)
+                {
+                    if (combo[dem - countCombo] == "wh" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 0;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "wj" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 1;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "wk" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 2;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "wl" && isIdleAction == true)
+                    {
+                        timeAttackW += Time.deltaTime;
+                        if (timeAttackW > 0.2f)
+                        {
+                            if (onceTimeW == true)
+                            {
+                                onceTimeW = false;
+                                isPressW = true;
+                                isStart = true;
+                                typeAttackW = 3;
+                            }
+                            timeAttackW = 0;
+                        }
+                    }
+
+                    if (combo[dem - countCombo] == "h")
+                    {
+                        isPressH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sh")
+                    {
+                        isPressSH = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "j")
+                    {
+                        isPressJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sj")
+                    {
+                        isPressSJ = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "k")
+                    {
+                        isPressK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sk")
+                    {
+                        isPressSK = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "l")
+                    {
+                        isPressL = true;
+                        isStart = true;
+                    }
+                    if (combo[dem - countCombo] == "sl")
+                    {
+                        isPressSL = true;
+                        isStart = true;
+                    }
+
+                }
+                else
+                {
+                    modeTanCong = false;
+                    combo.Clear();
+                    createCombo = true;
+                }
+            }
+            #endregion
+
+            #region phan 1 - nhay len tan cong
+            if (mode1 == true && mode2 == false && modeTanCong == false && isReloadNhayToi == true && isNhayLuiAI == false && onceTime == true && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+            {
+                isPressAW = true;
+                isStart = true;
+                isJumpAI = true;
+                onceTime = false;
+            }
+            #endregion
+
+            #region phan 2
+            if (mode2 == true && mode1 == false && modeTanCong == false)
+            {
+                #region distance 12 - Tan cong
+                if (distance > 8 && distance < 17)
+                {
+                    distance1216 = true;
+                    if (isTanCong == true && isPhongThu == false && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                    {
+                        isRun = true;
+                        isPressA = true;
+                        isStart = true;
+                        isDiToi = true;
+                        isRandomTime = true;
+                    }
+
+                    if (isTanCong == false && isPhongThu == true && onceTimeDistance1216 == true)
+                    {
+                        if (isValueRandom1 == true)
+                        {
+                            isValueRandom1 = false;
+                            valueRandom = Random.Range(0, 2);
+                        }
+                        if (valueRandom == 0)
+                        {
+                            if (onceTime == true && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                            {
+                                isPressDW = true;
+                                isStart = true;
+                                isJumpAI = true;
+                                onceTime = false;
+                                onceTimeDistance1216 = false;
+
+                                isTanCong = true;
+                                isPhongThu = false;
+                            }
+                        }
+                        else
+                        {
+                            if (onceTime == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                            {
+                                isRun = true;
+                                isPressA = false;
+                                isPressD = true;
+                                isStart = true;
+                                onceTime = false;
+                                isNhayLuiAI = true;
+                                onceTimeDistance1216 = false;
+
+                                isTanCong = true;
+                                isPhongThu = false;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    distance1216 = false;
+                    onceTimeDistance1216 = true;
+                    isValueRandom1 = true;
+                }
+                #endregion
+
+                #region distance 65
+                if (distance63 == true)
+                {
+                    if (distance > 5 && distance < 9.5)
+                    {
+                        distance65 = true;
+                        if (isTanCong == true && isPhongThu == false && isReloadNhayToi == true && onceTime == true && isJumpAI == false && isNhayToiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isPressAW = true;
+                            isStart = true;
+                            isJumpAI = true;
+                            onceTime = false;
+                        }
+
+                        if (isTanCong == false && isPhongThu == true && isReloadNhayLui == true && onceTime == true && isJumpAI == false && isNhayLuiAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isPressDW = true;
+                            isStart = true;
+                            isJumpAI = true;
+                            onceTime = false;
+                        }
+                    }
+                    else
+                    {
+                        distance65 = false;
+                    }
+                }
+                #endregion
+
+                #region vua di vua ngat trung binh
+
+                if (distance > 3 && distance < 6.5f)
+                {
+                    distance553 = true;
+
+                    if (distance65 == true && distance553 == true && distance521 == false && boolDistance == true && isIdleAction == true)
+                    {
+                        boolDistance = false;
+                        if (boolTemp == true)
+                        {
+                            boolTemp = false;
+                            tempInt = 0;
+                        }
+
+                        if (tempInt == 0)
+                        {
+                            isIdle = true;
+                        }
+
+                    }
+                }
+                else
+                {
+                    distance553 = false;
+                    boolTemp = true;
+                    boolDistance = true;
+                    distance63 = true;
+                }
+                #endregion
+
+                #region distance 52 - keo
+                if (distance63 == true)
+                {
+
+                    if (distance > 2.1f && distance < 5)
+                    {
+                        distance521 = true;
+                        if (isTanCong == false && isPhongThu == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isRun = false;
+                            isPressD = true;
+                            isStart = true;
+                            isDiLui = true;
+                            isRandomTime = true;
+                        }
+
+                        if (isTanCong == true && isPhongThu == false && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                        {
+                            isRun = false;
+                            isPressA = true;
+                            isStart = true;
+                            isDiToi = true;
+                            isRandomTime = true;
+                        }
+                    }
+                    else
+                    {
+                        distance521 = false;
+                    }
+                }
+                #endregion
+
+                #region nhay lui 
+                if (distance > 0.6f && distance < 2.5f)
+                {
+                    timeNhayLui += Time.deltaTime;
+                    if (timeNhayLui > 0.2f && isRunning == true)
+                    {
+                        timeRunning += Time.deltaTime;
+                        if (timeRunning > 0.2f)
+                        {
+                            isRunning = false;
+                            timeRunning = 0;
+                        }
+                    }
+                }
+                else
+                {
+                    timeNhayLui = 0;
+                    isValueRandom2 = true;
+                }
+
+                #endregion
+            }
+
+            if (isDiToi == true)
+            {
+                timeDiToi += Time.deltaTime;
+                if (isRandomTime == true)
+                {
+                    isRandomTime = false;
+                    timeRandom = Random.Range(0.7f, 1);
+                }
+
+                if (timeDiToi >= timeRandom)
+                {
+                    isRun = false;
+                    isDiToi = false;
+                    timeDiToi = 0;
+                    isPressA = false;
+                    isRunning = false;
+                }
+                else
+                {
+                    isRunning = true;
+                    if (distance < 2.1f)
+                    {
+                        isRun = false;
+                        isDiToi = false;
+                        timeDiToi = 0;
+                        isPressA = false;
+                        modeTanCong = true;
+                    }
+                }
+
+            }
+
+            if (isJumpAI == true)
+            {
+                isReloadNhayLui = false;
+                isReloadNhayToi = false;
+                timeJumpAI += Time.deltaTime;
+                if (timeJumpAI > 0.9f)
+                {
+                    timeJumpAI = 0;
+                    isJumpAI = false;
+                }
+            }
+
+            #region reload
+            if (isReloadNhayLui == false)
+            {
+                timeReloadNhayLui += Time.deltaTime;
+                if (timeReloadNhayLui > 3)
+                {
+                    timeReloadNhayLui = 0;
+                    isReloadNhayLui = true;
+                }
+            }
+
+            if (isReloadNhayToi == false)
+            {
+                timeReloadNhayToi += Time.deltaTime;
+                if (timeReloadNhayToi > 3)
+                {
+                    timeReloadNhayToi = 0;
+                    isReloadNhayToi = true;
+                }
+            }
+
+            if (isReloadChayLui == false)
+            {
+                timeReloadChayLui += Time.deltaTime;
+                if (timeReloadChayLui > 3)
+                {
+                    timeReloadChayLui = 0;
+                    isReloadChayLui = true;
+                    isStart = false;
+                    isPressE = false;
+                }
+            }
+            #endregion
+
+            #region atc
+
+            if (isIdle == true)
+            {
+                distance63 = false;
+                timeIdle += Time.deltaTime;
+                if (timeIdle > 1)
+                {
+                    timeIdle = 0;
+                    distance63 = true;
+                    isIdle = false;
+                }
+            }
+
+            if (isDiLui == true)
+            {
+                timeDiLui += Time.deltaTime;
+                if (isRandomTime == true)
+                {
+                    isRandomTime = false;
+                    timeRandom = Random.Range(0.4f, 0.55f);
+                }
+
+                if (timeDiLui > timeRandom)
+                {
+                    isDiLui = false;
+                    timeDiLui = 0;
+                    isPressD = false;
+                }
+                else
+                {
+                    if (distance < 2.1f)
+                    {
+                        isRun = false;
+                        isDiLui = false;
+                        timeDiLui = 0;
+                        isPressD = false;
+                        modeTanCong = true;
+                    }
+                }
+
+            }
+
+            if (isRunning == false && distance > 0.6f && distance < 2.1f)
+            {
+                if (isValueRandom2 == true)
+                {
+                    isValueRandom2 = false;
+                    valueRandom = 0;
+                }
+                if (isReloadChayLui == true && valueRandom == 0 && onceTime == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+                {
+                    isRun = true;
+                    isPressA = false;
+                    isPressD = true;
+                    isStart = true;
+                    onceTime = false;
+                    isNhayLuiAI = true;
+                    isReloadChayLui = false;
+                }
+            }
+
+
+            #endregion
+
+            #region NhayLuiAI
+            if (isNhayLuiAI == true)
+            {
+                timeNhayLuiAI += Time.deltaTime;
+                if (timeNhayLuiAI > 0.45f)
+                {
+                    timeNhayLuiAI = 0;
+                    isNhayLuiAI = false;
+                }
+            }
+
+
+            #endregion
+            #endregion
+        }
+
+        #endregion
+
+        #region action player
+        #region atc
+        if (isPressH == true && isStart == true)
+        {
+            isPressH = false;
+            isStart = false;
+            isReloadPressH = false;
+        }
+        if (isReloadPressH == false)
+        {
+            scriptPlayer.isPressH = true;
+            timeReloadPressH += Time.deltaTime;
+            if (timeReloadPressH > 0.2f)
+            {
+                timeReloadPressH = 0;
+                isReloadPressH = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+
+        if (isPressWH == true && isStart == true)
+        {
+            isPressWH = false;
+            isStart = false;
+            isReloadPressWH = false;
+        }
+        if (isReloadPressWH == false)
+        {
+            scriptPlayer.isPressWH = true;
+            timeReloadPressWH += Time.deltaTime;
+            if (timeReloadPressWH > 0.05f)
+            {
+                timeReloadPressWH = 0;
+                isReloadPressWH = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;                   
+                }
+                onceTimeW = true;
+            }
+        }
+
+        if (isPressWJ == true && isStart == true)
+        {
+            isPressWJ = false;
+            isStart = false;
+            isReloadPressWJ = false;
+        }
+        if (isReloadPressWJ == false)
+        {
+            scriptPlayer.isPressWJ = true;
+            timeReloadPressWJ += Time.deltaTime;
+            if (timeReloadPressWJ > 0.2f)
+            {
+                timeReloadPressWJ = 0;
+                isReloadPressWJ = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+                onceTimeW = true;
+            }
+        }
+
+        if (isPressWK == true && isStart == true)
+        {
+            isPressWK = false;
+            isStart = false;
+            isReloadPressWK = false;
+        }
+        if (isReloadPressWK == false)
+        {
+            scriptPlayer.isPressWK = true;
+            timeReloadPressWK += Time.deltaTime;
+            if (timeReloadPressWK > 0.2f)
+            {
+                timeReloadPressWK = 0;
+                isReloadPressWK = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+                onceTimeW = true;
+            }
+        }
+
+        if (isPressWL == true && isStart == true)
+        {
+            isPressWL = false;
+            isStart = false;
+            isReloadPressWL = false;
+        }
+        if (isReloadPressWL == false)
+        {
+            scriptPlayer.isPressWL = true;
+            timeReloadPressWL += Time.deltaTime;
+            if (timeReloadPressWL > 0.2f)
+            {
+                timeReloadPressWL = 0;
+                isReloadPressWL = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+                onceTimeW = true;
+            }
+        }
+
+        if (isPressDWH == true && isStart == true)
+        {
+            isPressDWH = false;
+            isStart = false;
+            isReloadPressDWH = false;
+        }
+        if (isReloadPressDWH == false)
+        {
+            scriptPlayer.isPressDWH = true;
+            timeReloadPressDWH += Time.deltaTime;
+            if (timeReloadPressDWH > 0.05f)
+            {
+                timeReloadPressDWH = 0;
+                isReloadPressDWH = true;
+            }
+        }
+
+        if (isPressDWJ == true && isStart == true)
+        {
+            isPressDWJ = false;
+            isStart = false;
+            isReloadPressDWJ = false;
+        }
+        if (isReloadPressDWJ == false)
+        {
+            scriptPlayer.isPressDWJ = true;
+            timeReloadPressDWJ += Time.deltaTime;
+            if (timeReloadPressDWJ > 0.2f)
+            {
+                timeReloadPressDWJ = 0;
+                isReloadPressDWJ = true;
+            }
+        }
+
+        if (isPressDWK == true && isStart == true)
+        {
+            isPressDWK = false;
+            isStart = false;
+            isReloadPressDWK = false;
+        }
+        if (isReloadPressDWK == false)
+        {
+            scriptPlayer.isPressDWK = true;
+            timeReloadPressDWK += Time.deltaTime;
+            if (timeReloadPressDWK > 0.2f)
+            {
+                timeReloadPressDWK = 0;
+                isReloadPressDWK = true;
+            }
+        }
+
+        if (isPressDWL == true && isStart == true)
+        {
+            isPressDWL = false;
+            isStart = false;
+            isReloadPressDWL = false;
+        }
+        if (isReloadPressDWL == false)
+        {
+            scriptPlayer.isPressDWL = true;
+            timeReloadPressDWL += Time.deltaTime;
+            if (timeReloadPressDWL > 0.2f)
+            {
+                timeReloadPressDWL = 0;
+                isReloadPressDWL = true;
+            }
+        }
+
+        if (isPressAWH == true && isStart == true)
+        {
+            isPressAWH = false;
+            isStart = false;
+            isReloadPressAWH = false;
+        }
+        if (isReloadPressAWH == false)
+        {
+            scriptPlayer.isPressAWH = true;
+            timeReloadPressAWH += Time.deltaTime;
+            if (timeReloadPressAWH > 0.05f)
+            {
+                timeReloadPressAWH = 0;
+                isReloadPressAWH = true;
+            }
+        }
+
+        if (isPressAWJ == true && isStart == true)
+        {
+            isPressAWJ = false;
+            isStart = false;
+            isReloadPressAWJ = false;
+        }
+        if (isReloadPressAWJ == false)
+        {
+            scriptPlayer.isPressAWJ = true;
+            timeReloadPressAWJ += Time.deltaTime;
+            if (timeReloadPressAWJ > 0.2f)
+            {
+                timeReloadPressAWJ = 0;
+                isReloadPressAWJ = true;
+            }
+        }
+
+        if (isPressAWK == true && isStart == true)
+        {
+            isPressAWK = false;
+            isStart = false;
+            isReloadPressAWK = false;
+        }
+        if (isReloadPressAWK == false)
+        {
+            scriptPlayer.isPressAWK = true;
+            timeReloadPressAWK += Time.deltaTime;
+            if (timeReloadPressAWK > 0.2f)
+            {
+                timeReloadPressAWK = 0;
+                isReloadPressAWK = true;
+            }
+        }
+
+        if (isPressAWL == true && isStart == true)
+        {
+            isPressAWL = false;
+            isStart = false;
+            isReloadPressAWL = false;
+        }
+        if (isReloadPressAWL == false)
+        {
+            scriptPlayer.isPressAWL = true;
+            timeReloadPressAWL += Time.deltaTime;
+            if (timeReloadPressAWL > 0.2f)
+            {
+                timeReloadPressAWL = 0;
+                isReloadPressAWL = true;
+            }
+        }
+
+        if (isPressSH == true && isStart == true)
+        {
+            isPressS = true;
+            isReloadPressSH = false;
+            isPressSH = false;
+        }
+        if (isReloadPressSH == false)
+        {
+            scriptPlayer.isPressSH = true;
+            timeReloadPressSH += Time.deltaTime;
+            if (timeReloadPressSH > 0.2f)
+            {
+                timeReloadPressSH = 0;
+                isReloadPressSH = true;
+                isPressS = false;
+                isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+
+        if (isPressJ == true && isStart == true)
+        {
+            isPressJ = false;
+            isStart = false;
+            isReloadPressJ = false;
+        }
+        if (isReloadPressJ == false)
+        {
+            scriptPlayer.isPressJ = true;
+            timeReloadPressJ += Time.deltaTime;
+            if (timeReloadPressJ > 0.2f)
+            {
+                timeReloadPressJ = 0;
+                isReloadPressJ = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+
+        if (isPressSJ == true && isStart == true)
+        {
+            isPressS = true;
+            isReloadPressSJ = false;
+            isPressSJ = false;
+        }
+        if (isReloadPressSJ == false)
+        {
+            scriptPlayer.isPressSJ = true;
+            timeReloadPressSJ += Time.deltaTime;
+            if (timeReloadPressSJ > 0.2f)
+            {
+                timeReloadPressSJ = 0;
+                isReloadPressSJ = true;
+                isPressS = false;
+                isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+
+        if (isPressK == true && isStart == true)
+        {
+            isPressK = false;
+            isStart = false;
+            isReloadPressK = false;
+        }
+        if (isReloadPressK == false)
+        {
+            scriptPlayer.isPressK = true;
+            timeReloadPressK += Time.deltaTime;
+            if (timeReloadPressK > 0.2f)
+            {
+                timeReloadPressK = 0;
+                isReloadPressK = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+
+        if (isPressSK == true && isStart == true)
+        {
+            isPressS = true;
+            isReloadPressSK = false;
+            isPressSK = false;
+        }
+        if (isReloadPressSK == false)
+        {
+            scriptPlayer.isPressSK = true;
+            timeReloadPressSK += Time.deltaTime;
+            if (timeReloadPressSK > 0.2f)
+            {
+                timeReloadPressSK = 0;
+                isReloadPressSK = true;
+                isPressS = false;
+                isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+
+        if (isPressL == true && isStart == true)
+        {
+            isPressL = false;
+            isStart = false;
+            isReloadPressL = false;
+        }
+        if (isReloadPressL == false)
+        {
+            scriptPlayer.isPressL = true;
+            timeReloadPressL += Time.deltaTime;
+            if (timeReloadPressL > 0.2f)
+            {
+                timeReloadPressL = 0;
+                isReloadPressL = true;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+
+        if (isPressSL == true && isStart == true)
+        {
+            isPressS = true;
+            isReloadPressSL = false;
+            isPressSL = false;
+        }
+        if (isReloadPressSL == false)
+        {
+            scriptPlayer.isPressSL = true;
+            timeReloadPressSL += Time.deltaTime;
+            if (timeReloadPressSL > 0.2f)
+            {
+                timeReloadPressSL = 0;
+                isReloadPressSL = true;
+                isPressS = false;
+                isStart = false;
+                if (countCombo > 0)
+                {
+                    countCombo--;
+                }
+            }
+        }
+        #endregion
+
+        #region phi vat ly
+        if (isPressAW == true && isStart == true && isIdleAction == true)
+        {
+            scriptPlayer.isPressAW = true;
+            isPressAW = false;
+        }
+
+        if (isPressW == true && isStart == true && isIdleAction == true)
+        {
+            scriptPlayer.isPressW = true;
+            isPressW = false;
+        }
+
+        if (isPressDW == true && isStart == true && isIdleAction == true)
+        {
+            scriptPlayer.isPressDW = true;
+            isPressDW = false;
+        }
+        #endregion
+
+        #region move
+        if (isPressD == true && isStart == true)
+        {
+            isStart = false;
+            if (sr.flipX == false)
+            {
+                if (isRun == true)
+                {
+                    scriptPlayer.pressD = 2;
+                }
+                else
+                {
+                    scriptPlayer.pressD = 1;
+                }
+                scriptPlayer.isPressD = true;
+            }
+            else
+            {
+                if (isRun == true)
+                {
+                    scriptPlayer.pressA = 2;
+                }
+                else
+                {
+                    scriptPlayer.pressA = 1;
+                }
+                scriptPlayer.isPressA = true;
+            }
+
+        }
+
+        if (isPressD == false && isStart == false)
+        {
+            if (sr.flipX == false)
+            {
+                scriptPlayer.isPressD = false;
+            }
+            else
+            {
+                scriptPlayer.isPressA = false;
+            }
+        }
+
+        if (isPressA == true && isStart == true)
+        {
+            isStart = false;
+            if (sr.flipX == false)
+            {
+                if (isRun == true)
+                {
+                    scriptPlayer.pressA = 2;
+                }
+                else
+                {
+                    scriptPlayer.pressA = 1;
+                }
+                scriptPlayer.isPressA = true;
+            }
+            else
+            {
+                if (isRun == true)
+                {
+                    scriptPlayer.pressD = 2;
+                }
+                else
+                {
+                    scriptPlayer.pressD = 1;
+                }
+                scriptPlayer.isPressD = true;
+            }
+        }
+
+        if (isPressA == false && isStart == false)
+        {
+            if (sr.flipX == false)
+            {
+                scriptPlayer.isPressA = false;
+            }
+            else
+            {
+                scriptPlayer.isPressD = false;
+            }
+        }
+
+        if (isPressS == true && isStart == true)
+        {
+            isStart = false;
+            scriptPlayer.isPressS = true;
+        }
+
+        if (isPressS == false && isStart == false)
+        {
+            scriptPlayer.isPressS = false;
+        }
+
+        if (isPressE == true && isStart == true)
+        {
+            isStart = false;
+            scriptPlayer.isPressE = true;
+        }
+
+        if (isPressE == false && isStart == false)
+        {
+            scriptPlayer.isPressE = false;
+        }
+        #endregion
+
+        #region skill
+        if (isSkill1 == true && isStart == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+        {
+            isSkill1 = false;
+            isStart = false;
+            isReloadSkill1 = false;
+        }
+        if (isReloadSkill1 == false)
+        {
+            if (onceTimeSkill1 == true)
+            {
+                onceTimeSkill1 = false;
+                scriptPlayer.isSkill1 = true;
+            }
+
+            timeReloadSkill1 += Time.deltaTime;
+            if (timeReloadSkill1 > 10)
+            {
+                timeReloadSkill1 = 0;
+                isReloadSkill1 = true;
+                onceTimeSkill1 = true;
+            }
+
+        }
+
+        if (isSkill5 == true && isStart == true && isNhayLuiAI == false && isJumpAI == false && isDiLui == false && isDiToi == false && isIdleAction == true)
+        {
+            isSkill5 = false;
+            isStart = false;
+            isReloadSkill5 = false;
+        }
+        if (isReloadSkill5 == false)
+        {
+            if (onceTimeSkill5 == true)
+            {
+                onceTimeSkill5 = false;
+                scriptPlayer.isSkill5 = true;
+            }
+
+            timeReloadSkill5 += Time.deltaTime;
+            if (timeReloadSkill5 > 8)
+            {
+                timeReloadSkill5 = 0;
+                isReloadSkill5 = true;
+                onceTimeSkill5 = true;
+            }
+
+        }
+        #endregion
+        #endregion
+    }
+}
