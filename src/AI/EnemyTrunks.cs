@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyTrunks : AbstractEnemy
+{
+    public GameObject playerGO;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AudioButtons : MonoBehaviour
+{
+    public static void PlayAudio1() { }
+    public static void PlayAudio2() { }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyVegeta : AbstractEnemy
+{
+    public GameObject playerGO;
+}

@@ -1,0 +1,4 @@
+public class AIAthena : AbstractAI
+{
+    public float timeModeSkill;
+}

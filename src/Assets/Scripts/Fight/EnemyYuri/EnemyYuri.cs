@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyYuri : AbstractEnemy
+{
+    public GameObject playerGO;
+}

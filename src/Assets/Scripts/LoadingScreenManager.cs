@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LoadingScreenManager : MonoBehaviour
+{
+    public static void LoadSceneName(string sceneName) { }
+}

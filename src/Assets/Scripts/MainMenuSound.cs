@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainMenuSound : MonoBehaviour
+{
+    public static void PlaySound() { }
+}

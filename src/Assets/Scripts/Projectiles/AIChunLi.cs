@@ -1,0 +1,4 @@
+public class AIChunLi : AbstractAI
+{
+    public float timeModeSkill;
+}

@@ -1,0 +1,5 @@
+public class AIGoku : AbstractAI
+{
+    public bool isStart;
+    public float timeModeSkill;
+}

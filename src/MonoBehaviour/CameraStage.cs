@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CameraStage : MonoBehaviour
+{
+    public static CameraStage instance;
+    public bool isShake;
+}

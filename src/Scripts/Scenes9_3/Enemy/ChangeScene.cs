@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ChangeScene : MonoBehaviour
+{
+    public void GoToNameScene(string name) { }
+    public void GoToNextGame() { }
+}

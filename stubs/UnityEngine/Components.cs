@@ -1,0 +1,110 @@
+// Stand-in for the Unity engine: Animator, Rigidbody2D, colliders, SpriteRenderer, Sprite, AudioSource, AudioClip, Camera.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public struct AnimatorStateInfo
+    {
+        readonly string state;
+        internal AnimatorStateInfo(string state) { this.state = state; }
+        public bool IsName(string name) { return state == name; }
+    }
+
+    // No controller asset is here: parameters are kept, and the state changes only by Play.
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public string state = "";
+        public float speed = 1f;
+
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
+        public void SetTrigger(string name) { parameters[name] = true; }
+        public void ResetTrigger(string name) { parameters.Remove(name); }
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { state = stateName; }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(state); }
+        public IEnumerable<string> TrueBools()
+        {
+            foreach (var p in parameters) if (p.Value is bool b && b) yield return p.Key;
+        }
+    }
+
+    public enum ForceMode2D { Force, Impulse }
+
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity;
+        public float gravityScale = 1f;
+        public float mass = 1f;
+        public bool simulated = true;
+
+        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+        {
+            velocity += force / mass * (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f);
+        }
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger;
+        public Vector2 offset;
+    }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = Vector2.one;
+
+        internal Rect WorldBox()
+        {
+            Vector3 s = transform.lossyScale;
+            Vector3 c = transform.position + new Vector3(offset.x * s.x, offset.y * s.y);
+            float w = Mathf.Abs(size.x * s.x), h = Mathf.Abs(size.y * s.y);
+            return new Rect(c.x - w / 2, c.y - h / 2, w, h);
+        }
+    }
+
+    public struct Rect
+    {
+        public float x, y, width, height;
+        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public float xMax { get { return x + width; } }
+        public float yMax { get { return y + height; } }
+        public bool Overlaps(Rect o) { return x < o.xMax && o.x < xMax && y < o.yMax && o.y < yMax; }
+    }
+
+    public class Sprite : Object { }
+
+    public class Renderer : Behaviour { }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+        public bool flipX, flipY;
+    }
+
+    public class AudioClip : Object { }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool mute;
+        public float volume = 1f;
+        public bool isPlaying { get; private set; }
+        // What this source has sounded, for the host to read: muted sources sound nothing.
+        public readonly List<string> played = new List<string>();
+
+        public void Play() { isPlaying = true; if (!mute && clip != null) played.Add(clip.name); }
+        public void Stop() { isPlaying = false; }
+        public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f) { if (!mute && oneShot != null) played.Add(oneShot.name); }
+    }
+
+    public class Camera : Behaviour
+    {
+        public static Camera main { get { return Object.FindObjectOfType<Camera>(); } }
+    }
+}
