@@ -10,6 +10,8 @@ namespace UnityEngine
     public static class Host
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
+        // Unity logs a script's exception and goes on with the frame; here it is kept for the host to read.
+        public static readonly List<Exception> errors = new List<Exception>();
         public static readonly Vector2 gravity = new Vector2(0, -9.81f);
 
         class Pending { public float due; public Action action; public MonoBehaviour owner; public string method; }
@@ -33,6 +35,7 @@ namespace UnityEngine
             objects.Clear();
             pending.Clear();
             touching.Clear();
+            errors.Clear();
             Input.held.Clear();
             Input.before.Clear();
             Input.touches = new Touch[0];
@@ -86,7 +89,7 @@ namespace UnityEngine
                 MethodInfo found = t.GetMethods(flags).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
                 if (found == null) continue;
                 try { found.Invoke(m, args); }
-                catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+                catch (TargetInvocationException e) { errors.Add(e.InnerException); }
                 return;
             }
         }
