@@ -21,6 +21,13 @@ namespace UnityEngine
 
         public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
 
+        // Takes an object and its children out of the scene, as a prefab asset is: Instantiate copies it into the scene.
+        public static void Asset(GameObject go)
+        {
+            objects.Remove(go);
+            foreach (Transform child in go.transform.children) Asset(child.gameObject);
+        }
+
         public static void Hold(params KeyCode[] keys)
         {
             Input.before = Input.held;

@@ -1,7 +1,13 @@
-using UnityEngine;
-
-public class Constant : MonoBehaviour
+// Các lực dùng chung cho nhân vật
+public class Constant
 {
-    public static Constant instance;
-    public float jumpTaiCho, jumpToiLui, NormalAttack, GotenksNormalAttack, damaged1, damaged2x, damaged2y;
+    public static readonly Constant instance = new Constant();
+
+    public float jumpTaiCho = 1600f;
+    public float jumpToiLui = 500f;
+    public float NormalAttack = 400f;
+    public float GotenksNormalAttack = 450f;
+    public float damaged1 = 500f;
+    public float damaged2x = 3000f;
+    public float damaged2y = 1500f;
 }
