@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Every test starts from an empty world: the engine's state is static, as Unity's is.
+public abstract class World : IDisposable
+{
+    protected World()
+    {
+        Host.Reset();
+        PlayerPrefs.DeleteAll();
+        MuteAllSound.isMuteAll = false;
+        AdManager.Instance.asked.Clear();
+        UnityEngine.SceneManagement.SceneManager.requested = null;
+    }
+
+    public virtual void Dispose()
+    {
+        Assert.Empty(Host.errors);
+        Host.Reset();
+    }
+
+    protected static void Frames(FightScene fight, int count, params KeyCode[] keys)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Host.Hold(keys);
+            fight.Step();
+        }
+    }
+}
