@@ -74,8 +74,9 @@ public class SceneBuilder
             return point.transform;
         }
         if (!typeof(Component).IsAssignableFrom(type)) return null;
-        Component own = owner.GetComponent(type) ?? made.Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
-        if (own != null || type.Assembly != typeof(GameObject).Assembly) return own;
+        Component own = owner.GetComponent(type);
+        if (own != null) return own;
+        if (type.Assembly != typeof(GameObject).Assembly) return made.Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
         GameObject holder = Make(field, type);
         holder.transform.SetParent(typeof(Graphic).IsAssignableFrom(type) || type == typeof(Button) ? hud.transform : owner.transform, false);
         return holder.GetComponent(type);

@@ -92,6 +92,8 @@ namespace UnityEngine
         {
             if (from is GameObject || from is Transform) return;
             for (Type t = from.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
+            {
+                if (t == typeof(MonoBehaviour)) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     object value = f.GetValue(from);
@@ -104,6 +106,7 @@ namespace UnityEngine
                     }
                     f.SetValue(to, value);
                 }
+            }
         }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
