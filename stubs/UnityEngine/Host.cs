@@ -114,7 +114,7 @@ namespace UnityEngine
             return pending.Any(p => p.owner == owner && p.method == method);
         }
 
-        // Velocity and gravity move each body; a solid collider with no body (the ground) stops a falling one.
+        // Velocity and gravity move each body; a solid collider with no body (the ground) stops a falling one and slows its slide.
         static void Physics()
         {
             float dt = Time.deltaTime;
@@ -131,7 +131,9 @@ namespace UnityEngine
                     Rect a = own.WorldBox(), g = ground.WorldBox();
                     if (!a.Overlaps(g)) continue;
                     body.transform.position += new Vector3(0, g.yMax - a.y);
-                    body.velocity = new Vector2(body.velocity.x, 0);
+                    // Unity's default material: friction 0.4 slows a body that slides on the ground.
+                    float slow = 0.4f * Mathf.Abs(gravity.y * body.gravityScale) * dt;
+                    body.velocity = new Vector2(Mathf.Abs(body.velocity.x) <= slow ? 0 : body.velocity.x - Math.Sign(body.velocity.x) * slow, 0);
                 }
             }
         }

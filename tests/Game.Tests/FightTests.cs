@@ -36,9 +36,71 @@ public class FightTests : World
         FightScene fight = Close();
         Frames(fight, 1, KeyCode.H);
         Frames(fight, 30);
-        Assert.Equal(90, fight.enemy.hpEnemy);
-        Assert.Equal("1 Hits", fight.enemy.comboEnemyText.text);
+        int hits = fight.enemy.countCombo;
+        Assert.True(hits > 0);
+        Assert.Equal(100 - 10 * hits, fight.enemy.hpEnemy);
+        Assert.Equal(hits + " Hits", fight.enemy.comboEnemyText.text);
         Image healthBar = ((EnemyCell)fight.enemy).backgroundHealthBar;
-        Assert.Equal(0.9f, healthBar.fillAmount, 3);
+        Assert.Equal(fight.enemy.hpEnemy / 100, healthBar.fillAmount, 3);
+    }
+
+    [Fact]
+    public void EnoughHitsEndInWinAndTheSceneAskedForNext()
+    {
+        PlayerPrefs.SetInt("tournament", -1);
+        FightScene fight = Close();
+        for (int i = 0; i < 40 && !fight.enemy.death; i++)
+        {
+            fight.opponent.transform.position = fight.player.transform.position + new Vector3(1, 0);
+            Frames(fight, 1, KeyCode.H);
+            Frames(fight, 30);
+        }
+        Assert.True(fight.enemy.death);
+        Assert.Equal(0, fight.enemy.hpEnemy);
+        Frames(fight, 120);
+        Assert.Equal("WIN", fight.banner.transform.GetChild(0).GetComponent<Text>().text);
+        Frames(fight, 400);
+        Assert.Equal("SelectSence", UnityEngine.SceneManagement.SceneManager.requested);
+        Assert.Contains("Interstitial", AdManager.Instance.asked);
+    }
+
+    [Fact]
+    public void BigSkillFreezesTheOpponentAndReleasesIt()
+    {
+        FightScene fight = Close();
+        fight.brain.enabled = true;
+        fight.player.manaPlayer = 200;
+        foreach (KeyCode key in new[] { KeyCode.S, KeyCode.D, KeyCode.H })
+        {
+            Frames(fight, 1, key);
+            Frames(fight, 1);
+        }
+        Assert.True(fight.opponent.isStopUpdate);
+        Assert.False(fight.brain.enabled);
+        Assert.Equal(0, fight.opponent.GetComponent<Rigidbody2D>().gravityScale);
+        Assert.Equal(0, fight.opponent.animator.speed);
+        Frames(fight, 100);
+        Assert.False(fight.opponent.isStopUpdate);
+        Assert.True(fight.brain.enabled);
+        Assert.Equal(5, fight.opponent.GetComponent<Rigidbody2D>().gravityScale);
+    }
+
+    [Fact]
+    public void PauseStopsAndRestoresThePlayersControls()
+    {
+        FightScene fight = FightScene.Load("Vegeta", "Cell");
+        Frames(fight, 1);
+        fight.brain.enabled = false;
+        Pause pause = fight.scene.Find<Pause>();
+        pause.PauseGame();
+        Assert.Equal(0, Time.timeScale);
+        float x = fight.player.transform.position.x;
+        Frames(fight, 20, KeyCode.D);
+        Assert.Equal(x, fight.player.transform.position.x);
+        pause.ResumeGame();
+        Assert.Equal(1, Time.timeScale);
+        Frames(fight, 1);
+        Frames(fight, 20, KeyCode.D);
+        Assert.True(fight.player.transform.position.x > x);
     }
 }

@@ -7,7 +7,7 @@ public class Constant
     public float jumpToiLui = 500f;
     public float NormalAttack = 400f;
     public float GotenksNormalAttack = 450f;
-    public float damaged1 = 500f;
+    public float damaged1 = 200f;
     public float damaged2x = 3000f;
     public float damaged2y = 1500f;
 }
