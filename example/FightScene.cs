@@ -89,10 +89,16 @@ public class FightScene
         return body;
     }
 
-    // What the animation clips would do this frame: an attack state switches on the hit box,
-    // and a damaged state switches off the hurt box for a moment.
+    // What the animation clips would do this frame: the jump clip plays while a body is in the air,
+    // an attack state switches on the hit box, and a damaged state switches off the hurt box for a moment.
     public void Animate()
     {
+        foreach (AbstractPlayer body in new[] { player, opponent })
+        {
+            bool inAir = body.GetComponent<Rigidbody2D>().velocity.y != 0;
+            if (inAir && body.animator.state == "Idle") body.animator.Play("JumpTaiCho");
+            if (!inAir && body.animator.state == "JumpTaiCho") body.animator.Play("Idle");
+        }
         playerAttack.enabled = Attacking(player.animator);
         enemyAttack.enabled = Attacking(opponent.animator);
         if (enemy.boxCollider2D)

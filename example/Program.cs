@@ -22,6 +22,11 @@ public static class Program
             Console.WriteLine("no fight " + args[0] + args[1] + ": the source has no " + missing);
             return 1;
         }
+        // What the select menu leaves behind: a single fight, no tournament match.
+        PlayerPrefs.SetInt("tournament", -1);
+        PlayerPrefs.SetInt("match", -1);
+        // The same typed input plays the same fight.
+        UnityEngine.Random.InitState(1);
         FightScene fight = FightScene.Load(args[0], args[1]);
         Console.WriteLine("scene " + SceneManager.requested); 
         string line;
