@@ -2,6 +2,7 @@
 // the opponent's AI body with its brain and hit handler, the go-betweens, the stage's managers, the HUD and its buttons.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,14 +18,15 @@ public class FightScene
     // The start/end banner of the scene, which the opponent's script shows.
     public GameObject banner { get { return enemy.GetType().GetField("startGame")?.GetValue(enemy) as GameObject; } }
 
-    // The classes the pair needs, or the reason they are not there.
+    // The first class of the pair's that the source does not hold with its own Update, or null.
     public static string Missing(string player1, string player2)
     {
-        Type body = SceneBuilder.GameType("Player" + player1);
-        if (body == null || body.GetMethod("Update", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly) == null)
-            return "Player" + player1 + " (a keyboard body with a move set)";
-        foreach (string name in new[] { "Player" + player2 + "AI", "AI" + player2, "Enemy" + player2 })
-            if (SceneBuilder.GameType(name) == null) return name;
+        foreach (string name in new[] { "Player" + player1, "Player" + player2 + "AI", "AI" + player2, "Enemy" + player2 })
+        {
+            Type type = SceneBuilder.GameType(name);
+            if (type == null || type.GetMethod("Update", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null)
+                return name + " with its own Update";
+        }
         return null;
     }
 
