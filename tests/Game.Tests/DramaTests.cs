@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Cutscenes: a Drama<X> on the player's body plays the finishing move on the opponent (EnemyNakoruru), whose
+// DramaColider takes the blows of the clips' hit box (a child tagged "Drama").
+public class DramaTests : World
+{
+    GameObject player, enemy;
+    BoxCollider2D hitBox;
+    MonoBehaviour drama;
+    Animator anim;
+    // The clips' events: while bool "DramaN" is on, its clip calls its events one a frame.
+    readonly Dictionary<string, string[]> clips = new Dictionary<string, string[]>();
+    readonly Dictionary<string, int> played = new Dictionary<string, int>();
+
+    void Load(string who, params string[] clipEvents)
+    {
+        PlayerPrefs.SetString("player1", who);
+        var s = new SceneBuilder();
+        s.Make("Main Camera", typeof(Camera), typeof(CameraStage));
+        s.Make("LoadStage", typeof(LoadStage));
+        s.Make("LevelManager", typeof(LevelManager));
+        s.Make("TrungGianPlayer", typeof(TrungGianPlayer));
+        foreach (Type sound in new[] { typeof(AudioPlay), typeof(RunningAudio), typeof(AudioButtons) })
+            s.Make(sound.Name, sound, typeof(AudioSource));
+        GameObject ground = s.Make("Ground", typeof(BoxCollider2D));
+        ground.GetComponent<BoxCollider2D>().size = new Vector2(100, 2);
+        ground.transform.position = new Vector3(0, -2);
+        (s.roles["chan1"] = s.Make("chan1")).transform.position = new Vector3(8, 0);
+        (s.roles["chan2"] = s.Make("chan2")).transform.position = new Vector3(-8, 0);
+        Type[] body = { typeof(Animator), typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(BoxCollider2D) };
+        player = s.player = s.Make(who + "Player", body.Concat(new[] { SceneBuilder.GameType("Player" + who), SceneBuilder.GameType("Drama" + who) }).ToArray());
+        enemy = s.enemy = s.Make("NakoruruEnemy", body.Concat(new[] { typeof(PlayerNakoruruAI), typeof(EnemyNakoruru), typeof(AIAthena), typeof(DramaColider) }).ToArray());
+        player.transform.position = new Vector3(-1, -0.5f);
+        enemy.transform.position = new Vector3(1, -0.5f);
+        GameObject hit = s.Make("DramaHit", typeof(BoxCollider2D));
+        hit.tag = "Drama";
+        hit.transform.SetParent(player.transform, false);
+        hitBox = hit.GetComponent<BoxCollider2D>();
+        hitBox.isTrigger = true;
+        hitBox.size = new Vector2(40, 40);
+        hitBox.enabled = false;
+        s.Wire();
+        drama = (MonoBehaviour)player.GetComponent(SceneBuilder.GameType("Drama" + who));
+        anim = player.GetComponent<Animator>();
+        player.GetComponent<AbstractPlayer>().grouded = true;
+        foreach (string c in clipEvents) clips[c.Split(':')[0]] = c.Split(':')[1].Split(',');
+    }
+
+    void Frame()
+    {
+        hitBox.enabled = anim.TrueBools().Any(b => b.StartsWith("Drama")) && Time.frameCount % 4 < 2;
+        foreach (var clip in clips)
+        {
+            played.TryGetValue(clip.Key, out int n);
+            if (!anim.GetBool(clip.Key)) n = 0;
+            else if (n < clip.Value.Length) player.SendMessage(clip.Value[n++]);
+            played[clip.Key] = n;
+        }
+        Host.Step();
+    }
+
+    string Field(string name) { return drama.GetType().GetField(name).GetValue(drama).ToString(); }
+    static int Blows { get { return Host.Objects.Count(g => g.name == "damagedEffefct(Clone)"); } }
+
+    // Each drama steps through its stages; the opponent takes its blows (camera shake, knock-back) and ends at 0
+    // health. AdultGohan's Step4 blow sets that stage's detail to End, where its code does nothing more: it stays there.
+    [Theory]
+    [InlineData("Goku", "End", "Drama1:Drama1", "Drama4:Drama41,Drama42,Drama43")]
+    [InlineData("Gotenks", "End")]
+    [InlineData("AdultGohan", "Step4")]
+    [InlineData("Bardock", "End", "Drama2:Drama41,Drama42,Drama43,Drama44")]
+    [InlineData("Broly", "End", "Drama1:Drama11,Drama12,Drama13,Drama14", "Drama3:Drama21,Drama22,Drama23")]
+    [InlineData("Piccolo", "End", "Drama3:Drama31,Drama32,Drama33")]
+    [InlineData("Raditz", "End")]
+    [InlineData("TeenGohan", "End")]
+    [InlineData("Trunks", "End")]
+    public void DramaPlaysOutToTheFinishingBlow(string who, string last, params string[] clipEvents)
+    {
+        Load(who, clipEvents);
+        bool shook = false, knocked = false;
+        var stages = new List<string>();
+        for (int i = 0; i < 400; i++)
+        {
+            Frame();
+            shook |= CameraStage.instance.isShake;
+            knocked |= Math.Abs(enemy.GetComponent<Rigidbody2D>().velocity.x) > 1;
+            stages.Add(Field("controllerMain"));
+        }
+        string[] order = { "Step1", "Step2", "Step3", "Step4", "End" };
+        Assert.Equal(order.Take(Array.IndexOf(order, last) + 1), stages.Distinct());
+        Assert.False(LoadStage.Instance.hud.activeSelf);
+        Assert.True(shook && knocked);
+        Assert.Equal(0, enemy.GetComponent<EnemyNakoruru>().hpEnemy);
+    }
+
+    // A stage of several blows moves on only at its last one (DramaColider counts them).
+    [Theory]
+    [InlineData("AdultGohan", "controllerStep2", 2)]
+    [InlineData("Raditz", "controllerStep4", 2)]
+    [InlineData("Trunks", "controllerStep2", 3)]
+    public void StageOfSeveralBlowsEndsAtTheLast(string who, string step, int blows)
+    {
+        Load(who);
+        int taken = 0;
+        for (int i = 0; i < 300; i++)
+        {
+            bool waiting = Field(step) == "Step2";
+            int before = Blows;
+            Frame();
+            if (waiting && Blows > before) taken++;
+        }
+        Assert.Equal(blows, taken);
+        Assert.Equal("End", Field(step));
+    }
+
+    // Gotenks' cutscene waits, switched off in the scene, until the player presses M.
+    [Fact]
+    public void GotenksDramaStartsOnKeyM()
+    {
+        Load("Gotenks");
+        drama.enabled = false;
+        for (int i = 0; i < 30; i++) Frame();
+        Assert.True(LoadStage.Instance.hud.activeSelf);
+        Assert.Equal(0, Blows);
+        Host.Hold(KeyCode.M);
+        Frame();
+        Host.Hold();
+        for (int i = 0; i < 5; i++) Frame();
+        Assert.False(LoadStage.Instance.hud.activeSelf);
+        Assert.Equal("Step2", Field("controllerMain"));
+    }
+}
