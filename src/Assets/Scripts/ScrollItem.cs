@@ -78,7 +78,7 @@ public class ScrollItem : MonoBehaviour {
 				listCombos[i].transform.GetChild(0).GetChild(0).GetComponent<Button>().onClick.AddListener(() => DontEnterGameClick(temp));
 			}
 		}
-		for(int i = 5; i < listName.Count; i++) {
+		for(int i = listName.Count-3; i < listName.Count; i++) {
 			if(PlayerPrefs.GetString(listName[i].ToString())==listName[i].ToString()) {
 				listChars[i].GetComponent<SpriteRenderer>().color = new Color(1f,1f,1f,1f);
 				Button temp = listCombos[i].transform.GetChild(0).GetChild(0).GetComponent<Button>();
