@@ -104,3 +104,27 @@ public class FightTests : World
         Assert.True(fight.player.transform.position.x > x);
     }
 }
+
+// Where a hit lands: TrungGianPlayer, as AbstractEnemy hands it the player's attack or projectile.
+public class HitRuleTests : World
+{
+    [Fact]
+    public void SkillKnocksHarderAndTheLastHitStopsAtZero()
+    {
+        FightScene fight = FightScene.Load("Vegeta", "Cell");
+        Frames(fight, 1);
+        TrungGianPlayer tgPlayer = fight.scene.Find<TrungGianPlayer>();
+        var blast = new GameObject("blast").AddComponent<BoxCollider2D>();
+        blast.tag = "SkillPlayer";
+        tgPlayer.XuLyVaChamEnemy(blast, 1, 10);
+        Assert.True(fight.enemy.anim.GetBool("Damaged2"));
+        Assert.False(fight.enemy.anim.GetBool("Damaged1"));
+        Assert.False(fight.enemy.death);
+        fight.enemy.hpEnemy = 4;
+        blast.tag = "AttackPlayer";
+        tgPlayer.XuLyVaChamEnemy(blast, 2, 10);
+        Assert.True(fight.enemy.anim.GetBool("Damaged1"));
+        Assert.Equal(0, fight.enemy.hpEnemy);
+        Assert.True(fight.enemy.death);
+    }
+}
