@@ -5,6 +5,13 @@ public class Player : AbstractPlayer
 {
     public bool isPressE;
 
+    // không có Update riêng: luôn nhận nút di chuyển
+    public override void Start()
+    {
+        base.Start();
+        isNhanGiuNutDiChuyen = true;
+    }
+
     // thả nút E thì thôi đỡ đòn
     public void UpButtonE()
     {
@@ -25,6 +32,12 @@ public class Player : AbstractPlayer
     public void HoldButtonA()
     {
         isGiuNutD = false;
+        if (isGiuNutA == true && pressA == 0)
+        {
+            pressA = 1;
+            isMoving = true;
+            comboPress.Add("a");
+        }
         if (isGiuNutA == true && isMoving == true && isJumping == false && isSitDown == false)
         {
             if (pressA == 1)
@@ -38,5 +51,25 @@ public class Player : AbstractPlayer
                 transform.position = new Vector2(transform.position.x - 0.3f * swap, transform.position.y);
             }
         }
+    }
+
+    // thả nút A thì thôi đi tới
+    public override void UpButtonA()
+    {
+        isMoving = false;
+        pressA = 0;
+        animator.SetBool("DiToi", false);
+        animator.SetBool("ChayToi", false);
+    }
+
+    // thả nút S thì đứng dậy
+    public override void UpButtonS()
+    {
+        isSitDown = false;
+        isPressS = false;
+        isMoving = true;
+        animator.SetBool("Ngoi", false);
+        animator.SetBool("DoDon1", false);
+        animator.SetBool("DoDon", false);
     }
 }
