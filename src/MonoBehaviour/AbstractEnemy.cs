@@ -81,6 +81,7 @@ public class AbstractEnemy : MonoBehaviour
 					comboEnemyText.text = countCombo.ToString () + " Hits";
 
 					int randomSnd = Random.Range (0, 4);
+					AudioPlay.PlaySound (randomSnd);
 
 				}
 
@@ -109,6 +110,7 @@ public class AbstractEnemy : MonoBehaviour
 				comboEnemyText.text = countCombo.ToString () + " Hits";
 
 				int randomSnd = Random.Range (0, 4);
+				AudioPlay.PlaySound (randomSnd);
 			}
 
 			tgPlayer.XuLyVaChamEnemy (other, countCombo, LevelManager.Instance.attackPlayer);

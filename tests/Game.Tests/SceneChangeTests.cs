@@ -1,0 +1,102 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// Where the game goes from a fight (ChangeScene, Pause) and the sound switch (StatusSound, MuteAllSound).
+public class SceneChangeTests : World
+{
+    // The player's punch kills the opponent (brain off, next to the player, one hit from death); then the
+    // death sequence plays past its 7 seconds and on.
+    static FightScene WonFight()
+    {
+        FightScene fight = FightScene.Load("Vegeta", "Cell");
+        Frames(fight, 1);
+        fight.brain.enabled = false;
+        fight.opponent.transform.position = fight.player.transform.position + new Vector3(1, 0);
+        Frames(fight, 200);
+        fight.enemy.hpEnemy = 10;
+        Frames(fight, 1, KeyCode.H);
+        Frames(fight, 480);
+        return fight;
+    }
+
+    [Fact]
+    public void WonFightShowsWinAndGoesBackToTheSelectScene()
+    {
+        PlayerPrefs.SetInt("tournament", -1);
+        FightScene fight = WonFight();
+        Assert.Equal("WIN", fight.banner.transform.GetChild(0).GetComponent<Text>().text);
+        Assert.Equal("SelectSence", SceneManager.requested);
+        Assert.Equal(new[] { "Interstitial", "Banner" }, AdManager.Instance.asked);
+    }
+
+    // ScrollItem starts a tournament at match 0 and names the ten opponents "player20".."player29".
+    [Theory]
+    [InlineData(0, "VegetaFrieza", 1)]
+    [InlineData(9, "MainMenu", -1)]
+    public void WonTournamentFightGoesOnToTheNextMatchOrBackToTheMenuAfterTheLast(int match, string scene, int next)
+    {
+        PlayerPrefs.SetInt("tournament", match);
+        PlayerPrefs.SetInt("match", match);
+        PlayerPrefs.SetString("player2" + (match + 1), "Frieza");
+        FightScene fight = WonFight();
+        Assert.Equal("WIN", fight.banner.transform.GetChild(0).GetComponent<Text>().text);
+        Assert.Equal(scene, SceneManager.requested);
+        Assert.Equal(next, PlayerPrefs.GetInt("match"));
+        Assert.Equal(next, PlayerPrefs.GetInt("tournament"));
+    }
+
+    [Fact]
+    public void PauseQuitYesGoesToTheMainMenu()
+    {
+        FightScene fight = FightScene.Load("Vegeta", "Cell");
+        Frames(fight, 1);
+        Pause pause = fight.scene.Find<Pause>();
+        pause.PauseGame();
+        Assert.Equal(0f, Time.timeScale);
+        Assert.False(fight.player.enabled);
+        pause.QuitGame();
+        Assert.True(pause.HUD3.activeSelf);
+        pause.yesButton.GetComponent<Button>().OnPointerClick(new PointerEventData());
+        Assert.Equal("MainMenu", SceneManager.requested);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(fight.player.enabled);
+    }
+
+    [Fact]
+    public void MutingSilencesPunchesRunningAndClicksAndUnmutingBringsThemBack()
+    {
+        FightScene fight = FightScene.Load("Vegeta", "Cell");
+        StatusSound status = fight.scene.Make("Sound", typeof(StatusSound)).GetComponent<StatusSound>();
+        fight.scene.Wire(status);
+        AudioSource punches = Object.FindObjectOfType<AudioPlay>().GetComponent<AudioSource>();
+        AudioSource running = Object.FindObjectOfType<RunningAudio>().GetComponent<AudioSource>();
+        AudioSource clicks = Object.FindObjectOfType<AudioButtons>().GetComponent<AudioSource>();
+        running.clip = new AudioClip { name = "running" };
+        Pause pause = fight.scene.Find<Pause>();
+        Frames(fight, 1);
+
+        status.MuteSound();
+        Assert.True(status.stopSound.activeSelf);
+        running.played.Clear();
+        AudioPlay.PlaySound(0);
+        pause.PauseGame();
+        pause.ResumeGame();
+        Frames(fight, 5);
+        Assert.Empty(punches.played);
+        Assert.Empty(running.played);
+        Assert.Empty(clicks.played);
+
+        status.PlaySound();
+        Assert.True(status.playSound.activeSelf);
+        AudioPlay.PlaySound(0);
+        pause.PauseGame();
+        pause.ResumeGame();
+        Frames(fight, 5);
+        Assert.Equal(new[] { "0" }, punches.played);
+        Assert.NotEmpty(running.played);
+        Assert.Equal(new[] { "button1", "button1" }, clicks.played);
+    }
+}
