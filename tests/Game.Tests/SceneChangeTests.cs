@@ -65,22 +65,26 @@ public class SceneChangeTests : World
         Assert.True(fight.player.enabled);
     }
 
+    // The sound is switched off in the menu (StatusSound), then the fight is loaded with its own sources.
     [Fact]
     public void MutingSilencesPunchesRunningAndClicksAndUnmutingBringsThemBack()
     {
+        var menu = new SceneBuilder();
+        StatusSound status = menu.Make("Sound", typeof(StatusSound)).GetComponent<StatusSound>();
+        menu.Wire();
+        Host.Step();
+        status.MuteSound();
+        Assert.True(status.stopSound.activeSelf);
+
         FightScene fight = FightScene.Load("Vegeta", "Cell");
-        StatusSound status = fight.scene.Make("Sound", typeof(StatusSound)).GetComponent<StatusSound>();
-        fight.scene.Wire(status);
-        AudioSource punches = Object.FindObjectOfType<AudioPlay>().GetComponent<AudioSource>();
+        AudioPlay audioPlay = Object.FindObjectOfType<AudioPlay>();
+        AudioSource punches = audioPlay.GetComponent<AudioSource>();
         AudioSource running = Object.FindObjectOfType<RunningAudio>().GetComponent<AudioSource>();
         AudioSource clicks = Object.FindObjectOfType<AudioButtons>().GetComponent<AudioSource>();
         running.clip = new AudioClip { name = "running" };
         Pause pause = fight.scene.Find<Pause>();
         Frames(fight, 1);
-
-        status.MuteSound();
-        Assert.True(status.stopSound.activeSelf);
-        running.played.Clear();
+        Assert.True(audioPlay.backgroundSource.mute);
         AudioPlay.PlaySound(0);
         pause.PauseGame();
         pause.ResumeGame();
@@ -98,5 +102,9 @@ public class SceneChangeTests : World
         Assert.Equal(new[] { "0" }, punches.played);
         Assert.NotEmpty(running.played);
         Assert.Equal(new[] { "button1", "button1" }, clicks.played);
+
+        // Switched off mid-fight, the running already sounding is silenced at once.
+        status.MuteSound();
+        Assert.True(running.mute);
     }
 }
