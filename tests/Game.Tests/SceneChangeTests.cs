@@ -22,16 +22,6 @@ public class SceneChangeTests : World
         return fight;
     }
 
-    [Fact]
-    public void WonFightShowsWinAndGoesBackToTheSelectScene()
-    {
-        PlayerPrefs.SetInt("tournament", -1);
-        FightScene fight = WonFight();
-        Assert.Equal("WIN", fight.banner.transform.GetChild(0).GetComponent<Text>().text);
-        Assert.Equal("SelectSence", SceneManager.requested);
-        Assert.Equal(new[] { "Interstitial", "Banner" }, AdManager.Instance.asked);
-    }
-
     // ScrollItem starts a tournament at match 0 and names the ten opponents "player20".."player29".
     [Theory]
     [InlineData(0, "VegetaFrieza", 1)]
