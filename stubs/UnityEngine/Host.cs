@@ -14,7 +14,7 @@ namespace UnityEngine
         public static readonly List<Exception> errors = new List<Exception>();
         public static readonly Vector2 gravity = new Vector2(0, -9.81f);
 
-        class Pending { public float due; public Action action; public MonoBehaviour owner; public string method; }
+        class Pending { public float due; public Action action; }
         static readonly List<Pending> pending = new List<Pending>();
         static readonly HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
         static float clock;
@@ -101,17 +101,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void Later(float delay, Action action, MonoBehaviour owner = null, string method = null)
+        internal static void Later(float delay, Action action)
         {
-            pending.Add(new Pending { due = clock + delay, action = action, owner = owner, method = method });
-        }
-        internal static void Cancel(MonoBehaviour owner, string method)
-        {
-            pending.RemoveAll(p => p.owner == owner && (method == null || p.method == method));
-        }
-        internal static bool IsPending(MonoBehaviour owner, string method)
-        {
-            return pending.Any(p => p.owner == owner && p.method == method);
+            pending.Add(new Pending { due = clock + delay, action = action });
         }
 
         // Velocity and gravity move each body; a solid collider with no body (the ground) stops a falling one and slows its slide.
@@ -121,7 +113,6 @@ namespace UnityEngine
             List<BoxCollider2D> solids = Live<BoxCollider2D>().Where(c => c.enabled && !c.isTrigger && !c.GetComponent<Rigidbody2D>()).ToList();
             foreach (Rigidbody2D body in Live<Rigidbody2D>())
             {
-                if (!body.simulated) continue;
                 body.velocity += gravity * body.gravityScale * dt;
                 body.transform.position += (Vector3)(body.velocity * dt);
                 BoxCollider2D own = body.GetComponent<BoxCollider2D>();

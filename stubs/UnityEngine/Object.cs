@@ -34,8 +34,6 @@ namespace UnityEngine
             Host.objects.Remove(go);
         }
 
-        public static void DontDestroyOnLoad(Object target) { }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -149,7 +147,6 @@ namespace UnityEngine
         }
 
         public void SetActive(bool value) { activeSelf = value; }
-        public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
@@ -205,7 +202,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
-        public bool CompareTag(string t) { return owner.tag == t; }
         public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
     }
 
@@ -221,10 +217,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Host.Later(time, () => { if (this) Host.Call(this, methodName, new object[0]); }, this, methodName);
+            Host.Later(time, () => { if (this) Host.Call(this, methodName, new object[0]); });
         }
-        public void CancelInvoke() { Host.Cancel(this, null); }
-        public void CancelInvoke(string methodName) { Host.Cancel(this, methodName); }
-        public bool IsInvoking(string methodName) { return Host.IsPending(this, methodName); }
     }
 }
