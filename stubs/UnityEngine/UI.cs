@@ -68,17 +68,10 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name;
-    }
-
     public static class SceneManager
     {
         // Loading is the host's part: the scene asked for is recorded for it.
         public static string requested;
-        static string active = "";
-        public static void LoadScene(string sceneName) { requested = sceneName; active = sceneName; }
-        public static Scene GetActiveScene() { return new Scene { name = active }; }
+        public static void LoadScene(string sceneName) { requested = sceneName; }
     }
 }
