@@ -30,7 +30,6 @@ namespace UnityEngine
 
         public static void Hold(params KeyCode[] keys)
         {
-            Input.before = Input.held;
             Input.held = new HashSet<KeyCode>(keys);
         }
 
