@@ -104,6 +104,6 @@ public static class Program
     {
         string bools = string.Join(",", body.animator.TrueBools());
         return body.name + " at " + ((Vector2)body.transform.position) + (body.sr.flipX ? " facing right" : " facing left")
-            + " state " + body.animator.state + (bools == "" ? "" : " [" + bools + "]");
+            + " state " + body.animator.state + (bools == "" ? "" : " [" + bools + "]") + (body.isStopUpdate ? " stopped" : "");
     }
 }

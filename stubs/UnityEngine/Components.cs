@@ -10,14 +10,25 @@ namespace UnityEngine
         public bool IsName(string name) { return state == name; }
     }
 
-    // No controller asset is here: parameters are kept, and the state changes only by Play.
+    // The controller asset is not here; its plainest rule stands in: a bool switched on plays the state of the same
+    // name, among the states that the scripts wait on, and when the bool of the state playing goes off, Idle plays.
     public class Animator : Behaviour
     {
+        public static readonly HashSet<string> controllerStates = new HashSet<string> { "Idle", "DiToi", "DiLui", "ChayToi",
+            "ChayLui", "JumpToi", "JumpLui", "JumpTaiCho", "ExtraPower", "DoDon", "Ngoi", "Attack2", "Attack4", "Attack6",
+            "Attack10", "Attack12", "Attack13", "Attack14", "Attack15", "Attack16", "Attack17", "Attack18", "Attack19",
+            "Damaged1", "Damaged2", "Death", "Effect2", "Effect2ChunLi", "Effect4", "StartAttack1", "StartAttack2", "StartAttack3" };
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public string state = "";
         public float speed = 1f;
 
-        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public void SetBool(string name, bool value)
+        {
+            bool was = GetBool(name);
+            parameters[name] = value;
+            if (value && !was && controllerStates.Contains(name)) state = name;
+            else if (!value && state == name) state = "Idle";
+        }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetTrigger(string name) { parameters[name] = true; }

@@ -54,8 +54,8 @@ public class FightTests : World
     public void BigSkillFreezesTheOpponentAndReleasesIt()
     {
         FightScene fight = Close();
+        Frames(fight, 30, KeyCode.U);
         fight.brain.enabled = true;
-        fight.player.manaPlayer = 200;
         foreach (KeyCode key in new[] { KeyCode.S, KeyCode.D, KeyCode.H })
         {
             Frames(fight, 1, key);

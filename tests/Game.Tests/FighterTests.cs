@@ -25,7 +25,7 @@ public class FighterTests : World
         return fight;
     }
 
-    static bool On(AbstractPlayer body, string name) { return body.animator.GetBool(name); }
+    static bool On(AbstractPlayer body, string name) { return body.animator.state == name; }
     static Image Bar(AbstractPlayer body, string name) { return (Image)body.GetType().GetField(name).GetValue(body); }
     static bool Skill(AbstractPlayer body, int n) { return (bool)typeof(AbstractPlayer).GetField("isSkill" + n).GetValue(body); }
 
@@ -70,22 +70,28 @@ public class FighterTests : World
         AbstractPlayer body = fight.player;
         string first = Clip[body.comboList[0]];
         Frames(fight, 1, KeyCode.I);
-        Assert.True(On(body, first));
-        body.animator.Play(first);
+        Assert.Equal(first, body.animator.state);
         Frames(fight, 1);
         Assert.False(body.isPressI);
         Assert.Equal(3, body.comboList.Count);
+        // Each press plays the next item, to the combo's end.
+        for (int i = 0; i < 3; i++)
+        {
+            Frames(fight, 60);
+            string next = Clip[body.comboList[0]];
+            Frames(fight, 1, KeyCode.I);
+            Assert.Equal(next, body.animator.state);
+        }
+        Frames(fight, 1);
+        Assert.Empty(body.comboList);
 
-        body.animator.Play("Idle");
         Frames(fight, 60);
         string low = Clip[body.comboList2[0]];
         Frames(fight, 1, KeyCode.O);
-        Assert.True(On(body, "Ngoi"));
-        body.animator.Play("Ngoi");
-        Frames(fight, 10);
-        Assert.True(On(body, low));
-        body.animator.Play(low);
-        Frames(fight, 10);
+        Assert.Equal("Ngoi", body.animator.state);
+        var played = new List<string>();
+        for (int i = 0; i < 20; i++) { Frames(fight, 1); played.Add(body.animator.state); }
+        Assert.Equal(new[] { "Ngoi", low, "Idle" }, played.Distinct());
         Assert.False(body.isPressO);
         Assert.Equal(3, body.comboList2.Count);
     }
@@ -98,10 +104,8 @@ public class FighterTests : World
     {
         FightScene fight = Fight(name);
         AbstractPlayer body = fight.player;
-        Frames(fight, 1, KeyCode.U);
-        body.animator.Play("ExtraPower");
         Frames(fight, 30, KeyCode.U);
-        Frames(fight, 1);
+        Frames(fight, 10);
         Assert.Equal(22.5f, body.manaPlayer, 1);
         Assert.Equal(body.manaPlayer / body.maxManaPlayer, Bar(body, "backgroundManaBar").fillAmount, 3);
         body.hpPlayer = 40;
@@ -128,7 +132,8 @@ public class FighterTests : World
             Host.Reset();
             FightScene fight = Fight(name);
             AbstractPlayer body = fight.player;
-            body.manaPlayer = 50;
+            Frames(fight, 67, KeyCode.U);
+            Frames(fight, 1);
             foreach (KeyCode key in combos[n - 1])
             {
                 Frames(fight, 1, key);
@@ -150,15 +155,18 @@ public class FighterTests : World
     {
         FightScene fight = Fight(name);
         AbstractPlayer body = fight.player;
-        body.manaPlayer = 10;
+        Frames(fight, 14, KeyCode.U);
+        Frames(fight, 1);
         foreach (KeyCode key in new[] { KeyCode.S, KeyCode.D, KeyCode.H }) { Frames(fight, 1, key); Frames(fight, 1); }
         Assert.False(body.isSkill1);
         Assert.Contains(body.animator.TrueBools(), b => b.StartsWith("Attack"));
         Frames(fight, 60);
-        body.manaPlayer = 50;
+        Frames(fight, 53, KeyCode.U);
+        Frames(fight, 1);
+        float mana = body.manaPlayer;
         foreach (KeyCode key in new[] { KeyCode.S, KeyCode.D, KeyCode.H }) { Frames(fight, 1, key); Frames(fight, 40); }
         Assert.False(body.isSkill1);
-        Assert.Equal(50, body.manaPlayer);
+        Assert.Equal(mana, body.manaPlayer);
     }
 
     [Theory]
@@ -213,8 +221,7 @@ public class FighterTests : World
         Touch("U", true);
         Frames(fight, 1);
         Assert.True(On(body, "ExtraPower"));
-        body.animator.Play("ExtraPower");
-        Frames(fight, 30);
+        Frames(fight, 29);
         Assert.Equal(22.5f, body.manaPlayer, 1);
         Touch("U", false);
         Frames(fight, 1);
