@@ -1,72 +1,100 @@
-// The start: does what the game does after the select menu's Start (PlayerPrefs hold the choice, the scene
-// "<Player1><Player2>" is loaded), builds that scene and plays it from typed input, one line a step.
+// The start: the host's part of loading scenes. It builds the scene named on the command line and plays it from typed
+// input, one line a step; when a script asks for another scene (SceneManager.LoadScene), it builds that one and goes on.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static class Program
 {
     public static int Main(string[] args)
     {
-        if (args.Length != 2)
+        // "Vegeta Cell" names the fight "VegetaCell" too.
+        string name = string.Concat(args);
+        if (name == "")
         {
-            Console.WriteLine("usage: dotnet run --project example -- <Player1> <Player2>   (e.g. Vegeta Cell)");
+            Console.WriteLine("usage: dotnet run --project example -- <scene>   (" + Scene.Known + ")");
             return 2;
         }
-        string missing = FightScene.Missing(args[0], args[1]);
-        if (missing != null)
-        {
-            Console.WriteLine("no fight " + args[0] + args[1] + ": the source has no " + missing);
-            return 1;
-        }
-        // What the select menu leaves behind: a single fight, no tournament match.
+        // What the select menu leaves behind for a fight started here: a single fight, no tournament match.
         PlayerPrefs.SetInt("tournament", -1);
         PlayerPrefs.SetInt("match", -1);
-        // The same typed input plays the same fight.
+        // The same typed input plays the same scenes.
         UnityEngine.Random.InitState(1);
-        FightScene fight = FightScene.Load(args[0], args[1]);
-        Console.WriteLine("scene " + SceneManager.requested); 
-        string line;
+        SceneManager.LoadScene(name);
+        Scene scene = null;
+        string line = "";
         int errors = 0;
-        while ((line = Console.ReadLine()) != null)
+        do
         {
-            string said = Play(fight, line.Trim());
-            if (said != null) Console.WriteLine(said);
-            Console.WriteLine(State(fight));
-            for (; errors < Host.errors.Count; errors++) Console.WriteLine("error: " + Host.errors[errors].GetType().Name + " " + Host.errors[errors].Message + " at " + Host.errors[errors].StackTrace.Split('\n')[0].Trim());
+            if (scene != null)
+            {
+                string said = Play(scene, line.Trim());
+                if (said != null) Console.WriteLine(said);
+                Console.WriteLine(scene.State());
+                for (; errors < Host.errors.Count; errors++) Console.WriteLine("error: " + Host.errors[errors].GetType().Name + " " + Host.errors[errors].Message + " at " + Host.errors[errors].StackTrace.Split('\n')[0].Trim());
+            }
+            if (scene != null && SceneManager.requested == scene.name) continue;
+            // Another scene is asked for: the old one's objects go, PlayerPrefs and the scripts' statics stay.
+            name = SceneManager.requested;
+            if (name == "MainMenu")
+            {
+                Console.WriteLine("scene MainMenu: no script of the source belongs to the main menu; the example ends here");
+                return 0;
+            }
+            Host.Reset();
+            errors = 0;
+            scene = Scene.Load(name, out string refused);
+            if (scene == null)
+            {
+                Console.WriteLine(refused);
+                return 1;
+            }
+            SceneManager.LoadScene(name);
+            Console.WriteLine("scene " + name);
         }
+        while ((line = Console.ReadLine()) != null);
         return 0;
     }
 
     // One step: "D J" holds keys for a frame, "D x30" for thirty; "event Skill1" is the player's animation event;
-    // "click PauseGame" is a button the scene wires to that method; "down E" / "up E" touch TouchInputButtonE.
-    public static string Play(FightScene fight, string line)
+    // "click Start" clicks the button of that name, "click PauseGame" calls the scene's method of that name;
+    // "down E" / "up E" touch and release TouchInputButtonE or the button of that name.
+    public static string Play(Scene scene, string line)
     {
         string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 2 && words[0] == "event")
         {
-            fight.player.SendMessage(words[1]);
-            fight.Step();
+            if (scene.scene.player == null) return "no player in this scene";
+            scene.scene.player.SendMessage(words[1]);
+            scene.Step();
             return null;
         }
         if (words.Length == 2 && words[0] == "click")
         {
-            MonoBehaviour target = Host.Objects.SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(m => m.GetType().GetMethod(words[1], Type.EmptyTypes) != null);
-            if (target == null) return "no button for " + words[1];
-            target.GetType().GetMethod(words[1], Type.EmptyTypes).Invoke(target, null);
-            fight.Step();
+            GameObject button = GameObject.Find(words[1]);
+            if (button && button.GetComponent<Button>()) button.GetComponent<Button>().OnPointerClick(new PointerEventData());
+            else
+            {
+                MonoBehaviour target = Host.Objects.SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(m => m.GetType().GetMethod(words[1], Type.EmptyTypes) != null);
+                if (target == null) return "no button for " + words[1];
+                target.GetType().GetMethod(words[1], Type.EmptyTypes).Invoke(target, null);
+            }
+            scene.Step();
             return null;
         }
         if (words.Length == 2 && (words[0] == "down" || words[0] == "up"))
         {
-            GameObject button = GameObject.Find("TouchInputButton" + words[1]);
+            GameObject button = GameObject.Find("TouchInputButton" + words[1]) ?? GameObject.Find(words[1]);
             if (button == null) return "no touch button " + words[1];
-            if (words[0] == "down") button.GetComponent<IPointerDownHandler>().OnPointerDown(new PointerEventData());
-            else button.GetComponent<IPointerUpHandler>().OnPointerUp(new PointerEventData());
-            fight.Step();
+            // The touch buttons take the pointer; a menu's EventTrigger grows its ScaleButton while pressed.
+            if (words[0] == "down") foreach (IPointerDownHandler h in button.GetComponents<IPointerDownHandler>()) h.OnPointerDown(new PointerEventData());
+            else foreach (IPointerUpHandler h in button.GetComponents<IPointerUpHandler>()) h.OnPointerUp(new PointerEventData());
+            button.SendMessage(words[0] == "down" ? "ScaleImageButtonDown" : "ScaleImageButtonUp");
+            scene.Step();
             return null;
         }
         var keys = new List<KeyCode>();
@@ -78,32 +106,13 @@ public static class Program
             else if (Enum.TryParse(word, true, out KeyCode key) && key != KeyCode.None && !int.TryParse(word, out _)) keys.Add(key);
             else unknown = (unknown == null ? "" : unknown + ", ") + word;
         }
-        for (int i = 0; i < frames; i++)
+        // A frame in which the running scene asks for another is its last.
+        string asked = SceneManager.requested;
+        for (int i = 0; i < frames && SceneManager.requested == asked; i++)
         {
             Host.Hold(keys.ToArray());
-            fight.Step();
+            scene.Step();
         }
         return unknown == null ? null : "unknown key skipped: " + unknown;
-    }
-
-    public static string State(FightScene fight)
-    {
-        string text = "frame " + Time.frameCount + " | " + Fighter(fight.player) + " hp " + fight.player.hpPlayer + " mana " + fight.player.manaPlayer
-            + " | " + Fighter(fight.opponent) + " hp " + fight.enemy.hpEnemy + " mana " + fight.enemy.manaEnemy;
-        if (fight.enemy.comboEnemyText && fight.enemy.comboEnemyText.enabled) text += " | combo \"" + fight.enemy.comboEnemyText.text + "\"";
-        string pressed = string.Join(",", fight.brain.GetType().GetFields().Where(f => f.Name.StartsWith("isPress") && f.FieldType == typeof(bool) && (bool)f.GetValue(fight.brain)).Select(f => f.Name.Substring(7)));
-        if (pressed != "") text += " | AI presses " + pressed;
-        GameObject banner = fight.banner;
-        if (banner && banner.activeSelf && banner.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text != "")
-            text += " | banner \"" + banner.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text + "\"";
-        if (SceneManager.requested != fight.name) text += " | scene " + SceneManager.requested;
-        return text;
-    }
-
-    static string Fighter(AbstractPlayer body)
-    {
-        string bools = string.Join(",", body.animator.TrueBools());
-        return body.name + " at " + ((Vector2)body.transform.position) + (body.sr.flipX ? " facing right" : " facing left")
-            + " state " + body.animator.state + (bools == "" ? "" : " [" + bools + "]") + (body.isStopUpdate ? " stopped" : "");
     }
 }

@@ -32,6 +32,44 @@ public class SceneBuilder
         return go;
     }
 
+    // The stage: its camera, a solid ground that the fighters stand on (their middle at y -2, where ShadowPlayer
+    // takes them to be grounded) and its edges, chan1 on the right and chan2 on the left.
+    public void Stage()
+    {
+        Make("Main Camera", typeof(Camera), typeof(CameraStage));
+        GameObject ground = Make("Ground", typeof(BoxCollider2D));
+        ground.GetComponent<BoxCollider2D>().size = new Vector2(100, 2);
+        ground.transform.position = new Vector3(0, -4);
+        (roles["chan1"] = Make("chan1")).transform.position = new Vector3(8, -2);
+        (roles["chan2"] = Make("chan2")).transform.position = new Vector3(-8, -2);
+    }
+
+    // A UI button with its picture (a sprite named as the button), the ScaleButton that grows it while pressed and,
+    // when given, a label child and the method that its click calls.
+    public GameObject Button(string name, Transform parent = null, string label = null, UnityEngine.Events.UnityAction onClick = null)
+    {
+        GameObject go = Make(name, typeof(Button), typeof(Image), typeof(ScaleButton));
+        go.transform.SetParent(parent ?? hud.transform, false);
+        go.GetComponent<Image>().sprite = new Sprite { name = name };
+        if (label != null)
+        {
+            Make(name + "Label", typeof(Text)).transform.SetParent(go.transform, false);
+            go.GetComponentInChildren<Text>().text = label;
+        }
+        if (onClick != null) go.GetComponent<Button>().onClick.AddListener(onClick);
+        return go;
+    }
+
+    // The sound switch: "PlaySound" shows while the sound is on and mutes it, "StopSound" plays it again.
+    public StatusSound SoundSwitch()
+    {
+        var status = Make("StatusSound", typeof(StatusSound)).GetComponent<StatusSound>();
+        status.transform.SetParent(hud.transform, false);
+        status.playSound = Button("PlaySound", onClick: status.MuteSound);
+        status.stopSound = Button("StopSound", onClick: status.PlaySound);
+        return status;
+    }
+
     public T Find<T>() where T : Component
     {
         return made.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
