@@ -26,38 +26,38 @@ public static class Program
         UnityEngine.Random.InitState(1);
         SceneManager.LoadScene(name);
         Scene scene = null;
-        string line = "";
         int errors = 0;
-        do
+        while (true)
         {
-            if (scene != null)
+            string line;
+            if (scene == null || SceneManager.requested != scene.name)
             {
-                string said = Play(scene, line.Trim());
-                if (said != null) Console.WriteLine(said);
-                Console.WriteLine(scene.State());
-                for (; errors < Host.errors.Count; errors++) Console.WriteLine("error: " + Host.errors[errors].GetType().Name + " " + Host.errors[errors].Message + " at " + Host.errors[errors].StackTrace.Split('\n')[0].Trim());
+                // Another scene is asked for: the old one's objects go, PlayerPrefs and the scripts' statics stay.
+                name = SceneManager.requested;
+                if (name == "MainMenu")
+                {
+                    Console.WriteLine("scene MainMenu: no script of the source belongs to the main menu; the example ends here");
+                    return 0;
+                }
+                Host.Reset();
+                errors = 0;
+                scene = Scene.Load(name, out string refused);
+                if (scene == null)
+                {
+                    Console.WriteLine(refused);
+                    return 1;
+                }
+                SceneManager.LoadScene(name);
+                Console.WriteLine("scene " + name);
+                // The scene's first frame (Awake, Start) plays before any input.
+                line = "";
             }
-            if (scene != null && SceneManager.requested == scene.name) continue;
-            // Another scene is asked for: the old one's objects go, PlayerPrefs and the scripts' statics stay.
-            name = SceneManager.requested;
-            if (name == "MainMenu")
-            {
-                Console.WriteLine("scene MainMenu: no script of the source belongs to the main menu; the example ends here");
-                return 0;
-            }
-            Host.Reset();
-            errors = 0;
-            scene = Scene.Load(name, out string refused);
-            if (scene == null)
-            {
-                Console.WriteLine(refused);
-                return 1;
-            }
-            SceneManager.LoadScene(name);
-            Console.WriteLine("scene " + name);
+            else if ((line = Console.ReadLine()) == null) return 0;
+            string said = Play(scene, line.Trim());
+            if (said != null) Console.WriteLine(said);
+            Console.WriteLine(scene.State());
+            for (; errors < Host.errors.Count; errors++) Console.WriteLine("error: " + Host.errors[errors].GetType().Name + " " + Host.errors[errors].Message + " at " + Host.errors[errors].StackTrace.Split('\n')[0].Trim());
         }
-        while ((line = Console.ReadLine()) != null);
-        return 0;
     }
 
     // One step: "D J" holds keys for a frame, "D x30" for thirty; "event Skill1" is the player's animation event;

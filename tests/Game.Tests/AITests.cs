@@ -9,7 +9,7 @@ public class AITests : World
     // The ground check of the body: grouded is read by the brain and the body and set by nothing in the source.
     static void Frame(FightScene fight)
     {
-        fight.opponent.grouded = fight.opponent.transform.position.y < 0.05f;
+        fight.opponent.grouded = fight.opponent.transform.position.y < -1.95f;
         Frames(fight, 1);
     }
 

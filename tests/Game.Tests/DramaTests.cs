@@ -8,59 +8,34 @@ using Xunit;
 // DramaColider takes the blows of the clips' hit box (a child tagged "Drama").
 public class DramaTests : World
 {
-    GameObject player, enemy;
-    BoxCollider2D hitBox;
+    DramaScene scene;
+    GameObject enemy;
     MonoBehaviour drama;
     Animator anim;
-    // The clips' events: while bool "DramaN" is on, its clip calls its events one a frame.
+    // The clips' events: while bool "DramaN" is on, its clip's events are typed one a frame.
     readonly Dictionary<string, string[]> clips = new Dictionary<string, string[]>();
     readonly Dictionary<string, int> played = new Dictionary<string, int>();
 
     void Load(string who, params string[] clipEvents)
     {
-        PlayerPrefs.SetString("player1", who);
-        var s = new SceneBuilder();
-        s.Make("Main Camera", typeof(Camera), typeof(CameraStage));
-        s.Make("LoadStage", typeof(LoadStage));
-        s.Make("LevelManager", typeof(LevelManager));
-        s.Make("TrungGianPlayer", typeof(TrungGianPlayer));
-        foreach (Type sound in new[] { typeof(AudioPlay), typeof(RunningAudio), typeof(AudioButtons) })
-            s.Make(sound.Name, sound, typeof(AudioSource));
-        GameObject ground = s.Make("Ground", typeof(BoxCollider2D));
-        ground.GetComponent<BoxCollider2D>().size = new Vector2(100, 2);
-        ground.transform.position = new Vector3(0, -2);
-        (s.roles["chan1"] = s.Make("chan1")).transform.position = new Vector3(8, 0);
-        (s.roles["chan2"] = s.Make("chan2")).transform.position = new Vector3(-8, 0);
-        Type[] body = { typeof(Animator), typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(BoxCollider2D) };
-        player = s.player = s.Make(who + "Player", body.Concat(new[] { SceneBuilder.GameType("Player" + who), SceneBuilder.GameType("Drama" + who) }).ToArray());
-        enemy = s.enemy = s.Make("NakoruruEnemy", body.Concat(new[] { typeof(PlayerNakoruruAI), typeof(EnemyNakoruru), typeof(AIAthena), typeof(DramaColider) }).ToArray());
-        player.transform.position = new Vector3(-1, -0.5f);
-        enemy.transform.position = new Vector3(1, -0.5f);
-        GameObject hit = s.Make("DramaHit", typeof(BoxCollider2D));
-        hit.tag = "Drama";
-        hit.transform.SetParent(player.transform, false);
-        hitBox = hit.GetComponent<BoxCollider2D>();
-        hitBox.isTrigger = true;
-        hitBox.size = new Vector2(40, 40);
-        hitBox.enabled = false;
-        s.Wire();
-        drama = (MonoBehaviour)player.GetComponent(SceneBuilder.GameType("Drama" + who));
-        anim = player.GetComponent<Animator>();
-        player.GetComponent<AbstractPlayer>().grouded = true;
+        scene = (DramaScene)Scene.Load("Drama" + who, out _);
+        enemy = scene.enemy;
+        drama = scene.drama;
+        anim = scene.player.GetComponent<Animator>();
         foreach (string c in clipEvents) clips[c.Split(':')[0]] = c.Split(':')[1].Split(',');
     }
 
     void Frame()
     {
-        hitBox.enabled = anim.TrueBools().Any(b => b.StartsWith("Drama")) && Time.frameCount % 4 < 2;
+        string line = "";
         foreach (var clip in clips)
         {
             played.TryGetValue(clip.Key, out int n);
             if (!anim.GetBool(clip.Key)) n = 0;
-            else if (n < clip.Value.Length) player.SendMessage(clip.Value[n++]);
+            else if (n < clip.Value.Length && line == "") line = "event " + clip.Value[n++];
             played[clip.Key] = n;
         }
-        Host.Step();
+        Assert.Null(Program.Play(scene, line));
     }
 
     string Field(string name) { return drama.GetType().GetField(name).GetValue(drama).ToString(); }
@@ -126,9 +101,7 @@ public class DramaTests : World
         for (int i = 0; i < 30; i++) Frame();
         Assert.True(LoadStage.Instance.hud.activeSelf);
         Assert.Equal(0, Blows);
-        Host.Hold(KeyCode.M);
-        Frame();
-        Host.Hold();
+        Assert.Null(Program.Play(scene, "M"));
         for (int i = 0; i < 5; i++) Frame();
         Assert.False(LoadStage.Instance.hud.activeSelf);
         Assert.Equal("Step2", Field("controllerMain"));

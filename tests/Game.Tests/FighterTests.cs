@@ -50,7 +50,7 @@ public class FighterTests : World
         Assert.True(On(body, "ChayToi"));
         Frames(fight, 30);
         Frames(fight, 5, KeyCode.W);
-        Assert.True(body.transform.position.y > 1);
+        Assert.True(body.transform.position.y > 0);
         Frames(fight, 120);
         foreach (var (key, state) in new[] { (KeyCode.S, "Ngoi"), (KeyCode.E, "DoDon"), (KeyCode.H, "Attack4"), (KeyCode.J, "Attack2"), (KeyCode.K, "Attack6"), (KeyCode.L, "Attack10") })
         {
@@ -216,7 +216,7 @@ public class FighterTests : World
         Touch("W", true);
         Frames(fight, 5);
         Touch("W", false);
-        Assert.True(body.transform.position.y > 1);
+        Assert.True(body.transform.position.y > 0);
         Frames(fight, 120);
         Touch("U", true);
         Frames(fight, 1);

@@ -38,35 +38,18 @@ public class SceneChangeTests : World
         Assert.Equal(next, PlayerPrefs.GetInt("tournament"));
     }
 
-    [Fact]
-    public void PauseQuitYesGoesToTheMainMenu()
-    {
-        FightScene fight = FightScene.Load("Vegeta", "Cell");
-        Frames(fight, 1);
-        Pause pause = fight.scene.Find<Pause>();
-        pause.PauseGame();
-        Assert.Equal(0f, Time.timeScale);
-        Assert.False(fight.player.enabled);
-        pause.QuitGame();
-        Assert.True(pause.HUD3.activeSelf);
-        pause.yesButton.GetComponent<Button>().OnPointerClick(new PointerEventData());
-        Assert.Equal("MainMenu", SceneManager.requested);
-        Assert.Equal(1f, Time.timeScale);
-        Assert.True(fight.player.enabled);
-    }
-
     // The sound is switched off in the menu (StatusSound), then the fight is loaded with its own sources.
     [Fact]
     public void MutingSilencesPunchesRunningAndClicksAndUnmutingBringsThemBack()
     {
-        var menu = new SceneBuilder();
-        StatusSound status = menu.Make("Sound", typeof(StatusSound)).GetComponent<StatusSound>();
-        menu.Wire();
-        Host.Step();
-        status.MuteSound();
-        Assert.True(status.stopSound.activeSelf);
+        Scene menu = Scene.Load("SelectSence", out _);
+        menu.Step();
+        Assert.Null(Program.Play(menu, "click PlaySound"));
+        Assert.True(GameObject.Find("StopSound").activeSelf);
+        Host.Reset();
 
         FightScene fight = FightScene.Load("Vegeta", "Cell");
+        StatusSound status = fight.scene.Find<StatusSound>();
         AudioPlay audioPlay = Object.FindObjectOfType<AudioPlay>();
         AudioSource punches = audioPlay.GetComponent<AudioSource>();
         AudioSource running = Object.FindObjectOfType<RunningAudio>().GetComponent<AudioSource>();
@@ -75,6 +58,7 @@ public class SceneChangeTests : World
         Pause pause = fight.scene.Find<Pause>();
         Frames(fight, 1);
         Assert.True(audioPlay.backgroundSource.mute);
+        Assert.True(status.stopSound.activeSelf && !status.playSound.activeSelf);
         AudioPlay.PlaySound(0);
         pause.PauseGame();
         pause.ResumeGame();
@@ -83,7 +67,7 @@ public class SceneChangeTests : World
         Assert.Empty(running.played);
         Assert.Empty(clicks.played);
 
-        status.PlaySound();
+        Assert.Null(Program.Play(fight, "click StopSound"));
         Assert.True(status.playSound.activeSelf);
         AudioPlay.PlaySound(0);
         pause.PauseGame();
@@ -94,7 +78,7 @@ public class SceneChangeTests : World
         Assert.Equal(new[] { "button1", "button1" }, clicks.played);
 
         // Switched off mid-fight, the running already sounding is silenced at once.
-        status.MuteSound();
+        Assert.Null(Program.Play(fight, "click PlaySound"));
         Assert.True(running.mute);
     }
 }

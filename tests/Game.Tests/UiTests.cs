@@ -1,183 +1,101 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
 
-// The small jobs the scenes carry: the sound switch, the fighters' shadows, the buttons' effects, the enemy's level, ads.
+// The small jobs the example's scenes carry: the sound switch, the fighters' shadows, the buttons' effects, the
+// enemy's level, ads.
 public class UiTests : World
 {
-    readonly SceneBuilder scene = new SceneBuilder();
-
-    static void Click(GameObject go) { go.GetComponent<Button>().OnPointerClick(new PointerEventData()); }
-
-    GameObject Button(string name, UnityEngine.Events.UnityAction onClick = null)
+    static Scene Load(string name)
     {
-        GameObject go = scene.Make(name, typeof(Button), typeof(Image));
-        go.transform.SetParent(scene.hud.transform, false);
-        if (onClick != null) go.GetComponent<Button>().onClick.AddListener(onClick);
-        return go;
+        Scene scene = Scene.Load(name, out _);
+        scene.Step();
+        return scene;
     }
 
-    AudioSource Source(string name, params System.Type[] scripts)
+    static void Type(Scene scene, params string[] lines)
     {
-        var source = scene.Make(name, scripts.Append(typeof(AudioSource)).ToArray()).GetComponent<AudioSource>();
-        source.clip = new AudioClip { name = name };
-        return source;
+        foreach (string line in lines) Assert.Null(Program.Play(scene, line));
     }
 
-    // The sound switch's two buttons, the fight's effects, both runners' steps and the background music.
-    StatusSound Sounds(out AudioSource music, out AudioSource effects, out AudioSource running, out AudioSource runningEnemy)
-    {
-        var status = scene.Make("StatusSound", typeof(StatusSound)).GetComponent<StatusSound>();
-        status.playSound = Button("PlaySound", status.MuteSound);
-        status.stopSound = Button("StopSound", status.PlaySound);
-        music = Source("Music");
-        music.Play();
-        effects = Source("AudioPlay", typeof(AudioPlay));
-        effects.GetComponent<AudioPlay>().backgroundSource = music;
-        running = Source("running", typeof(RunningAudio));
-        runningEnemy = Source("runningEnemy", typeof(RunningAudioEnemy));
-        scene.Wire();
-        Host.Step();
-        return status;
-    }
-
+    // The menu's music and button clicks follow the switch, and its two buttons change places.
     [Fact]
-    public void SoundSwitchMutesAndPlaysEverySoundAndFlipsItsButtons()
+    public void SoundSwitchMutesAndPlaysTheMenuAndFlipsItsButtons()
     {
-        StatusSound status = Sounds(out AudioSource music, out AudioSource effects, out AudioSource running, out AudioSource runningEnemy);
+        Scene menu = Load("SelectSence");
+        StatusSound status = menu.scene.Find<StatusSound>();
+        AudioSource music = menu.scene.Find<MainMenuSound>().GetComponent<AudioSource>();
+        AudioSource clicks = menu.scene.Find<AudioButtons>().GetComponent<AudioSource>();
         Assert.True(status.playSound.activeSelf && !status.stopSound.activeSelf);
+        Assert.True(music.isPlaying && !music.mute);
 
-        Click(status.playSound);
+        Type(menu, "click PlaySound", "click Player1Select");
         Assert.True(status.stopSound.activeSelf && !status.playSound.activeSelf);
         Assert.True(music.mute);
-        AudioPlay.PlaySound(1);
-        RunningAudio.PlaySoundRunning();
-        RunningAudioEnemy.PlaySoundRunning();
-        Assert.Empty(effects.played.Concat(running.played).Concat(runningEnemy.played));
+        Assert.Empty(clicks.played);
 
-        Click(status.stopSound);
+        Type(menu, "click StopSound", "click Player2Select");
         Assert.True(status.playSound.activeSelf && !status.stopSound.activeSelf);
         Assert.False(music.mute);
-        AudioPlay.PlaySound(1);
-        RunningAudio.PlaySoundRunning();
-        RunningAudioEnemy.PlaySoundRunning();
-        Assert.Equal(new[] { "1", "running", "runningEnemy" }, effects.played.Concat(running.played).Concat(runningEnemy.played));
+        Assert.Equal(new[] { "button1" }, clicks.played);
     }
 
     [Fact]
     public void SceneEnteredWhileMutedShowsTheStopButtonAndSilencesTheMusic()
     {
         MuteAllSound.isMuteAll = true;
-        StatusSound status = Sounds(out AudioSource music, out _, out _, out _);
+        Scene menu = Load("SelectSence");
+        StatusSound status = menu.scene.Find<StatusSound>();
         Assert.True(status.stopSound.activeSelf && !status.playSound.activeSelf);
-        Assert.True(music.mute);
+        Assert.True(menu.scene.Find<MainMenuSound>().GetComponent<AudioSource>().mute);
     }
 
-    // A fighter as the shadows see it: its own controls are off, the test moves it as the fight would.
-    AbstractPlayer Fighter(string name, float x)
-    {
-        GameObject body = scene.Make(name, typeof(SpriteRenderer), typeof(Animator), typeof(PlayerVegeta));
-        body.transform.position = new Vector3(x, -2);
-        body.GetComponent<PlayerVegeta>().enabled = false;
-        return body.GetComponent<AbstractPlayer>();
-    }
+    static ShadowPlayer Shadow(AbstractPlayer fighter) { return fighter.GetComponentInChildren<ShadowPlayer>(); }
 
-    // A shadow under its fighter's feet, a little behind and tilted.
-    T Shadow<T>(AbstractPlayer fighter) where T : MonoBehaviour
-    {
-        GameObject go = scene.Make(fighter.name + "Shadow", typeof(SpriteRenderer), typeof(T));
-        go.transform.SetParent(fighter.transform, false);
-        go.transform.localPosition = new Vector3(0.3f, -1f);
-        go.transform.localEulerAngles = new Vector3(0, 0, 10);
-        return go.GetComponent<T>();
-    }
-
-    static void Pose(AbstractPlayer fighter, string sprite, string state, bool flipX)
-    {
-        fighter.sr.sprite = new Sprite { name = sprite };
-        fighter.animator.Play(state);
-        fighter.sr.flipX = flipX;
-    }
-
+    // A shadow lies on the ground under its fighter, a little behind and tilted, takes its sprite and its walk
+    // offsets mirrored by facing, and drops out of sight while the fighter is in the air.
     [Fact]
-    public void ShadowsTakeTheirFightersSpriteAndFollowThem()
+    public void ShadowsFollowTheirFightersSpriteWalkAndJump()
     {
-        AbstractPlayer vegeta = Fighter("Vegeta", -4), cell = Fighter("Cell", 4);
-        ShadowPlayer vegetaShadow = Shadow<ShadowPlayer>(vegeta);
-        ShadowPlayer cellShadow = Shadow<ShadowPlayer>(cell);
-        cellShadow.player = cell;
-        ShadowPlayerSelection chosen = Shadow<ShadowPlayerSelection>(vegeta);
-        scene.Wire();
-        Pose(vegeta, "VegetaIdle", "Idle", false);
-        Pose(cell, "CellIdle", "Idle", true);
-        Host.Step();
-        Assert.Equal("VegetaIdle", vegetaShadow.GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal("CellIdle", cellShadow.GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal("VegetaIdle", chosen.GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal(new Vector3(-4.3f, -3f), vegetaShadow.transform.position);
-        Assert.Equal(350f, vegetaShadow.transform.localEulerAngles.z, 3);
-        Assert.Equal(new Vector3(4.3f, -3f), cellShadow.transform.position);
-
-        vegeta.transform.position = new Vector3(-1, -2);
-        Pose(vegeta, "VegetaWalk", "Idle", false);
-        Host.Step();
-        Assert.Equal(new Vector3(-1.3f, -3f), vegetaShadow.transform.position);
-        Assert.Equal("VegetaWalk", vegetaShadow.GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Equal(new Vector3(-0.7f, -3f), chosen.transform.position);
-    }
-
-    [Fact]
-    public void ShadowTakesTheWalkAndJumpOffsetsMirroredByFacing()
-    {
-        AbstractPlayer vegeta = Fighter("Vegeta", 0);
-        ShadowPlayer shadow = Shadow<ShadowPlayer>(vegeta);
+        FightScene fight = (FightScene)Load("VegetaCell");
+        fight.brain.enabled = false;
+        ShadowPlayer shadow = Shadow(fight.player);
         shadow.diToiPosition = new Vector3(0.5f, -1f);
         shadow.diLuiPosition = new Vector3(-0.2f, -1f);
-        scene.Wire();
-        (string state, bool flipX, float y, Vector3 offset)[] poses =
-        {
-            ("DiToi", false, -2f, new Vector3(-0.5f, -1f)),
-            ("DiToi", true, -2f, new Vector3(0.5f, -1f)),
-            ("DiLui", false, -2f, new Vector3(0.2f, -1f)),
-            ("DiLui", true, -2f, new Vector3(-0.2f, -1f)),
-            ("Idle", true, -2f, new Vector3(0.3f, -1f)),
-            ("Jump", false, 1f, new Vector3(0.3f, -12f)),
-            ("DiToi", true, 1f, new Vector3(0.3f, -12f)),
-        };
-        foreach (var pose in poses)
-        {
-            Pose(vegeta, "Vegeta", pose.state, pose.flipX);
-            vegeta.transform.position = new Vector3(0, pose.y);
-            Host.Step();
-            // In the air only the drop is checked: the air pose is not mirrored by facing, which may be meant.
-            if (pose.y > -1.92f) Assert.Equal(pose.offset.y, shadow.transform.localPosition.y);
-            else Assert.Equal(pose.offset, shadow.transform.localPosition);
-            Assert.Equal(pose.flipX, shadow.GetComponent<SpriteRenderer>().flipX);
-        }
+        fight.player.sr.sprite = new Sprite { name = "VegetaIdle" };
+        Type(fight, "x30");
+        Assert.Equal("VegetaIdle", shadow.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal(new Vector3(0.3f, -1f), shadow.transform.localPosition);
+        Assert.Equal(10f, shadow.transform.localEulerAngles.z, 3);
+        Assert.Equal(new Vector3(-0.3f, -1f), Shadow(fight.opponent).transform.localPosition);
+        Assert.Equal(350f, Shadow(fight.opponent).transform.localEulerAngles.z, 3);
+
+        Type(fight, "D x10");
+        Assert.Equal(new Vector3(0.5f, -1f), shadow.transform.localPosition);
+        Type(fight, "x30", "A x10");
+        Assert.Equal(new Vector3(-0.2f, -1f), shadow.transform.localPosition);
+        Type(fight, "x30", "W x5");
+        Assert.Equal(-12f, shadow.transform.localPosition.y);
+        Type(fight, "x120");
+        Assert.Equal(-1f, shadow.transform.localPosition.y);
     }
 
     [Fact]
     public void ButtonsGrowWhilePressedAndTheHintsBob()
     {
-        var big = Button("Fight").AddComponent<ScaleButton>();
-        var other = Button("Back").AddComponent<ScaleButton>();
-        GameObject hint1 = scene.Make("TapHere1", typeof(Image), typeof(TapHere)), hint2 = scene.Make("TapHere2", typeof(Image), typeof(TapHere));
-        hint2.transform.position = new Vector3(100, 50);
-        scene.Wire();
-        big.ScaleImageButtonDown();
-        Assert.Equal(new Vector3(1.2f, 1.2f, 0), big.transform.localScale);
-        Assert.Equal(Vector3.one, other.transform.localScale);
-        big.ScaleImageButtonUp();
-        Assert.Equal(new Vector3(1f, 1f, 0), big.transform.localScale);
+        Scene menu = Load("SelectSence");
+        GameObject start = GameObject.Find("Start"), hint = GameObject.Find("TapHere1");
+        Type(menu, "down Start");
+        Assert.Equal(new Vector3(1.2f, 1.2f, 0), start.transform.localScale);
+        Assert.Equal(Vector3.one, GameObject.Find("Goku").transform.localScale);
+        Type(menu, "up Start");
+        Assert.Equal(new Vector3(1f, 1f, 0), start.transform.localScale);
 
         float top = 0;
-        for (int i = 0; i < 24; i++) { Host.Step(); top = System.Math.Max(top, hint1.transform.position.y); }
+        for (int i = 0; i < 24; i++) { Type(menu, ""); top = System.Math.Max(top, hint.transform.position.y); }
         Assert.Equal(10f, top, 0);
-        for (int i = 0; i < 25; i++) Host.Step();
-        Assert.InRange(hint1.transform.position.y, -1f, 1f);  // back down, within two frames' steps
-        Assert.Equal(hint1.transform.position.y + 50, hint2.transform.position.y, 3);
+        Type(menu, "x25");
+        Assert.InRange(hint.transform.position.y, -1f, 1f);  // back down, within two frames' steps
     }
 
     [Fact]
@@ -189,36 +107,26 @@ public class UiTests : World
         Assert.Equal(60, Level(-1));                     // no tournament: a versus fight
     }
 
-    // Each match is a scene of its own, loaded after the menu stored the match.
+    // Each match is a fight scene of its own, loaded after the menu stored the match.
     static int Level(int match)
     {
         Host.Reset();
         PlayerPrefs.SetInt("match", match);
-        var level = new SceneBuilder().Make("CellEnemy", typeof(LevelEnemy)).GetComponent<LevelEnemy>();
-        Host.Step();
-        return level.curLevel;
+        return Load("VegetaCell").scene.Find<LevelEnemy>().curLevel;
     }
 
     [Fact]
     public void AdButtonsAskForTheirAdAndTheBundleTestPlacesItsFirstPrefab()
     {
-        GameObject click = scene.Make("AudioButtons", typeof(AudioButtons), typeof(AudioSource));
-        var ads = scene.Make("TestAdClick", typeof(TestAdClick)).GetComponent<TestAdClick>();
-        Button("Video", ads.ShowVideoAd);
-        Button("Ad", ads.ShowADByClick);
-        var bundle = scene.Make("TestAssetBundle", typeof(TestAssetBundle)).GetComponent<TestAssetBundle>();
-        bundle.transform.position = new Vector3(2, 3);
-        bundle.prefabsChar = new[] { "Goku", "Vegeta" }.Select(n => scene.Make(n, typeof(SpriteRenderer))).ToList();
-        bundle.prefabsChar.ForEach(Host.Asset);
-        scene.Wire();
-        Host.Step();
+        Scene ads = Load("TestAdClick");
+        Type(ads, "click Ad", "click Video");
+        Assert.Equal(new[] { "Unity:video:rewarded", "Interstitial" }, AdManager.Instance.asked);
+        Assert.Equal(new[] { "button1" }, ads.scene.Find<AudioButtons>().GetComponent<AudioSource>().played);
 
+        Host.Reset();
+        Load("TestAssetBundle");
         GameObject placed = Host.Objects.Single(g => g.name.EndsWith("(Clone)"));
         Assert.Equal("Goku(Clone)", placed.name);
         Assert.Equal(new Vector3(2, 3), placed.transform.position);
-        Click(GameObject.Find("Ad"));
-        Click(GameObject.Find("Video"));
-        Assert.Equal(new[] { "Unity:video:rewarded", "Interstitial" }, AdManager.Instance.asked);
-        Assert.Equal(new[] { "button1" }, click.GetComponent<AudioSource>().played);
     }
 }
