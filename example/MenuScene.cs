@@ -107,8 +107,8 @@ public class MenuScene : Scene
     // scene was loaded, the sound switch and the scene asked for.
     public override string State()
     {
-        string text = "frame " + Time.frameCount + " | open " + string.Join(",", Host.Objects.Select(g => g.GetComponent<Button>())
-            .Where(b => b && b.interactable && b.isActiveAndEnabled).Select(b => b.name));
+        string open = string.Join(",", Host.Objects.Select(g => g.GetComponent<Button>()).Where(b => b && b.interactable && b.isActiveAndEnabled).Select(b => b.name));
+        string text = "frame " + Time.frameCount + " | open " + (open == "" ? "none" : open);
         SelectMenu menu = scene.Find<SelectMenu>();
         if (menu)
             text += " | player1 \"" + menu.player1SelectBtn.GetComponentInChildren<Text>().text + "\" player2 \"" + menu.player2SelectBtn.GetComponentInChildren<Text>().text

@@ -15,18 +15,6 @@ public class MenuTests : World
         foreach (string n in names) PlayerPrefs.SetString(n, n);
     }
 
-    static Scene Load(string name)
-    {
-        Scene scene = Scene.Load(name, out _);
-        scene.Step();
-        return scene;
-    }
-
-    static void Type(Scene scene, params string[] lines)
-    {
-        foreach (string line in lines) Assert.Null(Program.Play(scene, line));
-    }
-
     static List<string> Clicks { get { return Object.FindObjectOfType<AudioButtons>().GetComponent<AudioSource>().played; } }
 
     static bool[] Open(IEnumerable<GameObject> buttons) { return buttons.Select(b => b.GetComponent<Button>().interactable).ToArray(); }

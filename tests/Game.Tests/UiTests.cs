@@ -6,18 +6,6 @@ using Xunit;
 // enemy's level, ads.
 public class UiTests : World
 {
-    static Scene Load(string name)
-    {
-        Scene scene = Scene.Load(name, out _);
-        scene.Step();
-        return scene;
-    }
-
-    static void Type(Scene scene, params string[] lines)
-    {
-        foreach (string line in lines) Assert.Null(Program.Play(scene, line));
-    }
-
     // The menu's music and button clicks follow the switch, and its two buttons change places.
     [Fact]
     public void SoundSwitchMutesAndPlaysTheMenuAndFlipsItsButtons()

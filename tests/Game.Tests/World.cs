@@ -22,6 +22,19 @@ public abstract class World : IDisposable
         Host.Reset();
     }
 
+    // A scene of the example's, loaded with its first frame played, and lines typed into it.
+    protected static Scene Load(string name)
+    {
+        Scene scene = Scene.Load(name, out _);
+        scene.Step();
+        return scene;
+    }
+
+    protected static void Type(Scene scene, params string[] lines)
+    {
+        foreach (string line in lines) Assert.Null(Program.Play(scene, line));
+    }
+
     protected static void Frames(FightScene fight, int count, params KeyCode[] keys)
     {
         for (int i = 0; i < count; i++)
