@@ -133,8 +133,9 @@ public class FightScene : Scene
     // flags, the banner, the pause, the sound switch and the scene asked for.
     public override string State()
     {
+        Image manaBar = player.GetType().GetField("backgroundManaBar")?.GetValue(player) as Image;
         string text = "frame " + Time.frameCount + " | " + Fighter(player) + " hp " + player.hpPlayer + " mana " + player.manaPlayer
-            + " | " + Fighter(opponent) + " hp " + enemy.hpEnemy + " mana " + enemy.manaEnemy;
+            + (manaBar ? " (bar " + manaBar.fillAmount.ToString("F2") + ")" : "") + " | " + Fighter(opponent) + " hp " + enemy.hpEnemy + " mana " + enemy.manaEnemy;
         if (enemy.comboEnemyText && enemy.comboEnemyText.enabled) text += " | combo \"" + enemy.comboEnemyText.text + "\"";
         string pressed = string.Join(",", brain.GetType().GetFields().Where(f => f.Name.StartsWith("isPress") && f.FieldType == typeof(bool) && (bool)f.GetValue(brain)).Select(f => f.Name.Substring(7)));
         if (pressed != "") text += " | AI presses " + pressed;
