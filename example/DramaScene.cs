@@ -7,7 +7,6 @@ using UnityEngine;
 
 public class DramaScene : Scene
 {
-    public GameObject player, enemy;
     public BoxCollider2D hitBox;
     public MonoBehaviour drama;
 
@@ -22,27 +21,28 @@ public class DramaScene : Scene
         s.Make("TrungGianPlayer", typeof(TrungGianPlayer));
         foreach (Type sound in new[] { typeof(AudioPlay), typeof(RunningAudio), typeof(AudioButtons) })
             s.Make(sound.Name, sound, typeof(AudioSource));
-        d.player = s.player = FightScene.Body(s, who + "Player", new Vector3(-1, -2), "Drama", SceneBuilder.GameType("Player" + who), SceneBuilder.GameType("Drama" + who));
-        d.enemy = s.enemy = FightScene.Body(s, "NakoruruEnemy", new Vector3(1, -2), "AttackEnemy", typeof(PlayerNakoruruAI), typeof(EnemyNakoruru), typeof(AIAthena), typeof(DramaColider));
-        d.hitBox = d.player.transform.GetChild(0).GetComponent<BoxCollider2D>();
+        Type drama = SceneBuilder.GameType("Drama" + who);
+        s.player = FightScene.Body(s, who + "Player", new Vector3(-1, -2), "Drama", SceneBuilder.GameType("Player" + who), drama);
+        s.enemy = FightScene.Body(s, "NakoruruEnemy", new Vector3(1, -2), "AttackEnemy", typeof(PlayerNakoruruAI), typeof(EnemyNakoruru), typeof(AIAthena), typeof(DramaColider));
+        d.hitBox = s.player.transform.GetChild(0).GetComponent<BoxCollider2D>();
         d.hitBox.size = new Vector2(40, 40);
         s.Wire();
-        d.drama = (MonoBehaviour)d.player.GetComponent(SceneBuilder.GameType("Drama" + who));
-        d.player.GetComponent<AbstractPlayer>().grouded = true;
+        d.drama = (MonoBehaviour)s.player.GetComponent(drama);
+        s.player.GetComponent<AbstractPlayer>().grouded = true;
         return d;
     }
 
     // While a Drama clip plays (a bool DramaN on), its blows switch the hit box on two frames of four.
     public override void Animate()
     {
-        hitBox.enabled = player.GetComponent<Animator>().TrueBools().Any(b => b.StartsWith("Drama")) && Time.frameCount % 4 < 2;
+        hitBox.enabled = scene.player.GetComponent<Animator>().TrueBools().Any(b => b.StartsWith("Drama")) && Time.frameCount % 4 < 2;
     }
 
     // The drama's stage, both bodies, the opponent's health and whether the fight's HUD is shown.
     public override string State()
     {
         return "frame " + Time.frameCount + " | " + name + " " + drama.GetType().GetField("controllerMain").GetValue(drama)
-            + " | " + FightScene.Fighter(player.GetComponent<AbstractPlayer>()) + " | " + FightScene.Fighter(enemy.GetComponent<AbstractPlayer>())
-            + " hp " + enemy.GetComponent<EnemyNakoruru>().hpEnemy + " | hud " + (LoadStage.Instance.hud.activeSelf ? "on" : "off") + Asked();
+            + " | " + FightScene.Fighter(scene.player.GetComponent<AbstractPlayer>()) + " | " + FightScene.Fighter(scene.enemy.GetComponent<AbstractPlayer>())
+            + " hp " + scene.enemy.GetComponent<EnemyNakoruru>().hpEnemy + " | hud " + (LoadStage.Instance.hud.activeSelf ? "on" : "off") + Asked();
     }
 }

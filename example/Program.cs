@@ -47,7 +47,6 @@ public static class Program
                     Console.WriteLine(refused);
                     return 1;
                 }
-                SceneManager.LoadScene(name);
                 Console.WriteLine("scene " + name);
                 // The scene's first frame (Awake, Start) plays before any input.
                 line = "";

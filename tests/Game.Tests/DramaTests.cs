@@ -19,9 +19,9 @@ public class DramaTests : World
     void Load(string who, params string[] clipEvents)
     {
         scene = (DramaScene)Scene.Load("Drama" + who, out _);
-        enemy = scene.enemy;
+        enemy = scene.scene.enemy;
         drama = scene.drama;
-        anim = scene.player.GetComponent<Animator>();
+        anim = scene.scene.player.GetComponent<Animator>();
         foreach (string c in clipEvents) clips[c.Split(':')[0]] = c.Split(':')[1].Split(',');
     }
 
