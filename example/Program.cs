@@ -65,6 +65,8 @@ public static class Program
     public static string Play(Scene scene, string line)
     {
         string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        // A line holds only the keys it names: a click, an event or a touch holds none.
+        Host.Hold();
         if (words.Length == 2 && words[0] == "event")
         {
             if (scene.scene.player == null) return "no player in this scene";

@@ -156,6 +156,8 @@ public class SceneBuilder
         Type script = field.StartsWith("skillDragonBall") ? GameType("SkillDragonBallNormal")
             : gameTypes.FirstOrDefault(t => typeof(MonoBehaviour).IsAssignableFrom(t) && string.Equals(t.Name, field, StringComparison.OrdinalIgnoreCase));
         if (script != null) go.AddComponent(script);
+        // A blast hits what it touches: its prefab holds a trigger collider.
+        if (field.StartsWith("skillDragonBall")) go.AddComponent<BoxCollider2D>().isTrigger = true;
         for (int i = 0; i < 8; i++)
         {
             GameObject child = Make(field + i, typeof(SpriteRenderer), typeof(Text), typeof(Image));

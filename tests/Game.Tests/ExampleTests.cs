@@ -33,8 +33,8 @@ public class ExampleTests : World
         Assert.StartsWith("unknown scene Vegeta; known: SelectSence, ScrollItem", refused);
         Assert.Null(Scene.Load("GokuCell", out refused));
         Assert.Equal("no fight GokuCell: the source has no PlayerGoku with its own Update", refused);
-        Assert.Null(Scene.Load("CellVegeta", out refused));
-        Assert.Equal("no fight CellVegeta: the source has no EnemyVegeta with its own Update", refused);
+        Assert.Null(Scene.Load("CellAndroid18", out refused));
+        Assert.Equal("no fight CellAndroid18: the source has no PlayerAndroid18AI with its own Update", refused);
     }
 
     static string[] Run(string input, params string[] args)

@@ -6,9 +6,9 @@ using Xunit;
 public class FightTests : World
 {
     // The opponent stands still next to the player: its brain is off.
-    static FightScene Close()
+    static FightScene Close(string player1 = "Vegeta", string player2 = "Cell")
     {
-        FightScene fight = FightScene.Load("Vegeta", "Cell");
+        FightScene fight = FightScene.Load(player1, player2);
         Frames(fight, 1);
         fight.brain.enabled = false;
         fight.opponent.transform.position = fight.player.transform.position + new Vector3(1, 0);
@@ -30,11 +30,12 @@ public class FightTests : World
         Assert.Equal(fight.enemy.hpEnemy / 100, healthBar.fillAmount, 3);
     }
 
-    [Fact]
-    public void EnoughHitsEndInWinAndTheSceneAskedForNext()
+    [Theory]
+    [InlineData("Vegeta", "Cell")] [InlineData("Cell", "Vegeta")] [InlineData("Piccolo", "Trunks")]
+    public void EnoughHitsEndInWinAndTheSceneAskedForNext(string player1, string player2)
     {
         PlayerPrefs.SetInt("tournament", -1);
-        FightScene fight = Close();
+        FightScene fight = Close(player1, player2);
         for (int i = 0; i < 40 && !fight.enemy.death; i++)
         {
             fight.opponent.transform.position = fight.player.transform.position + new Vector3(1, 0);
@@ -71,22 +72,16 @@ public class FightTests : World
         Assert.Equal(5, fight.opponent.GetComponent<Rigidbody2D>().gravityScale);
     }
 
+    // A typed click holds no keys: D held before the pause is pressed anew after Resume.
     [Fact]
     public void PauseStopsAndRestoresThePlayersControls()
     {
-        FightScene fight = FightScene.Load("Vegeta", "Cell");
-        Frames(fight, 1);
+        FightScene fight = (FightScene)Load("VegetaCell");
         fight.brain.enabled = false;
-        Pause pause = fight.scene.Find<Pause>();
-        pause.PauseGame();
-        Assert.Equal(0, Time.timeScale);
         float x = fight.player.transform.position.x;
-        Frames(fight, 20, KeyCode.D);
+        Type(fight, "click PauseButton", "D x20");
         Assert.Equal(x, fight.player.transform.position.x);
-        pause.ResumeGame();
-        Assert.Equal(1, Time.timeScale);
-        Frames(fight, 1);
-        Frames(fight, 20, KeyCode.D);
+        Type(fight, "click Resume", "D x20");
         Assert.True(fight.player.transform.position.x > x);
     }
 }

@@ -77,8 +77,6 @@ public class SkillTests : World
     public void SkillPlayerBlastTouchingTheOpponentLowersItsHealthAndShakesTheCamera()
     {
         FightScene fight = Fight();
-        // The blast prefab's trigger collider.
-        ((AbstractVegeta)fight.player).skillDragonBallNormalPhai.AddComponent<BoxCollider2D>().isTrigger = true;
         CameraStage camera = Object.FindObjectOfType<CameraStage>();
         Vector3 stood = camera.transform.position = new Vector3(0, 1, -10);
         AudioSource punches = Object.FindObjectOfType<AudioPlay>().GetComponent<AudioSource>();
