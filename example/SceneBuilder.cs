@@ -153,11 +153,12 @@ public class SceneBuilder
     {
         GameObject go = Make(field, typeof(SpriteRenderer));
         if (field.EndsWith("Button")) go.AddComponent<Button>();
-        Type script = field.StartsWith("skillDragonBall") ? GameType("SkillDragonBallNormal")
+        bool blast = field.StartsWith("skillDragonBall");
+        Type script = blast ? GameType("SkillDragonBallNormal")
             : gameTypes.FirstOrDefault(t => typeof(MonoBehaviour).IsAssignableFrom(t) && string.Equals(t.Name, field, StringComparison.OrdinalIgnoreCase));
         if (script != null) go.AddComponent(script);
         // A blast hits what it touches: its prefab holds a trigger collider.
-        if (field.StartsWith("skillDragonBall")) go.AddComponent<BoxCollider2D>().isTrigger = true;
+        if (blast) go.AddComponent<BoxCollider2D>().isTrigger = true;
         for (int i = 0; i < 8; i++)
         {
             GameObject child = Make(field + i, typeof(SpriteRenderer), typeof(Text), typeof(Image));
