@@ -6,7 +6,7 @@ using Xunit;
 public class FightTests : World
 {
     // The opponent stands still next to the player: its brain is off.
-    static FightScene Close(string player1 = "Vegeta", string player2 = "Cell")
+    internal static FightScene Close(string player1 = "Vegeta", string player2 = "Cell")
     {
         FightScene fight = FightScene.Load(player1, player2);
         Frames(fight, 1);

@@ -11,11 +11,7 @@ public class SceneChangeTests : World
     // death sequence plays past its 7 seconds and on.
     static FightScene WonFight()
     {
-        FightScene fight = FightScene.Load("Vegeta", "Cell");
-        Frames(fight, 1);
-        fight.brain.enabled = false;
-        fight.opponent.transform.position = fight.player.transform.position + new Vector3(1, 0);
-        Frames(fight, 200);
+        FightScene fight = FightTests.Close();
         fight.enemy.hpEnemy = 10;
         Frames(fight, 1, KeyCode.H);
         Frames(fight, 480);
