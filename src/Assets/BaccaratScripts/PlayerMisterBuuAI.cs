@@ -171,7 +171,7 @@ public class PlayerMisterBuuAI : AbstractMisterBuu {
             isIdleAction = false;
         }
 
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }
@@ -574,6 +574,7 @@ public class PlayerMisterBuuAI : AbstractMisterBuu {
                     enemy.manaEnemy -= 200f;
                     isSkill1 = false;
                     isRunningSkill1 = false;
+                    playerSoundOnceTime = true;
                 }
                 else
                 {
@@ -649,6 +650,7 @@ public class PlayerMisterBuuAI : AbstractMisterBuu {
                     timeSkill1 = 0f;
                     animator.SetBool("Skill5", false);
                     isSkill5 = false;
+                    playerSoundOnceTime = true;
                     enemy.manaEnemy -= 35f;
                 }
                 else
@@ -807,6 +809,7 @@ public class PlayerMisterBuuAI : AbstractMisterBuu {
                     timeSkill3 = 0f;
                     animator.SetBool("Skill3", false);
                     isSkill3 = false;
+                    playerSoundOnceTime = true;
                     enemy.manaEnemy -= 20f;
                 }
                 else
@@ -965,6 +968,7 @@ public class PlayerMisterBuuAI : AbstractMisterBuu {
                     timeSkill4 = 0f;
                     animator.SetBool("Skill4", false);
                     isSkill4 = false;
+                    playerSoundOnceTime = true;
                     enemy.manaEnemy -= 35f;
                 }
                 else
