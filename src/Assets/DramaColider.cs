@@ -189,7 +189,7 @@ public class DramaColider : MonoBehaviour
                 effect.transform.GetChild(3).eulerAngles = new Vector3(0, 0, rotate);
                 effect.transform.GetChild(6).eulerAngles = new Vector3(0, 0, rotate);
 
-                dramaGoku.controllerStep3 = DramaGoku.Step3Detail.End;
+                dramaGoku.controllerStepEnd = DramaGoku.StepEndDetail.End;
                 rigEnemy.AddForce(Vector2.left * 1300);
                 rigEnemy.AddForce(Vector2.down * 700);
                 rigEnemy.gravityScale = 5;
