@@ -298,7 +298,7 @@ public class PlayerMisterBuu : AbstractMisterBuu
 
 
 
-        if (isChayToiAction == false)
+        if (isChayToiAction == true)
         {
             RunningAudio.PlaySoundRunning();
         }
@@ -466,7 +466,7 @@ public class PlayerMisterBuu : AbstractMisterBuu
             extraPower.SetActive(false);
             extraPowerSub.SetActive(false);
         }
-        if (!isPointerDownU)
+        if (!isPointerDownU && !Input.GetKey(KeyCode.U))
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
@@ -1541,6 +1541,7 @@ public class PlayerMisterBuu : AbstractMisterBuu
                 isPressK = false;
                 animator.SetBool("Attack6", false);
                 isPressDK = false;
+                isAddForce = true;
                 isStop = false;
             }
         }
@@ -1634,7 +1635,7 @@ public class PlayerMisterBuu : AbstractMisterBuu
 
         if (isPressL && !isAI)
         {
-            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35)
+            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200)
             {
                 isSkill5 = true;
                 typeAttack = "Skill5";
@@ -1650,7 +1651,7 @@ public class PlayerMisterBuu : AbstractMisterBuu
                 if (isPressAW == true) isPressAWL = true;
                 if (isPressDW == true) isPressDWL = true;
 
-                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false)
+                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false && isPressSL == false && isPressWL == false)
                     isPress0L = true;
             }
         }
@@ -1899,7 +1900,7 @@ public class PlayerMisterBuu : AbstractMisterBuu
 
     public void PressButtonSkill5()
     {
-        if (isSkill5 == false && isIdleAction == true && !isPressL && manaPlayer >= 120)
+        if (isSkill5 == false && isIdleAction == true && !isPressL && manaPlayer >= 200)
         {
             animator.Play("Idle", 0);
             isSkill5 = true;
