@@ -404,7 +404,7 @@ public class PlayerKidBuu : AbstractKidBuu {
             extraPowerSub.SetActive(false);
         }
         // neu la mobile 
-        if (isPointerDownU == false)
+        if (isPointerDownU == false && Input.GetKey(KeyCode.U) == false)
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
@@ -1613,7 +1613,7 @@ public class PlayerKidBuu : AbstractKidBuu {
         if (isPressL == true && isAI == false)
         {
             // Skill 5
-            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35)
+            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200)
             {
                 isSkill5 = true;
                 typeAttack = "Skill5";
@@ -1649,7 +1649,7 @@ public class PlayerKidBuu : AbstractKidBuu {
                     isPressDWL = true;
                 }
 
-                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false)
+                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false && isPressSL == false && isPressWL == false)
                 {
                     isPress0L = true;
                 }
