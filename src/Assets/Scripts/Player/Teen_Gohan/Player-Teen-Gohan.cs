@@ -282,7 +282,7 @@ public class PlayerTeenGohan : AbstractTeenGohan {
 		if (Input.GetKeyUp(KeyCode.U)) {
 			StopExtraPower();
 		}
-		if (!isPointerDownU) {
+		if (!isPointerDownU && !Input.GetKey(KeyCode.U)) {
 			StopExtraPower();
 		}
 		if (animator.GetCurrentAnimatorStateInfo(0).IsName("Damaged1") || animator.GetCurrentAnimatorStateInfo(0).IsName("Damaged2")) {
@@ -1107,7 +1107,7 @@ public class PlayerTeenGohan : AbstractTeenGohan {
 			time1236 = 0f;
 		}
 		if (isPressL && !isAI) {
-			if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35f) {
+			if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200f) {
 				isSkill5 = true;
 				typeAttack = "Skill5";
 			}
@@ -1130,14 +1130,14 @@ public class PlayerTeenGohan : AbstractTeenGohan {
 				if (isPressDW) {
 					isPressDWL = true;
 				}
-				if (!isPressA && !isPressD && !isPressAWL && !isPressDWL) {
+				if (!isPressA && !isPressD && !isPressSL && !isPressWL && !isPressAWL && !isPressDWL) {
 					isPress0L = true;
 				}
 			}
 		}
 		if (isSkill5 && !isAI) {
 			isPressL = false;
-			animator.SetBool("Skill1", true);
+			animator.SetBool("Skill5", true);
 			if (onceTime1) {
 				onceTime1 = false;
 				tempBeforeEffect1 = Instantiate(beforeEffectDoGO, beforeEffect.position, beforeEffect.rotation);
@@ -1170,7 +1170,7 @@ public class PlayerTeenGohan : AbstractTeenGohan {
 					tgPlayer.SetAnimatorSpeedEnemy(1f);
 					timeBeforeEffect = 0f;
 					timeSkill1 = 0f;
-					animator.SetBool("Skill1", false);
+					animator.SetBool("Skill5", false);
 					isSkill5 = false;
 					manaPlayer -= 200f;
 					isStop = false;
