@@ -85,7 +85,7 @@ public class PlayerBrolyAI : AbstractBroly
             isIdleAction = false;
         }
 
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }
