@@ -274,7 +274,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
             extraPower.SetActive(false);
             extraPowerSub.SetActive(false);
         }
-        if (!isPointerDownU)
+        if (!isPointerDownU && !Input.GetKey(KeyCode.U))
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
@@ -1482,7 +1482,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
             if (comboPress.Count >= 4)
             {
                 //Check 5
-                if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35f)
+                if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200f)
                 {
                     isSkill5 = true;
                     typeAttack = "Skill5";
@@ -1521,7 +1521,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
                     isPressDWL = true;
                 }
                 //Nut 0 + l(Chi nut l)
-                if (!isPressA && !isPressD && !isPressAWL && !isPressDWL)
+                if (!isPressA && !isPressD && !isPressAWL && !isPressDWL && isIdleAction)
                 {
                     isPress0L = true;
                 }
