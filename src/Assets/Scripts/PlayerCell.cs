@@ -374,7 +374,7 @@ public class PlayerCell : AbstractCell
             extraPowerSub.SetActive(false);
         }
 
-        if (isPointerDownU == false)
+        if (isPointerDownU == false && !Input.GetKey(KeyCode.U))
         {
             // gán animation ExtraPower = false
             animator.SetBool("ExtraPower", false);
@@ -1558,6 +1558,7 @@ public class PlayerCell : AbstractCell
             else
             {
                 timeAttack3 = 0f;
+                isAddForce = true;
                 isPressK = false;
                 animator.SetBool("Attack6", false);
                 isPressDK = false;
@@ -1694,7 +1695,7 @@ public class PlayerCell : AbstractCell
         if (isSkill5 == true && isAI == false)
         {
             isPressL = false;
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
 
             if (onceTime1 == true)
             {
@@ -1744,7 +1745,7 @@ public class PlayerCell : AbstractCell
                     tgPlayer.SetAnimatorSpeedEnemy(1);
                     timeBeforeEffect = 0f;
                     timeSkill1 = 0f;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
                     isSkill5 = false;
                     manaPlayer -= 200f;
                     isStop = false;
