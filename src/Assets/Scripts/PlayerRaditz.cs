@@ -475,7 +475,7 @@ public class PlayerRaditz : AbstractRaditz
             extraPowerSub.SetActive(false);
         }
 
-        if (isPointerDownU == false)
+        if (isPointerDownU == false && !Input.GetKey(KeyCode.U))
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
@@ -1660,7 +1660,7 @@ public class PlayerRaditz : AbstractRaditz
 
         if (isPressL && isAI == false)
         {
-            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35)
+            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200)
             {
                 isSkill5 = true;
                 typeAttack = "Skill5";
@@ -1692,7 +1692,7 @@ public class PlayerRaditz : AbstractRaditz
                 {
                     isPressDWL = true;
                 }
-                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false)
+                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false && isIdleAction)
                 {
                     isPress0L = true;
                 }
