@@ -108,7 +108,7 @@ public class PlayerTeenGohanAI : AbstractTeenGohan
             isIdleAction = false;
         }
 
-        if( !isChayToiAction )
+        if( isChayToiAction )
         {
             RunningAudioEnemy.PlaySoundRunning();
         }
