@@ -335,7 +335,7 @@ public class PlayerBeerus : AbstractBeerus {
 			extraPowerSub.SetActive (false);
 		}
 
-		if (isPointerDownU == false) {
+		if (isPointerDownU == false && !Input.GetKey (KeyCode.U)) {
 			animator.SetBool ("ExtraPower", false);
 			extraPower.SetActive (false);
 			extraPowerSub.SetActive (false);
@@ -355,7 +355,7 @@ public class PlayerBeerus : AbstractBeerus {
 			animator.SetBool ("Skill5", false);
 		}
 
-		if (Input.GetKeyDown (KeyCode.E)) {
+		if (Input.GetKeyDown (KeyCode.E) && isSkill1) {
 			animator.SetBool ("Skill1", true);
 		}
 
@@ -1257,7 +1257,7 @@ public class PlayerBeerus : AbstractBeerus {
 				if (isPressDW) {
 					isPressDWL = true;
 				}		
-				if (!isPressA && !isPressD && !isPressAWL && !isPressDWL) {
+				if (!isPressA && !isPressD && !isPressAL && !isPressDL && !isPressSL && !isPressWL && !isPressAWL && !isPressDWL && isIdleAction) {
 					isPress0L = true;
 				}
 			}
