@@ -37,7 +37,7 @@ public class PlayerGotenksAI : AbstractGotenks
         else {
             isIdleAction = false;
         }
-        if (!isChayToiAction){
+        if (isChayToiAction){
             RunningAudioEnemy.PlaySoundRunning();
         }
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Attack4")) typeAttack = "H";
