@@ -444,7 +444,7 @@ public class PlayerPiccolo : AbstractPiccolo
 			extraPowerSub.SetActive(false);
 		}
 
-		if (!isPointerDownU)
+		if (!isPointerDownU && !Input.GetKey(KeyCode.U))
 		{
 			animator.SetBool("ExtraPower", false);
 			extraPower.SetActive(false);
