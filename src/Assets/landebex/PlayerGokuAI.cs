@@ -131,7 +131,7 @@ public class PlayerGokuAI : AbstractGoku
         {
             isIdleAction = false;
         }
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }
