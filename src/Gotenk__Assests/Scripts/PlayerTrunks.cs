@@ -405,7 +405,7 @@ public class PlayerTrunks : AbstractTrunks
             extraPower.SetActive(false);
             extraPowerSub.SetActive(false);
         }
-        if (isPointerDownU == false)
+        if (isPointerDownU == false && !Input.GetKey(KeyCode.U))
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
