@@ -443,7 +443,7 @@ public class PlayerFrieza : AbstractFrieza
             extraPowerSub.SetActive(false);
         }
 
-        if (!isPointerDownU)
+        if (!isPointerDownU && !Input.GetKey(KeyCode.U))
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
@@ -1631,6 +1631,7 @@ public class PlayerFrieza : AbstractFrieza
                 isPressK = false;
                 animator.SetBool("Attack6", false);
                 isPressDK = false;
+                isAddForce = true;
                 isStop = false;
             }
         }
@@ -1721,7 +1722,7 @@ public class PlayerFrieza : AbstractFrieza
         {
             if (comboPress.Count >= 4)
             {
-                if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35)
+                if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200)
                 {
                     isSkill5 = true;
                     typeAttack = "Skill5";
@@ -1755,7 +1756,7 @@ public class PlayerFrieza : AbstractFrieza
                     isPressDWL = true;
                 }
 
-                if (!isPressA && !isPressD && !isPressAWL && !isPressDWL)
+                if (!isPressA && !isPressD && !isPressAWL && !isPressDWL && isIdleAction)
                 {
                     isPress0L = true;
                 }
@@ -2048,7 +2049,7 @@ public class PlayerFrieza : AbstractFrieza
             {
                 if (isPressL == false)
                 {
-                    if (manaPlayer >= 120)
+                    if (manaPlayer >= 200)
                     {
                         animator.Play("Idle", 0);
                         isSkill5 = true;
