@@ -382,7 +382,7 @@ public class PlayerVegeta : AbstractVegeta
             extraPower.SetActive(false);
             extraPowerSub.SetActive(false);
         }
-        if (!isPointerDownU)
+        if (!isPointerDownU && !Input.GetKey(KeyCode.U))
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
@@ -1459,7 +1459,7 @@ public class PlayerVegeta : AbstractVegeta
         if (isPressL == true && isAI == false)
         {
             //combo5 skill5
-            if (comboPress.Count >= 4 && comboPress[0].Equals("d") && comboPress[1].Equals("s") && comboPress[2].Equals("a") && comboPress[3].Equals("l") && manaPlayer >= 35)
+            if (comboPress.Count >= 4 && comboPress[0].Equals("d") && comboPress[1].Equals("s") && comboPress[2].Equals("a") && comboPress[3].Equals("l") && manaPlayer >= 200)
             {
                 isSkill5 = true;
                 typeAttack = "Skill5";
