@@ -419,7 +419,7 @@ public class PlayerNappa : AbstractNappa {
 			extraPowerSub.SetActive (false);
 		}
 		//=====================================
-		if (!isPointerDownU) {
+		if (!isPointerDownU && !Input.GetKey(KeyCode.U)) {
 			animator.SetBool("ExtraPower", false);
 			extraPower.SetActive (false);
 			extraPowerSub.SetActive (false);
@@ -1302,6 +1302,7 @@ public class PlayerNappa : AbstractNappa {
 				isPressD = false;
 			} else {
 				timeAttack3 = 0f;
+				isAddForce = true;
 				isPressK = false;
 				animator.SetBool("Attack6", false);
 				isPressDK = false;
@@ -1373,7 +1374,7 @@ public class PlayerNappa : AbstractNappa {
 			comboPress.Add ("l");
 			time1236 = 0f;
 		}if (isPressL && !isAI) {
-			if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35f) {
+			if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200f) {
 				isSkill5 = true;
 				typeAttack = "Skill5";
 			} 
@@ -1397,7 +1398,7 @@ public class PlayerNappa : AbstractNappa {
 				if (isPressDW == true)
 					isPressDWL = true;
 				//=============================
-				if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false)
+				if (isPressA == false && isPressD == false && isPressAL == false && isPressDL == false && isPressSL == false && isPressWL == false && isPressAWL == false && isPressDWL == false && isIdleAction)
 					isPress0L = true;
 			}
 
