@@ -449,7 +449,7 @@ public class PlayerGotenks : AbstractGotenks
             extraPower.SetActive(false);
             extraPowerSub.SetActive(false);
         }
-        if (isPointerDownU == false)
+        if (isPointerDownU == false && !Input.GetKey(KeyCode.U))
         {
             animator.SetBool("ExtraPower", false);
             extraPower.SetActive(false);
@@ -1718,7 +1718,7 @@ public class PlayerGotenks : AbstractGotenks
 
 
                 if (isPressA == false && isPressD == false &&
-                    isPressAWL == false && isPressDWL == false)
+                    isPressAWL == false && isPressDWL == false && isPressSL == false && isPressWL == false)
                 {
                     isPress0L = true;
                 }
@@ -1729,7 +1729,7 @@ public class PlayerGotenks : AbstractGotenks
         if (isSkill5 == true && !isAI)
         {
             isPressL = false;
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
             if (onceTime1 == true)
             {
                 onceTime1 = false;
@@ -1771,7 +1771,7 @@ public class PlayerGotenks : AbstractGotenks
                     tgPlayer.SetAnimatorSpeedEnemy(1);
                     timeBeforeEffect = 0;
                     timeSkill1 = 0;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
                     isSkill5 = false;
                     manaPlayer -= 200;
                     isStop = false;
