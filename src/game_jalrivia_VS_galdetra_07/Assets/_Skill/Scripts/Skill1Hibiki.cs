@@ -65,6 +65,6 @@ public class Skill1Hibiki : MonoBehaviour
 
     private void AddForceX()
     {
-        rig2D.AddForce(Vector2.left * 1500);
+        rig2D.AddForce((sr.flipX ? Vector2.right : Vector2.left) * 1500);
     }
 }
