@@ -266,7 +266,7 @@ public class PlayerFrieza : AbstractFrieza
             isChayToiAction = false;
         }
 
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudio.PlaySoundRunning();
         }

@@ -69,7 +69,7 @@ public class PlayerKidBuuAI : AbstractKidBuu {
 			isIdleAction = false;
 		}
 		//Chạy tới âm thanh
-		if (!isChayToiAction) {
+		if (isChayToiAction) {
 			RunningAudioEnemy.PlaySoundRunning ();
 		}
 		if (animator.GetCurrentAnimatorStateInfo (0).IsName("Attack4")) {

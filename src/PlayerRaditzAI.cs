@@ -156,7 +156,7 @@ public class PlayerRaditzAI : AbstractRaditz {
 		} else {
 			isIdleAction = false; 
 		}
-		if (!isChayToiAction) {
+		if (isChayToiAction) {
 			RunningAudioEnemy.PlaySoundRunning ();
 		}
 

@@ -233,7 +233,7 @@ public class PlayerVegeta : AbstractVegeta
         {
             isChayToiAction = false;
         }
-        if (isChayToiAction == false)
+        if (isChayToiAction == true)
         {
             RunningAudio.PlaySoundRunning();
         }

@@ -282,7 +282,7 @@ public class PlayerGotenks : AbstractGotenks
         {
             isChayToiAction = false;
         }
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudio.PlaySoundRunning();
         }

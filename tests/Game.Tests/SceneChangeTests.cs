@@ -58,6 +58,9 @@ public class SceneChangeTests : World
         AudioPlay.PlaySound(0);
         pause.PauseGame();
         pause.ResumeGame();
+        Frames(fight, 1, KeyCode.D);
+        Frames(fight, 2);
+        Frames(fight, 5, KeyCode.D);
         Frames(fight, 5);
         Assert.Empty(punches.played);
         Assert.Empty(running.played);
@@ -69,6 +72,10 @@ public class SceneChangeTests : World
         pause.PauseGame();
         pause.ResumeGame();
         Frames(fight, 5);
+        Assert.Empty(running.played); // standing, no running sound
+        Frames(fight, 1, KeyCode.D);
+        Frames(fight, 2);
+        Frames(fight, 5, KeyCode.D);
         Assert.Equal(new[] { "0" }, punches.played);
         Assert.NotEmpty(running.played);
         Assert.Equal(new[] { "button1", "button1" }, clicks.played);

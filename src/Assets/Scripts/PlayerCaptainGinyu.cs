@@ -122,7 +122,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
         {
             isChayToiAction = false;
         }
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudio.PlaySoundRunning();
         }

@@ -174,7 +174,7 @@ public class PlayerCell : AbstractCell
         {
             isChayToiAction = false;
         }
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudio.PlaySoundRunning();
         }

@@ -110,7 +110,7 @@ public class PlayerNappaAI : AbstractNappa
 
 
 
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }

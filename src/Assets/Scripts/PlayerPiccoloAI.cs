@@ -247,7 +247,7 @@ public class PlayerPiccoloAI : AbstractPiccolo{
             isIdleAction = false;
         }
 
-        if(!isChayToiAction){
+        if(isChayToiAction){
             RunningAudioEnemy.PlaySoundRunning();
         }
 

@@ -305,7 +305,7 @@ public class PlayerRaditz : AbstractRaditz
             isChayToiAction = false;
         }
 
-        if (isChayToiAction == false)
+        if (isChayToiAction == true)
         {
             RunningAudio.PlaySoundRunning();
         }

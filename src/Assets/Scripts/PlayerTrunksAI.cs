@@ -144,7 +144,7 @@ public class PlayerTrunksAI : AbstractTrunks
             isIdleAction = false;
         }
 
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }

@@ -250,7 +250,7 @@ public class PlayerTrunks : AbstractTrunks
         {
             isChayToiAction = false;
         }
-        if (isChayToiAction == false)
+        if (isChayToiAction == true)
         {
             RunningAudio.PlaySoundRunning();
         }

@@ -156,7 +156,7 @@ public class PlayerBeerusAI : AbstractBeerus
             isIdleAction = false;
         }
 
-        if(!isChayToiAction)
+        if(isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }

@@ -242,7 +242,7 @@ public class PlayerKidBuu : AbstractKidBuu {
             isChayToiAction = false;
         }
 
-        if (isChayToiAction == false)
+        if (isChayToiAction == true)
         {
             RunningAudio.PlaySoundRunning();
         }

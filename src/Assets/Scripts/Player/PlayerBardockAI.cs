@@ -177,7 +177,7 @@ public class PlayerBardockAI : AbstractBardock {
         {
             isIdleAction = false;
         }
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }

@@ -86,7 +86,7 @@ public class PlayerVegetaAI : AbstractVegeta {
         } else {
             isIdleAction = false;
         }
-        if (isChayToiAction == false) {
+        if (isChayToiAction == true) {
             RunningAudioEnemy.PlaySoundRunning();
         }
         

@@ -207,7 +207,7 @@ public class PlayerBeerus : AbstractBeerus {
 		} else {
 			isChayToiAction = false;
 		}
-		if(!isChayToiAction) RunningAudio.PlaySoundRunning();
+		if(isChayToiAction) RunningAudio.PlaySoundRunning();
 
 		if (animator.GetCurrentAnimatorStateInfo (0).IsName ("ChayLui")) {
 			isChayLuiAction = true;

@@ -174,7 +174,7 @@ public class PlayerCellAI : AbstractCell
             isIdleAction = false;
         }
 
-        if (!isChayToiAction)
+        if (isChayToiAction)
         {
             RunningAudioEnemy.PlaySoundRunning();
         }

@@ -149,7 +149,7 @@ public class PlayerFriezaAI : AbstractFrieza {
             isIdleAction = false;
         }
 
-        if (!isChayToiAction) {
+        if (isChayToiAction) {
             RunningAudioEnemy.PlaySoundRunning();
         }
         //========type attack

@@ -205,7 +205,7 @@ public class PlayerTeenGohan : AbstractTeenGohan {
 		isDiToiAction = animator.GetCurrentAnimatorStateInfo(0).IsName("DiToi");
 		isDiLuiAction = animator.GetCurrentAnimatorStateInfo(0).IsName("DiLui");
 		isChayToiAction = animator.GetCurrentAnimatorStateInfo(0).IsName("ChayToi");
-		if (!isChayToiAction) {
+		if (isChayToiAction) {
 			RunningAudio.PlaySoundRunning();
 		}
 		isChayLuiAction = animator.GetCurrentAnimatorStateInfo(0).IsName("ChayLui");

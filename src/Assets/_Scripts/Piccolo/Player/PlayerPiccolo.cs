@@ -282,7 +282,7 @@ public class PlayerPiccolo : AbstractPiccolo
 			isChayToiAction = false;
 		}
 
-		if (!isChayToiAction)
+		if (isChayToiAction)
 		{
 			RunningAudio.PlaySoundRunning();
 		}

@@ -281,7 +281,7 @@ public class PlayerNappa : AbstractNappa {
 			isChayToiAction = false;
 		}
 
-		if (!isChayToiAction) {
+		if (isChayToiAction) {
 			RunningAudio.PlaySoundRunning ();
 		} 
 
