@@ -1712,7 +1712,7 @@ public class PlayerVegeta : AbstractVegeta
     }
     public void PressButtonSkill5()
     {
-        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 120)
+        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 200)
         {
             animator.Play("Idle", 0);
             isSkill5 = true;

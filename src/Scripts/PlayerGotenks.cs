@@ -1683,7 +1683,7 @@ public class PlayerGotenks : AbstractGotenks
             && comboPress[0] == "d"
             && comboPress[1] == "s"
             && comboPress[2] == "a"
-            && comboPress[3] == "l" && manaPlayer >= 35)
+            && comboPress[3] == "l" && manaPlayer >= 200)
             {
                 isSkill5 = true;
                 typeAttack = "Skill5";
@@ -1975,7 +1975,7 @@ public class PlayerGotenks : AbstractGotenks
     }
     public void PressButtonSkill5()
     {
-        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 120)
+        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 200)
         {
             animator.Play("Idle",0);
             isSkill5 = true;

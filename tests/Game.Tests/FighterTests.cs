@@ -132,7 +132,7 @@ public class FighterTests : World
             Host.Reset();
             FightScene fight = Fight(name);
             AbstractPlayer body = fight.player;
-            Frames(fight, 67, KeyCode.U);
+            Frames(fight, n == 5 ? 270 : 67, KeyCode.U); // Skill5 takes the full bar of 200
             Frames(fight, 1);
             foreach (KeyCode key in combos[n - 1])
             {
@@ -167,6 +167,10 @@ public class FighterTests : World
         foreach (KeyCode key in new[] { KeyCode.S, KeyCode.D, KeyCode.H }) { Frames(fight, 1, key); Frames(fight, 40); }
         Assert.False(body.isSkill1);
         Assert.Equal(mana, body.manaPlayer);
+        // Skill5 costs the full bar: with about 50 mana its combo is a plain attack.
+        Frames(fight, 60);
+        foreach (KeyCode key in new[] { KeyCode.A, KeyCode.S, KeyCode.D, KeyCode.L }) { Frames(fight, 1, key); Frames(fight, 1); }
+        Assert.False(body.isSkill5);
     }
 
     [Theory]

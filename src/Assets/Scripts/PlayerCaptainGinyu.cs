@@ -1771,7 +1771,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
     }
     public void PressButtonSkill5()
     {
-        if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 120f)
+        if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 200f)
         {
             animator.Play("Idle", 0);
             isSkill5 = true;

@@ -1644,7 +1644,7 @@ public class PlayerCell : AbstractCell
         }
         if (isPressL == true && isAI == false)
         {
-            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35f)
+            if (comboPress.Count >= 4 && comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200f)
             {
                 // skill 5
                 isSkill5 = true;
@@ -1928,7 +1928,7 @@ public class PlayerCell : AbstractCell
 
     public void PressButtonSkill5()
     {
-        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 120f)
+        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 200f)
         {
             animator.Play("Idle", 0);
             isSkill5 = true;

@@ -188,7 +188,7 @@ public class PlayerRaditz : AbstractRaditz
 
     public void PressButtonSkill5()
     {
-        if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 120)
+        if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 200)
         {
             animator.Play("Idle", 0);
             isSkill5 = true;

@@ -1515,7 +1515,7 @@ public class PlayerTrunks : AbstractTrunks
         {
             if (comboPress.Count >= 4)
             {
-                if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35)
+                if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200)
                 {
                     isSkill5 = true;
                     typeAttack = "Skill5";
@@ -1776,7 +1776,7 @@ public class PlayerTrunks : AbstractTrunks
     public void PressButtonSkill5()
     {
 
-        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 120)
+        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 200)
         {
             animator.Play("Idle", 0);
             isSkill5 = true;

@@ -1910,7 +1910,7 @@ public class PlayerKidBuu : AbstractKidBuu {
     // Nhấn nút L kích hoạt skill 5
     public void PressButtonSkill5()
     {
-        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 120)
+        if (isSkill5 == false && isIdleAction == true && isPressL == false && manaPlayer >= 200)
         {
             animator.Play("Idle", 0);
             isSkill5 = true;

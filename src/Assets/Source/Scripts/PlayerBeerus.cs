@@ -1234,7 +1234,7 @@ public class PlayerBeerus : AbstractBeerus {
 			time1236 = 0f;
 		}
 		if (isPressL && !isAI) {
-			if (comboPress.Count >= 4 && comboPress [0] == "d" && comboPress [1] == "s" && comboPress [2] == "a" && comboPress [3] == "l" && manaPlayer >= 35f) {
+			if (comboPress.Count >= 4 && comboPress [0] == "d" && comboPress [1] == "s" && comboPress [2] == "a" && comboPress [3] == "l" && manaPlayer >= 200f) {
 				isSkill5 = true;
 				typeAttack = "Skill5";
 			}
@@ -1447,7 +1447,7 @@ public class PlayerBeerus : AbstractBeerus {
 	}
 
 	public void PressButtonSkill5(){
-		if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 120f) {
+		if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 200f) {
 			animator.Play ("Idle", 0);
 			isSkill5 = true;
 		}

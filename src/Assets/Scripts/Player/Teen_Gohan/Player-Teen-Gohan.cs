@@ -1322,7 +1322,7 @@ public class PlayerTeenGohan : AbstractTeenGohan {
 	}
 
 	public void PressButtonSkill5() {
-		if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 120f) {
+		if (!isSkill5 && isIdleAction && !isPressL && manaPlayer >= 200f) {
 			animator.Play("Idle", 0);
 			isSkill5 = true;
 		}

@@ -1598,7 +1598,7 @@ public class PlayerPiccolo : AbstractPiccolo
 		{
 			if (comboPress.Count >= 4)
 			{
-				if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 35)
+				if (comboPress[0] == "d" && comboPress[1] == "s" && comboPress[2] == "a" && comboPress[3] == "l" && manaPlayer >= 200)
 				{
 					isSkill5 = true;
 					typeAttack = "Skill5";
@@ -1881,7 +1881,7 @@ public class PlayerPiccolo : AbstractPiccolo
 	{
 		if (!isSkill5 && isIdleAction)
 		{
-			if (!isPressL && manaPlayer >= 120)
+			if (!isPressL && manaPlayer >= 200)
 			{
 				animator.Play("Idle", 0);
 				isSkill5 = true;
