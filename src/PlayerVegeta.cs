@@ -1377,6 +1377,7 @@ public class PlayerVegeta : AbstractVegeta
                 isPressK = false;
                 animator.SetBool("Attack6", false);
                 isPressDK = false;
+                isAddForce = true;
                 isStop = false;
             }
         }

@@ -1386,6 +1386,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
                 isPressK = false;
                 animator.SetBool("Attack6", false);
                 isPressDK = false;
+                isAddForce = true;
                 isStop = false;
             }
         }

@@ -1577,6 +1577,7 @@ public class PlayerRaditz : AbstractRaditz
                 isPressK = false;
                 animator.SetBool("Attack6", false);
                 isPressDK = false;
+                isAddForce = true;
                 isStop = false;
             }
         }

@@ -1432,6 +1432,7 @@ public class PlayerTrunks : AbstractTrunks
                 isPressK = false;
                 animator.SetBool("Attack6", false);
                 isPressDK = false;
+                isAddForce = true;
                 isStop = false;
             }
         }
