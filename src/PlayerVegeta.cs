@@ -1491,7 +1491,7 @@ public class PlayerVegeta : AbstractVegeta
                 {
                     isPressDWL = true;
                 }
-                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false)
+                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false && isIdleAction == true)
                 {
                     isPress0L = true;
                 }

@@ -1683,7 +1683,7 @@ public class PlayerCell : AbstractCell
                     isPressDWL = true;
                 }
 
-                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false)
+                if (isPressA == false && isPressD == false && isPressAWL == false && isPressDWL == false && isIdleAction == true)
                 {
                     isPress0L = true;
                 }

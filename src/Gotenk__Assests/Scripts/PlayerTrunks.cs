@@ -1549,7 +1549,7 @@ public class PlayerTrunks : AbstractTrunks
                     isPressDWL = true;
                 }
                 if (isPressA == false && isPressD == false
-                    && isPressAWL == false && isPressDWL == false)
+                    && isPressAWL == false && isPressDWL == false && isIdleAction == true)
                 {
                     isPress0L = true;
                 }

@@ -1637,7 +1637,7 @@ public class PlayerPiccolo : AbstractPiccolo
 					isPressDWL = true;
 				}
 
-				if (!isPressA && !isPressD && !isPressAWL && !isPressDWL)
+				if (!isPressA && !isPressD && !isPressAWL && !isPressDWL && isIdleAction)
 				{
 					isPress0L = true;
 				}
