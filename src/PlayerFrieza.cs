@@ -1768,7 +1768,7 @@ public class PlayerFrieza : AbstractFrieza
         {
             isPressL = false;
 
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
             if (onceTime1)
             {
                 onceTime1 = false;
@@ -1823,7 +1823,7 @@ public class PlayerFrieza : AbstractFrieza
 
                     timeBeforeEffect = 0;
                     timeSkill1 = 0;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
 
                     isSkill5 = false;
 

@@ -1500,7 +1500,7 @@ public class PlayerVegeta : AbstractVegeta
         if (isSkill5 == true && isAI == false)
         {
             isPressL = false;
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
             if (onceTime1 == true)
             {
                 onceTime1 = false;
@@ -1540,7 +1540,7 @@ public class PlayerVegeta : AbstractVegeta
                     tgPlayer.SetAnimatorSpeedEnemy(1f);
                     timeBeforeEffect = 0f;
                     timeSkill1 = 0f;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
                     isSkill5 = false;
                     manaPlayer -= 200;
                     isStop = false;

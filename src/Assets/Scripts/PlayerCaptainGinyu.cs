@@ -1532,7 +1532,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
         if (isSkill5 && !isAI)
         {
             isPressL = false;
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
             if (onceTime1)
             {
                 onceTime1 = false;
@@ -1574,7 +1574,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
                     
                     timeBeforeEffect = 0;
                     timeSkill1 = 0f;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
                     isSkill5 = false;
                     manaPlayer -= 200;
                     isStop = false;

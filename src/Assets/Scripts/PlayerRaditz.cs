@@ -1704,7 +1704,7 @@ public class PlayerRaditz : AbstractRaditz
         {
             isPressL = false;
 
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
 
             if (onceTime1)
             {
@@ -1752,7 +1752,7 @@ public class PlayerRaditz : AbstractRaditz
                     tgPlayer.SetAnimatorSpeedEnemy(1f);
                     timeBeforeEffect = 0;
                     timeSkill1 = 0f;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
                     isSkill5 = false;
                     manaPlayer -= 200;
                     isStop = false;

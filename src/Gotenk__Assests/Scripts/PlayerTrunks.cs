@@ -1560,7 +1560,7 @@ public class PlayerTrunks : AbstractTrunks
         if (isSkill5 == true && isAI == false)
         {
             isPressL = false;
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
             if (onceTime1 == true)
             {
                 onceTime1 = false;
@@ -1601,7 +1601,7 @@ public class PlayerTrunks : AbstractTrunks
                     tgPlayer.SetAnimatorSpeedEnemy(1);
                     timeBeforeEffect = 0;
                     timeSkill1 = 0;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
                     isSkill5 = false;
                     manaPlayer -= 200;
                     isStop = false;

@@ -1659,7 +1659,7 @@ public class PlayerKidBuu : AbstractKidBuu {
         if (isSkill5 == true && isAI == false)
         {
             isPressL = false;
-            animator.SetBool("Skill1", true);
+            animator.SetBool("Skill5", true);
 
 
             if (onceTime1 == true)
@@ -1708,7 +1708,7 @@ public class PlayerKidBuu : AbstractKidBuu {
                     tgPlayer.SetAnimatorSpeedEnemy(1);
                     timeBeforeEffect = 0;
                     timeSkill1 = 0;
-                    animator.SetBool("Skill1", false);
+                    animator.SetBool("Skill5", false);
                     isSkill5 = false;
                     manaPlayer -= 200;
                     isStop = false;

@@ -1264,7 +1264,7 @@ public class PlayerBeerus : AbstractBeerus {
 		}
 		if (isSkill5 && !isAI) {
 			isPressL = false;
-			animator.SetBool ("Skill1", true);
+			animator.SetBool ("Skill5", true);
 
 			if (onceTime1) {
 				onceTime1 = false;
@@ -1302,7 +1302,7 @@ public class PlayerBeerus : AbstractBeerus {
 					tgPlayer.SetAnimatorSpeedEnemy (1f);
 					timeBeforeEffect = 0;
 					timeSkill1 = 0f;
-					animator.SetBool ("Skill1", false);
+					animator.SetBool ("Skill5", false);
 					isSkill5 = false;
 					manaPlayer -= 200f;
 					isStop = false;

@@ -1647,7 +1647,7 @@ public class PlayerPiccolo : AbstractPiccolo
 		if (isSkill5 && !isAI)
 		{
 			isPressL = false;
-			animator.SetBool("Skill1", true);
+			animator.SetBool("Skill5", true);
 			if (onceTime1)
 			{
 				onceTime1 = false;
@@ -1687,7 +1687,7 @@ public class PlayerPiccolo : AbstractPiccolo
 					tgPlayer.SetAnimatorSpeedEnemy(1);
 					timeBeforeEffect = 0;
 					timeSkill1 = 0;
-					animator.SetBool("Skill1", false);
+					animator.SetBool("Skill5", false);
 					isSkill5 = false;
 					manaPlayer -= 200;
 					isStop = false;

@@ -1406,7 +1406,7 @@ public class PlayerNappa : AbstractNappa {
 		//Skill5
 		if (isSkill5 && !isAI) {
 			isPressL = false;
-			animator.SetBool("Skill1", true);
+			animator.SetBool("Skill5", true);
 
 			if (onceTime1) {
 				onceTime1 = false;
@@ -1441,7 +1441,7 @@ public class PlayerNappa : AbstractNappa {
 					tgPlayer.SetAnimatorSpeedEnemy (1f);
 					timeBeforeEffect = 0f;
 					timeSkill1 = 0f;
-					animator.SetBool("Skill1", false);
+					animator.SetBool("Skill5", false);
 					isSkill5 = false;
 					manaPlayer -= 200f;
 					isStop = false;
