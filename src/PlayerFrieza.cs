@@ -467,7 +467,7 @@ public class PlayerFrieza : AbstractFrieza
             animator.SetBool("Skill5", false);
         }
         //skill1
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && isSkill1)
         {
             animator.SetBool("Skill1", true);
         }

@@ -501,7 +501,7 @@ public class PlayerMisterBuu : AbstractMisterBuu
 
         #region Skill U
 
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && isSkill1)
         {
             animator.SetBool("Skill1", true);
         }

@@ -299,7 +299,7 @@ public class PlayerCaptainGinyu : AbstractCaptainGinyu
             animator.SetBool("Skill5", false);
         }
         //Nhan nut e(Phone)------------------------------------------
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && isSkill1)
         {
             animator.SetBool("Skill1", true);
         }

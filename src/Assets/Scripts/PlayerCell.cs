@@ -407,7 +407,7 @@ public class PlayerCell : AbstractCell
         }
 
         // kiểm tra tubUp 101
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && isSkill1)
         {
             animator.SetBool("Skill1", true);
         }

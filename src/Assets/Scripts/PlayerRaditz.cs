@@ -498,7 +498,7 @@ public class PlayerRaditz : AbstractRaditz
             animator.SetBool("Skill5", false);
         }
 
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && isSkill1)
         {
             animator.SetBool("Skill1", true);
         }

@@ -428,7 +428,7 @@ public class PlayerKidBuu : AbstractKidBuu {
             animator.SetBool("Skill5", false);
         }
         // Skill đặc biệt 1 (Skill 1)
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Input.GetKeyDown(KeyCode.E) && isSkill1)
         {
             animator.SetBool("Skill1", true);
         }

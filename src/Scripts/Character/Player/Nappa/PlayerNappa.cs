@@ -439,7 +439,7 @@ public class PlayerNappa : AbstractNappa {
 		}
 
 		//=====================================
-		if (Input.GetKeyDown(KeyCode.E)) {
+		if (Input.GetKeyDown(KeyCode.E) && isSkill1) {
 			animator.SetBool("Skill1", true);
 		}
 		if (Input.GetKeyUp (KeyCode.E)) {
