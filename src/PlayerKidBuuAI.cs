@@ -64,6 +64,7 @@ public class PlayerKidBuuAI : AbstractKidBuu {
 		}
 		if (animator.GetCurrentAnimatorStateInfo (0).IsName ("Idle")) {
 			isIdleAction = true;
+			playerSoundOnceTime = true;
 			effectDiToi.SetActive (false);
 		} else {
 			isIdleAction = false;

@@ -152,6 +152,7 @@ public class PlayerRaditzAI : AbstractRaditz {
 		}
 		if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle")) {
 			isIdleAction = true;
+			playerSoundOnceTime = true;
 			effectDiToi.SetActive (false);
 		} else {
 			isIdleAction = false; 

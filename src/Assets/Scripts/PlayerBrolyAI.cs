@@ -78,6 +78,7 @@ public class PlayerBrolyAI : AbstractBroly
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
         {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         }
         else

@@ -98,6 +98,7 @@ public class PlayerNappaAI : AbstractNappa
         {
 
             isIdleAction = true;
+            playerSoundOnceTime = true;
 
 
             effectDiToi.SetActive(false);

@@ -240,6 +240,7 @@ public class PlayerPiccoloAI : AbstractPiccolo{
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
         {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         }
         else

@@ -137,6 +137,7 @@ public class PlayerTrunksAI : AbstractTrunks
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
         {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         }
         else

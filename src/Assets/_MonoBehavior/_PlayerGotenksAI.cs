@@ -32,6 +32,7 @@ public class PlayerGotenksAI : AbstractGotenks
         }
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle")){
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         }
         else {

@@ -149,6 +149,7 @@ public class PlayerBeerusAI : AbstractBeerus
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
         {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         }
         else

@@ -171,6 +171,7 @@ public class PlayerBardockAI : AbstractBardock {
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
         {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         }
         else

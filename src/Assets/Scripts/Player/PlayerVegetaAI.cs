@@ -82,6 +82,7 @@ public class PlayerVegetaAI : AbstractVegeta {
         }
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle")) {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         } else {
             isIdleAction = false;

@@ -144,6 +144,7 @@ public class PlayerFriezaAI : AbstractFrieza {
 
         if (animator.GetCurrentAnimatorStateInfo(0).IsName("Idle")) {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive(false);
         } else {
             isIdleAction = false;

@@ -101,6 +101,7 @@ public class PlayerTeenGohanAI : AbstractTeenGohan
         if( animator.GetCurrentAnimatorStateInfo( 0 ).IsName( "Idle" ) )
         {
             isIdleAction = true;
+            playerSoundOnceTime = true;
             effectDiToi.SetActive( false );
         }
         else
