@@ -144,7 +144,7 @@ public class KoromaruEnemy : MonoBehaviour
 						transform.position = new Vector3 (transform.position.x + v * Mathf.Cos (alpha) * positionKen.gameObject.GetComponent<PlayerKenAI> ().swap, transform.position.y + (v * Mathf.Sin (alpha) - a * timeNemNgang), transform.position.z);
 						timeNemNgang += Time.deltaTime;
 						if (timeNemNgang > 0.2f) {
-							if (Mathf.Abs (transform.position.y - beforePositionPetNormal.y) < 0.2f) {
+							if ((transform.position.y - beforePositionPetNormal.y) < 0.2f) {
 								timeNemNgang = 0;
 								isNemNgang = false;
 								isDone = true;
@@ -229,7 +229,7 @@ public class KoromaruEnemy : MonoBehaviour
 							transform.position = new Vector3 (transform.position.x + v * Mathf.Cos (alpha) * positionKen.gameObject.GetComponent<PlayerKenAI> ().swap * -1, transform.position.y + (v * Mathf.Sin (alpha) - a * timeNemNgang), transform.position.z);
 							timeNemNgang += Time.deltaTime;
 							if (timeNemNgang > 0.2f) {
-								if (Mathf.Abs (transform.position.y - beforePositionPetNormal.y) < 0.2f) {
+								if ((transform.position.y - beforePositionPetNormal.y) < 0.2f) {
 									timeNemNgang = 0;
 									isNemNgang = false;
 									isStep13 = false;
