@@ -48,7 +48,7 @@ public class SkillDragonBall2 : MonoBehaviour
                 float x = Random.Range(minRandomShakeScaleX, maxRandomShakeScaleX);
                 float y = Random.Range(minRandomShakeScaleY, maxRandomShakeScaleY);
                 transform.localScale = new Vector3(x, y, transform.localScale.z);
-                transform.position = new Vector3(positionBeforeShake.x * x / maxRandomShakeScaleX * x / maxRandomShakeScaleX, transform.position.y, transform.position.z);
+                transform.position = new Vector3(positionBeforeShake.x + Random.Range(minRandomShake, maxRandomShake), transform.position.y, transform.position.z);
                 CameraStage.instance.isShake = true;
             }
             else
