@@ -44,16 +44,16 @@ public class DramaTests : World
     // Each drama steps through its stages; the opponent takes its blows (camera shake, knock-back) and ends at 0
     // health. AdultGohan's Step4 blow sets that stage's detail to End, where its code does nothing more: it stays there.
     [Theory]
-    [InlineData("Goku", "End", "Drama1:Drama1", "Drama4:Drama41,Drama42,Drama43")]
-    [InlineData("Gotenks", "End")]
-    [InlineData("AdultGohan", "Step4")]
-    [InlineData("Bardock", "End", "Drama2:Drama41,Drama42,Drama43,Drama44")]
-    [InlineData("Broly", "End", "Drama1:Drama11,Drama12,Drama13,Drama14", "Drama3:Drama21,Drama22,Drama23")]
-    [InlineData("Piccolo", "End", "Drama3:Drama31,Drama32,Drama33")]
-    [InlineData("Raditz", "End")]
-    [InlineData("TeenGohan", "End")]
-    [InlineData("Trunks", "End")]
-    public void DramaPlaysOutToTheFinishingBlow(string who, string last, params string[] clipEvents)
+    [InlineData("Goku", "End", 4, "Drama1:Drama1", "Drama4:Drama41,Drama42,Drama43")]
+    [InlineData("Gotenks", "End", 4)]
+    [InlineData("AdultGohan", "Step4", 5)]
+    [InlineData("Bardock", "End", 3, "Drama2:Drama41,Drama42,Drama43,Drama44")]
+    [InlineData("Broly", "End", 1, "Drama1:Drama11,Drama12,Drama13,Drama14", "Drama3:Drama21,Drama22,Drama23")]
+    [InlineData("Piccolo", "End", 3, "Drama3:Drama31,Drama32,Drama33")]
+    [InlineData("Raditz", "End", 5)]
+    [InlineData("TeenGohan", "End", 4)]
+    [InlineData("Trunks", "End", 5)]
+    public void DramaPlaysOutToTheFinishingBlow(string who, string last, int blows, params string[] clipEvents)
     {
         Load(who, clipEvents);
         bool shook = false, knocked = false;
@@ -70,6 +70,7 @@ public class DramaTests : World
         Assert.False(LoadStage.Instance.hud.activeSelf);
         Assert.True(shook && knocked);
         Assert.Equal(0, enemy.GetComponent<EnemyNakoruru>().hpEnemy);
+        Assert.Equal(blows, Blows); // each blow lands once
     }
 
     // A stage of several blows moves on only at its last one (DramaColider counts them).

@@ -56,6 +56,30 @@ public class FighterTests : World
         {
             Frames(fight, 1, key);
             Assert.True(On(body, state), key + " -> " + state);
+            Assert.False(body.animator.GetBool("Skill1"));
+            Frames(fight, 40);
+        }
+        Frames(fight, 5, KeyCode.S);
+        Frames(fight, 1, KeyCode.S, KeyCode.L);
+        Assert.False((bool)body.GetType().GetField("isPress0L").GetValue(body), "L while sitting is only the sitting attack");
+    }
+
+    // K while stepping back (A, facing the opponent on the right) throws the body forward with a push, each time.
+    [Theory]
+    [InlineData("Vegeta")] [InlineData("Trunks")] [InlineData("Gotenks")] [InlineData("Nappa")] [InlineData("Frieza")]
+    [InlineData("MisterBuu")] [InlineData("KidBuu")] [InlineData("TeenGohan")] [InlineData("CaptainGinyu")]
+    [InlineData("Cell")] [InlineData("Raditz")] [InlineData("Beerus")] [InlineData("Piccolo")]
+    public void BackKPushesEachTime(string name)
+    {
+        FightScene fight = Fight(name);
+        AbstractPlayer body = fight.player;
+        for (int i = 0; i < 2; i++)
+        {
+            Frames(fight, 5, KeyCode.A);
+            float x = body.transform.position.x;
+            Frames(fight, 1, KeyCode.A, KeyCode.K);
+            Frames(fight, 10);
+            Assert.True(body.transform.position.x > x + 1, "push " + (i + 1));
             Frames(fight, 40);
         }
     }
@@ -105,6 +129,7 @@ public class FighterTests : World
         FightScene fight = Fight(name);
         AbstractPlayer body = fight.player;
         Frames(fight, 30, KeyCode.U);
+        Assert.True(On(body, "ExtraPower") && body.animator.GetBool("ExtraPower"));
         Frames(fight, 10);
         Assert.Equal(22.5f, body.manaPlayer, 1);
         Assert.Equal(body.manaPlayer / body.maxManaPlayer, Bar(body, "backgroundManaBar").fillAmount, 3);
@@ -140,6 +165,7 @@ public class FighterTests : World
                 Frames(fight, 1);
             }
             Assert.True(Skill(body, n), "Skill" + n);
+            if (n == 5) Assert.True(body.animator.GetBool("Skill5") && !body.animator.GetBool("Skill1"));
             Frames(fight, 200);
             Assert.False(Skill(body, n));
             Assert.True(body.manaPlayer < 50, "Skill" + n + " costs mana");
