@@ -44,9 +44,7 @@ public class FighterTests : World
         Frames(fight, 10, KeyCode.A);
         Assert.True(On(body, "DiLui") && body.transform.position.x < x + 0.1f);
         Frames(fight, 30);
-        Frames(fight, 1, KeyCode.D);
-        Frames(fight, 2);
-        Frames(fight, 5, KeyCode.D);
+        Run(fight);
         Assert.True(On(body, "ChayToi"));
         Frames(fight, 30);
         Frames(fight, 5, KeyCode.W);

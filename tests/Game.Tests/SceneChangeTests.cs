@@ -58,9 +58,7 @@ public class SceneChangeTests : World
         AudioPlay.PlaySound(0);
         pause.PauseGame();
         pause.ResumeGame();
-        Frames(fight, 1, KeyCode.D);
-        Frames(fight, 2);
-        Frames(fight, 5, KeyCode.D);
+        Run(fight);
         Frames(fight, 5);
         Assert.Empty(punches.played);
         Assert.Empty(running.played);
@@ -73,9 +71,7 @@ public class SceneChangeTests : World
         pause.ResumeGame();
         Frames(fight, 5);
         Assert.Empty(running.played); // standing, no running sound
-        Frames(fight, 1, KeyCode.D);
-        Frames(fight, 2);
-        Frames(fight, 5, KeyCode.D);
+        Run(fight);
         Assert.Equal(new[] { "0" }, punches.played);
         Assert.NotEmpty(running.played);
         Assert.Equal(new[] { "button1", "button1" }, clicks.played);

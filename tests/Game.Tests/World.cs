@@ -43,4 +43,12 @@ public abstract class World : IDisposable
             fight.Step();
         }
     }
+
+    // A double tap of D, then D held: the body runs forward.
+    protected static void Run(FightScene fight)
+    {
+        Frames(fight, 1, KeyCode.D);
+        Frames(fight, 2);
+        Frames(fight, 5, KeyCode.D);
+    }
 }
